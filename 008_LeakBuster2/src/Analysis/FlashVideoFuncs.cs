@@ -1,0 +1,6 @@
+namespace LeakBuster2.Analysis
+{
+	internal class FlashVideoFuncs
+	{
+	}
+}

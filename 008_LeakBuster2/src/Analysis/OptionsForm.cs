@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace LeakBuster2.Analysis
+{
+	internal partial class OptionsForm : Form
+	{
+		public OptionsForm()
+		{
+			this.components = null;
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace LeakBuster2.Analysis
+{
+	internal class RunFlags
+	{
+		public static bool Flag;
+	}
+}

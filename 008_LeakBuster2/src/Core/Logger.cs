@@ -1,0 +1,7 @@
+namespace LeakBuster2.Core
+{
+	public class Logger
+	{
+		public static bool LogIsOn;
+	}
+}

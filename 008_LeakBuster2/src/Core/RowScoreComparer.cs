@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+
+namespace LeakBuster2.Core
+{
+	internal class RowScoreComparer
+	{
+		private int sortOrder;
+	}
+}

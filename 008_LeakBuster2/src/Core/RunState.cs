@@ -1,0 +1,7 @@
+namespace LeakBuster2.Core
+{
+	internal class RunState
+	{
+		private static int state;
+	}
+}

@@ -1,0 +1,11 @@
+using Npgsql;
+
+internal partial class PostgresConnection
+{
+	public static bool ShouldCancel;
+
+	public void Close()
+	{
+		con.Close();
+	}
+}

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using LeakBuster2.Analysis;
+
+internal class VersionInfo
+{
+}
+
+internal class FileFormat
+{
+}

@@ -1,0 +1,13 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+using System.Runtime.CompilerServices;
+
+namespace LeakBuster2._5.Properties
+{
+	internal sealed class Settings : ApplicationSettingsBase
+	{
+		public Settings()
+		{
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace NoteCaddy.Business
+{
+    /// <summary>
+    /// The numeric values are explicit, so reordering members keeps each task's number.
+    /// </summary>
+    public enum ProcessTaskTypes
+    {
+        RemoveNotes = 0,
+        CreateNotes = 1,
+        RemoveColors = 2,
+        CreateColors = 3,
+        ClearNotes = 4,
+        SynchronizeNotes = 5,
+        ExportToText = 6,
+        UpdateGroupings = 7,
+        CreateNotesFromFiles = 8
+    }
+}

@@ -1,0 +1,13 @@
+namespace BradeBex.Collections.Tree
+{
+    public enum ENodeEvent
+    {
+        ValueAccessed,
+        ValueChanged,
+        NodeChanged,
+        ChildOrderChanged,
+        ChildAdded,
+        ChildRemoved,
+        ChildsCleared
+    }
+}

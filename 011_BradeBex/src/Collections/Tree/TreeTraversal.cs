@@ -1,0 +1,14 @@
+namespace BradeBex.Collections.Tree
+{
+    public enum TreeTraversalDirection
+    {
+        TopDown,
+        BottomUp,
+    }
+
+    public enum TreeTraversalType
+    {
+        DepthFirst,
+        BreadthFirst,
+    }
+}

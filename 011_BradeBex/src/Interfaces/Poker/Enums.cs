@@ -1,0 +1,6 @@
+namespace BradeBex.Interfaces.Poker
+{
+    internal class Enums
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace BradeBex.Interfaces.Poker
+{
+    using BelteLin.Infrastructure.Utilities.Attributes;
+
+    public enum HeroActionType
+    {
+        [DisplayString( "Any" )]
+        Any = 0,
+        [DisplayString( "Push" )]
+        Push = 1,
+        [DisplayString( "Call" )]
+        Call = 2,
+    }
+}

@@ -1,0 +1,8 @@
+namespace BradeBex.Interfaces.Poker
+{
+    public interface IOptions
+    {
+        bool HasBrowsableProperties { get; }
+        void Save();
+    }
+}

@@ -1,0 +1,14 @@
+namespace BradeBex.Interfaces.Poker
+{
+    using BelteLin.Infrastructure.Utilities.Attributes;
+
+    public enum OpponentPreviousActionType
+    {
+        [DisplayString( "Any" )]
+        Any = 0,
+        [DisplayString( "All fold" )]
+        Fold = 1,
+        [DisplayString( "1 push" )]
+        SinglePush = 2,
+    }
+}

@@ -1,0 +1,10 @@
+namespace BradeBex.Interfaces.Poker
+{
+    public enum TournamentSource
+    {
+        Unknown,
+        File,
+        Quiz,
+        Clipboard,
+    }
+}

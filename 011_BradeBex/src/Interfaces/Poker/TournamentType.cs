@@ -1,0 +1,9 @@
+namespace BradeBex.Interfaces.Poker
+{
+    public enum TournamentType : int
+    {
+        Unknown,
+        SingleTable,
+        MultiTable
+    }
+}

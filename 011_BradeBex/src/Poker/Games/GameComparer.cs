@@ -1,0 +1,42 @@
+using System;
+using System.Collections;
+using BradeBex.Interfaces.Poker;
+
+namespace BradeBex.Poker.Games
+{
+    /// <summary>
+    /// Orders games by start time when both have one, then numerically by name when both names
+    /// parse as integers, then by ordinal-culture string compare of the names.
+    /// </summary>
+    public class GameComparer : IComparer
+    {
+        int IComparer.Compare(object x, object y)
+        {
+            var gameX = x as Game;
+            var gameY = y as Game;
+
+            // A zero-tick start time counts as unset, so such games fall through to the name
+            // comparison.
+            if (0 < gameX.StartTime.Ticks &&
+                0 < gameY.StartTime.Ticks)
+            {
+                if (gameX.StartTime.Ticks < gameY.StartTime.Ticks)
+                    return -1;
+                else if (gameX.StartTime.Ticks > gameY.StartTime.Ticks)
+                    return 1;
+            }
+
+            int nameX = 0, nameY = 0;
+            if (int.TryParse(gameX.Name, out nameX) &&
+                int.TryParse(gameY.Name, out nameY))
+            {
+                if (nameX < nameY)
+                    return -1;
+                else if (nameX > nameY)
+                    return 1;
+            }
+
+            return gameX.Name.CompareTo(gameY.Name);
+        }
+    }
+}
