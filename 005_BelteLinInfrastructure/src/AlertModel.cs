@@ -113,10 +113,6 @@ namespace BelteLin.Infrastructure
         /// </summary>
         public AlertModel(string alertString)
         {
-            // Unescaping reverses ToString's escaping of Description.
-            alertString = alertString.Replace("&#x0D;&#x0A;", Environment.NewLine);
-            alertString = alertString.Replace("&x7C;", "|");
-
             String[] alert = alertString.Split('|');
 
             if (alert.Length > 0)
@@ -145,7 +141,8 @@ namespace BelteLin.Infrastructure
 
             if (alert.Length > 4)
             {
-                Description = alert[4];
+                // Unescaping after the split reverses ToString's escaping of Description.
+                Description = alert[4].Replace("&#x0D;&#x0A;", Environment.NewLine).Replace("&x7C;", "|");
             }
 
             if (alert.Length > 5)
