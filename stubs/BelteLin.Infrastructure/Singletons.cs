@@ -1,0 +1,14 @@
+// Stand-in for the host program's global services (BelteLin.Infrastructure.Singletons), set by the host's start.
+using BelteLin.Infrastructure.Interfaces.Services.Poker;
+using Microsoft.Practices.Composite.Events;
+using Unity;
+
+namespace BelteLin.Infrastructure
+{
+    public static class Singletons
+    {
+        public static IUnityContainer Container { get; set; }
+        public static IEventAggregator EventAggregator { get; set; }
+        public static IPokerManager PokerManager { get; set; }
+    }
+}
