@@ -13,7 +13,7 @@ namespace BradeBex.Quiz
 		public int ID
 		{
 			get;
-			private set;
+			internal set;
 		}
 
 		public DateTime Start

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 
 using BelteLin.Infrastructure.Enums.Services.Poker;
-using BelteLin.Infrastructure.Interfaces.Services.Poker.Filters;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
 
 using BradeBex.Interfaces.Quiz;
@@ -56,6 +55,17 @@ namespace BradeBex.Quiz
 			random = new Random((int)(DateTime.Now.Ticks & 0x7FFFFFFF));
 			ParentQuiz = parentQuiz;
 			Start = DateTime.Now;
+		}
+
+		/// <summary>
+		/// A hand read back from a saved quiz, with the start time and hand history it was saved
+		/// with.
+		/// </summary>
+		internal QuizHand(IQuiz parentQuiz, DateTime start, XElement handInfo)
+			: this(parentQuiz)
+		{
+			Start = start;
+			this.handInfo = handInfo;
 		}
 
 		public int ID { get; private set; }

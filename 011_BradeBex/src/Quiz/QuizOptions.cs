@@ -5,10 +5,9 @@ using System.Xml.Linq;
 
 using BelteLin.Infrastructure.Enums.Services.Poker;
 
-using BelteLin.Infrastructure.Singletons;
+using BradeBex.Poker.Tournaments;
 
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
-using BelteLin.Infrastructure.Interfaces.Services.Poker.Filters;
 
 using BradeBex.Interfaces.Quiz;
 using BradeBex.Interfaces.Poker;

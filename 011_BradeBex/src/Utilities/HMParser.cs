@@ -2,7 +2,6 @@ namespace BradeBex.Utilities
 {
     using BelteLin.Infrastructure;
     using BelteLin.Infrastructure.Enums.Services.Poker;
-    using BelteLin.Infrastructure.Logging;
     using BradeBex.Interfaces.Poker;
     using System;
     using System.Collections.Generic;
@@ -146,7 +145,7 @@ namespace BradeBex.Utilities
                                       Cards = d.Attribute("Cards"),
                                       Amount = d.Attribute("Amount")
                                   };
-                IGame newGame = null;
+                Poker.Games.Game newGame = null;
                 bool isPreFlop;
 
                 foreach (var hd in handDetails)

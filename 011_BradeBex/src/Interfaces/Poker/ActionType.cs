@@ -47,5 +47,6 @@ namespace BradeBex.Interfaces.Poker
         Raise           = PlayerBet | ( 1 << 24 ),
         RaiseTo         = PlayerBet | ( 1 << 25 ),
         Push            = PlayerBet | ( 1 << 26 ),
+        BringIn         = PlayerBet | ( 1 << 27 ),
     }
 }

@@ -10,5 +10,6 @@ namespace BradeBex.Interfaces.Poker
         EffectiveStackTooBig            = 1 << 0,
         SignificantBranchesPruned       = 1 << 1,
         TooManyActiveOpponents          = 1 << 2,
+        NotQualified                    = 1 << 3,
     }
 }

@@ -2,7 +2,6 @@ namespace BradeBex.Interfaces.Quiz
 {
     using System.ComponentModel;
     using BelteLin.Infrastructure.Enums.Services.Poker;
-    using BelteLin.Infrastructure.Interfaces.Services.Poker.Filters;
     using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
     using BradeBex.Interfaces.Poker;
 

@@ -1,4 +1,5 @@
 using BradeBex.Interfaces.Poker;
+using BradeBex.Utilities;
 
 namespace BradeBex.Poker.Analysis
 {
@@ -39,6 +40,14 @@ namespace BradeBex.Poker.Analysis
         {
             get { return _street; }
             set { _street = value; }
+        }
+
+        /// <summary>
+        /// The verb shown for the action type, for example "folds" or "raises".
+        /// </summary>
+        public virtual string LocalizedDescription
+        {
+            get { return MiscUtil.ToString(ActionType); }
         }
     }
 }

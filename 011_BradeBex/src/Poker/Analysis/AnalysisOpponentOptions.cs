@@ -42,7 +42,7 @@ namespace BradeBex.Poker.Analysis
                 {
                     try
                     {
-                        var sFileName = Files.GetOptionsFilePath(typeof(AnalysisOpponentOptions).Name);
+                        var sFileName = BradeBex.Environment.Folders.GetOptionsFilePath(typeof(AnalysisOpponentOptions).Name);
                         if(File.Exists(sFileName))
                         {
                             using(var tr = new StreamReader(sFileName))
@@ -97,7 +97,7 @@ namespace BradeBex.Poker.Analysis
                 AnalysisOpponentOptions.Copy(AnalysisOpponentOptions.Instance, this);
                 // Uses the literal type name, which must match the name Instance reads with
                 // typeof(...).Name.
-                using(var tw = new StreamWriter(Files.GetOptionsFilePath("AnalysisOpponentOptions")))
+                using(var tw = new StreamWriter(BradeBex.Environment.Folders.GetOptionsFilePath("AnalysisOpponentOptions")))
                 {
                     var s = new XmlSerializer(typeof(AnalysisOpponentOptions));
                     s.Serialize(tw, this);

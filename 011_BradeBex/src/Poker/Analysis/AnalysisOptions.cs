@@ -107,7 +107,7 @@ namespace BradeBex.Poker.Analysis
             // ---------------------
             // Reading config file
             // ---------------------
-            string pathName = Files.GetOptionsFilePath(typeof(AnalysisOptions).Name);
+            string pathName = BradeBex.Environment.Folders.GetOptionsFilePath(typeof(AnalysisOptions).Name);
 
             if (File.Exists(pathName))
             {
@@ -167,7 +167,7 @@ namespace BradeBex.Poker.Analysis
 
         // The file name is the literal class name, which matches the typeof(AnalysisOptions).Name
         // used when loading.
-        using (StreamWriter sw = new StreamWriter(Files.GetOptionsFilePath("AnalysisOptions")))
+        using (StreamWriter sw = new StreamWriter(BradeBex.Environment.Folders.GetOptionsFilePath("AnalysisOptions")))
         {
           XmlSerializer ss = new XmlSerializer(typeof(AnalysisOptions));
           ss.Serialize(sw, this);

@@ -61,7 +61,7 @@ namespace BradeBex.Poker.Analysis
                 for (var node = this.PlayerAction.Node; this.PlayerAction.Node.Root.RootNode != node; node = node.Parent)
                 {
                     if (node.Value.Player.Index != this.WinnerIndexes[0]
-                        && PokerActionType.BlindOrStraddle < node.Value.ActionType
+                        && ActionType.BigBlind < node.Value.ActionType
                         && maxContribution < node.Value.ContributionToPot)
                     {
                         sidePotWinnerIndex = node.Value.Player.Index;
@@ -254,9 +254,9 @@ namespace BradeBex.Poker.Analysis
                     continue;
                 }
 
-                if (nodeValue.IsHero && PokerActionType.Hole < nodeValue.ActionType)
+                if (nodeValue.IsHero && ActionType.DealHoleCards < nodeValue.ActionType)
                 {
-                    if (PokerActionType.BlindOrStraddle < nodeValue.ActionType)
+                    if (ActionType.BigBlind < nodeValue.ActionType)
                     {
                         if (maxContribution < nodeValue.ContributionToPot)
                         {
@@ -380,7 +380,7 @@ namespace BradeBex.Poker.Analysis
                         // Only when the single contender's action is a Hole action; the number of
                         // earlier sibling actions gives an even split. Example: two earlier
                         // siblings give 1/3.
-                        if (PokerActionType.Hole == (PokerActionType.Hole & loserActions[0].ActionType))
+                        if (ActionType.DealHoleCards == (ActionType.DealHoleCards & loserActions[0].ActionType))
                         {
                             int multiplier = 0;
                             for (var previous = loserActions[0].Node.Previous;

@@ -9,7 +9,6 @@ using BelteLin.Infrastructure;
 using BradeBex.Interfaces.Poker;
 using BradeBex.Collections.Tree;
 using BradeBex.Utilities;
-using BradeBex.VersionControl;
 
 #endregion
 
@@ -121,7 +120,7 @@ namespace BradeBex.Poker.Analysis
 
       dw.WriteLine("{0}Outcome      : {1}", outcomeIndent, this.ToString());
 
-      if (GameDumpOption.Compute <= dumpOptions)
+      if (GameDumpOption.OutcomeDetails <= dumpOptions)
       {
         dw.WriteLine("{0}  Probability: {1:0.0000}", outcomeIndent, this.Probability);
 

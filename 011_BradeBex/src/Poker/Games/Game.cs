@@ -10,7 +10,6 @@ using BelteLin.Infrastructure.Enums.Services.BradeBex;
 using BradeBex.Environment;
 using BradeBex.Utilities.HandEvaluator;
 using System.Collections.Generic;
-using BelteLin.Infrastructure.Enums;
 using BelteLin.Infrastructure.Enums.Services.Poker;
 using System.Text;
 using BradeBex.Poker.OpponentModel;
@@ -372,7 +371,7 @@ namespace BradeBex.Poker.Games
                     HeroPushActionNode.Visible = true;
                     HeroHoleCardsForAnalysis = holeCards;
 
-                    if (Tournament.Payouts != null && 0 < Tournament.Payouts.Count)
+                    if (Tournament.Payouts != null)
                     {
                         // ICM payouts are shared state on ICM and are refreshed before every
                         // computation. A different game may have set them since.
@@ -415,7 +414,7 @@ namespace BradeBex.Poker.Games
                     HeroPushActionNode.Visible = false;
                     HeroHoleCardsForAnalysis = holeCards;
 
-                    if (Tournament.Payouts != null && 0 < Tournament.Payouts.Count)
+                    if (Tournament.Payouts != null)
                     {
                         ICM.Payouts = Tournament.Payouts.ToArray();
                     }
@@ -1929,12 +1928,12 @@ namespace BradeBex.Poker.Games
                     return GameError.HeroNodePruned;
                 }
 
-                if (0 < ((int)AnalysisWarningFlags & (int)Warning.SIGNIFICANT_BRANCHES_PRUNED))
+                if (0 < ((int)AnalysisWarningFlags & (int)GameWarningFlags.SignificantBranchesPruned))
                 {
                     return GameError.SignificantBranchesPruned;
                 }
 
-                if (0 < ((int)AnalysisWarningFlags & (int)Warning.TOO_MANY_ACTIVE_OPPONENTS))
+                if (0 < ((int)AnalysisWarningFlags & (int)GameWarningFlags.TooManyActiveOpponents))
                 {
                     return GameError.TooManyActiveOpponents;
                 }
@@ -1985,17 +1984,17 @@ namespace BradeBex.Poker.Games
 
                 if (!IsQualified)
                 {
-                    flags |= (int)Warning.NOT_QUALIFIED;
+                    flags |= (int)GameWarningFlags.NotQualified;
                 }
 
                 if (PlayerActionRoot.Value.SignificantBranchPruned)
                 {
-                    flags |= (int)Warning.SIGNIFICANT_BRANCHES_PRUNED;
+                    flags |= (int)GameWarningFlags.SignificantBranchesPruned;
                 }
 
                 if (PlayerActionRoot.Value.TooManyActiveOpponennts)
                 {
-                    flags |= (int)Warning.TOO_MANY_ACTIVE_OPPONENTS;
+                    flags |= (int)GameWarningFlags.TooManyActiveOpponents;
                 }
 
                 return flags;
@@ -2476,7 +2475,7 @@ namespace BradeBex.Poker.Games
             for (int i = 0; i < Actions[(int)Street.PreFlop].Count; i++)
             {
                 IAction action = Actions[(int)Street.PreFlop][i];
-                if (ActionType.CheckFold == (ActionType.CheckFold & action.ActionType))
+                if (ActionType.PlayerBet == (ActionType.PlayerBet & action.ActionType))
                 {
                     insertIndex = i;
                     break;
@@ -2566,7 +2565,7 @@ namespace BradeBex.Poker.Games
             {
                 blindAction = Actions[(int)Street.PreFlop][i];
 
-                if ((ActionType.DealHoleCards == (ActionType.DealHoleCards & blindAction.ActionType)) || (ActionType.CheckFold == (ActionType.CheckFold & blindAction.ActionType)))
+                if ((ActionType.DealHoleCards == (ActionType.DealHoleCards & blindAction.ActionType)) || (ActionType.PlayerBet == (ActionType.PlayerBet & blindAction.ActionType)))
                 {
                     firstPlayerPreFlopActionIndex = i;
                     break;
@@ -3549,7 +3548,7 @@ namespace BradeBex.Poker.Games
             for (int i = 0; i < streetActions.Count; i++)
             {
                 IAction action = streetActions[i];
-                if (ActionType.CheckFold == (ActionType.CheckFold & action.ActionType) && ((IPlayerAction)action).Player == player)
+                if (ActionType.PlayerBet == (ActionType.PlayerBet & action.ActionType) && ((IPlayerAction)action).Player == player)
                 {
                     firstPlayerBetActionIndex = i;
                     break;

@@ -2,7 +2,6 @@
 
 
 using BelteLin.Infrastructure;
-using BradeBex.Interfaces;
 using BradeBex.Interfaces.Poker;
 using BradeBex.Utilities;
 

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Xml;
 using System.IO;
 using BradeBex.Interfaces.Poker;
-using BradeBex.Interfaces.Logging;
 
 namespace BradeBex.Poker.Players
 {
@@ -80,8 +79,8 @@ namespace BradeBex.Poker.Players
             {
                 int stack = 0;
 
-                if (ActionType.Win == (ActionType.Win & ActionType) ||
-                    ActionType.Return == (ActionType.Return & ActionType))
+                if (ActionType.CollectChips == (ActionType.CollectChips & ActionType) ||
+                    ActionType.ReturnChips == (ActionType.ReturnChips & ActionType))
                 {
 					// Win and Return bring chips back, so the amount is added instead of
 					// subtracted.
@@ -115,7 +114,7 @@ namespace BradeBex.Poker.Players
 						if( foundMyAction )
 						{
 							//this action is AFTER mine so we only need to consider amount commits
-							if (ActionType.PlayerAction == (ActionType.PlayerAction & act.ActionType) && stack < act.StartingStack)
+							if (ActionType.Player == (ActionType.Player & act.ActionType) && stack < act.StartingStack)
 							{
 								stack = act.StartingStack;
 							}
@@ -340,8 +339,15 @@ namespace BradeBex.Poker.Players
 				// Other flags are cleared so only Raise remains.
 				this.ActionType = ActionType.Raise;
 				var myPrevAct = this.GetMyPreviousAction(this.Street);
+				// A raise that, with what the player already has in on this street, takes his whole
+				// stack is a push.
+				if (this.Amount + (null != myPrevAct ? myPrevAct.StreetAmount : 0) >= this.StartingStack)
+				{
+					this.ActionType = ActionType.Push;
+					this.Amount = this.StartingStack;
+				}
 				//if I already called then we only need the difference in chips to cover the amount so far
-				if (null != myPrevAct)
+				else if (null != myPrevAct)
 				{
 					// For example, raising to 300 after calling 100 on this street leaves an
 					// amount of 200.

@@ -55,9 +55,9 @@ namespace BradeBex.Poker.Players
         public const double HANDRANGE_Undefined = -1.0;
         public const double HANDRANGE_NotUsed = -2.0;
         private const double EDGE_Undefined = -1.0;
-        private const double EDGEFACTOR_OpenPush = 1.0;
-        private const double EDGEFACTOR_PushCall = 2.0;
-        private const double EDGEFACTOR_PushCallCall = 5.0;
+        internal const double EDGEFACTOR_OpenPush = 1.0;
+        internal const double EDGEFACTOR_PushCall = 2.0;
+        internal const double EDGEFACTOR_PushCallCall = 5.0;
         /// <summary>
         /// Bit mask; an action counts as a bet only when both bits are set in its type.
         /// </summary>
@@ -429,6 +429,25 @@ namespace BradeBex.Poker.Players
         {
             // gross, but it works for a fix
             _index = -1;
+        }
+
+        /// <summary>
+        /// Adds an error for a player without a name or without chips; true when none was added.
+        /// </summary>
+        public bool Validate(List<Exception> exceptions)
+        {
+            int errorCount = exceptions.Count;
+            if (string.IsNullOrEmpty(Name))
+            {
+                exceptions.Add(new PokerException("Player name is undefined.\n", this));
+            }
+
+            if (0 >= Stack)
+            {
+                exceptions.Add(new PokerException(string.Format("{0}: Stack is zero.", Name), this));
+            }
+
+            return errorCount == exceptions.Count;
         }
 
         private int ActiveOpponentCount

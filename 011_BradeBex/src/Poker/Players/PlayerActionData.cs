@@ -6,7 +6,6 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using BelteLin.Infrastructure;
-using BelteLin.Infrastructure.Logging;
 using BradeBex.Collections.Tree;
 using BradeBex.Interfaces.Poker;
 using BradeBex.Interfaces.UI;
@@ -727,7 +726,7 @@ namespace BradeBex.Poker.Players
 
 			dw.WriteLine("{0}Node         : {1}", s, Node.Path);
 
-			if (GameDumpOption.PlayerActionData <= dumpOption)
+			if (GameDumpOption.TreeNodeDetails <= dumpOption)
 			{
 				dw.WriteLine("{0}  Hand Range : {1}", s, HandRange.ToString());
 				dw.WriteLine("{0}  Hold Range : {1:0.0000}", s, HoldRange);
@@ -738,7 +737,7 @@ namespace BradeBex.Poker.Players
 			}
 
 			// Only outcomes with a positive global probability are written.
-			if ((GameDumpOption.Outcome <= dumpOption) && (Outcomes != null))
+			if ((GameDumpOption.OutcomeSummary <= dumpOption) && (Outcomes != null))
 			{
 				dw.WriteLine("{0}  Outcomes:", s);
 				foreach (IOutcome outcome in Outcomes)

@@ -8,7 +8,7 @@ using BradeBex.Poker.PokerSites;
 using System.ComponentModel;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
 using BelteLin.Infrastructure.Enums.Services.Poker;
-using BelteLin.Infrastructure.Services.Poker.Tournaments;
+using BradeBex.Interfaces.Poker.PokerSites;
 
 namespace BradeBex.Poker.Tournaments
 {

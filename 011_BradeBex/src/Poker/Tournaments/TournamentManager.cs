@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BelteLin.Infrastructure;
 using BelteLin.Infrastructure.Enums.Services.Poker;
+using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
 using BradeBex.Interfaces.Poker;
 
 namespace BradeBex.Poker.Tournaments
@@ -43,8 +44,29 @@ namespace BradeBex.Poker.Tournaments
 		}
 
 		/// <summary>
-		/// A cache miss builds a fresh tournament filled from the player's imported tournaments,
-		/// but it is returned without being stored in the cache.
+		/// The tournament tags of the selected player's tourneys, each name once.
+		/// </summary>
+		public static List<ITournamentTag> TournamentTags
+		{
+			get
+			{
+				if (Singletons.PokerManager == null)
+				{
+					return new List<ITournamentTag>();
+				}
+
+				return Singletons.PokerManager.SelectedPlayerTourneys.Values
+					.Select(t => t.TournamentTag)
+					.Where(t => t != null)
+					.GroupBy(t => t.Name)
+					.Select(g => g.First())
+					.ToList();
+			}
+		}
+
+		/// <summary>
+		/// A cache miss builds a fresh tournament filled from the player's imported tournaments and
+		/// stores it, so the games parsed into it are found by the next call.
 		/// </summary>
 		public ISWTournament GetTournament(PokerSiteType pokerSite, string tournamentName)
 		{
@@ -91,6 +113,8 @@ namespace BradeBex.Poker.Tournaments
 						tourney.StartingTableCount = possibleTournament.TourneyTables;
 					}
 				}
+
+				Tournaments[key] = tourney;
 			}
 			return tourney;
 		}

@@ -41,15 +41,22 @@ namespace BradeBex.Utilities.HandEvaluator
             {
                 if (instance == null)
                 {
-                    string fileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HandRanks.dat");
-
-                    instance = new HandRangeEvaluator(fileName);
+                    instance = new HandRangeEvaluator(HandRanksFileName);
                 }
 
                 return instance;
             }
         }
         
+        /// <summary>
+        /// The seven-card lookup table, HandRanks.dat beside the program; HandRanksGenerator
+        /// writes it.
+        /// </summary>
+        public static string HandRanksFileName
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HandRanks.dat"); }
+        }
+
         public static int EvaluationTimeInMilliseconds
         {
             get;
@@ -1079,7 +1086,7 @@ namespace BradeBex.Utilities.HandEvaluator
                     continue;
                 }
 
-                long numberOfWinners = evaluator.EvaluateSingle(holeCards, wins, ties, sidePotWins, sidePotTies);
+                evaluator.EvaluateSingle(holeCards, wins, ties, sidePotWins, sidePotTies);
                 iterations++;
             } // while not out of time
             // this.timerIsRunning was set to false by the timer callback

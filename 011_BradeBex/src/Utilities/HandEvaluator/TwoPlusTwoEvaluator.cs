@@ -460,7 +460,7 @@ namespace BradeBex.Utilities.HandEvaluator
         /// <summary>
         /// Ranks a full seven-card hand with the same chained lookups as the board loops.
         /// </summary>
-        private int LookupHand(int[] cards)
+        internal int LookupHand(int[] cards)
         {
             var p = lut[53 + cards[0]];
             p = lut[p + cards[1]];

@@ -41,7 +41,7 @@ namespace BradeBex.Poker.PokerSites.Options
                     {
                         // The file name comes from the type name. Save passes the same name as a
                         // literal, so the two must stay equal.
-                        string optPath = Files.GetOptionsFilePath(typeof(PokerStarsOptions).Name);
+                        string optPath = BradeBex.Environment.Folders.GetOptionsFilePath(typeof(PokerStarsOptions).Name);
                         if (IO.File.Exists(optPath))
                         {
                             using (IO.StreamReader optStream = new IO.StreamReader(optPath))
@@ -116,7 +116,7 @@ namespace BradeBex.Poker.PokerSites.Options
                 // Argument order is destination first, then source.
                 Copy(PokerStarsOptions.Instance, this);
 				using (IO.StreamWriter optStream = 
-					new IO.StreamWriter(Files.GetOptionsFilePath("PokerStarsOptions")))
+					new IO.StreamWriter(BradeBex.Environment.Folders.GetOptionsFilePath("PokerStarsOptions")))
 				{
 					XmlSerializer optSerializer = new XmlSerializer(typeof(PokerStarsOptions));
 					optSerializer.Serialize(optStream, this);

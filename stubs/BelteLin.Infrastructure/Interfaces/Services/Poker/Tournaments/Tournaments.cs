@@ -1,0 +1,38 @@
+// Stand-in for the host program's tournament interfaces (BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments).
+using System.Collections.Generic;
+
+namespace BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments
+{
+    public interface IBlindLevel
+    {
+        int BigBlind { get; }
+        int SmallBlind { get; }
+        int Ante { get; }
+    }
+
+    public interface IBlindStructure
+    {
+        IBlindLevel[] BlindLevels { get; }
+    }
+
+    /// <summary>A named tournament type: blind structure, table size, starting stack and payouts in percent.</summary>
+    public interface ITournamentTag
+    {
+        string Name { get; }
+        IBlindStructure BlindStructure { get; }
+        int? TotalPlayers { get; }
+        int? TableSize { get; }
+        int? StartingStackSize { get; }
+        List<double> Payouts { get; }
+    }
+
+    /// <summary>One tourney of the selected player, as the host's database records it.</summary>
+    public interface ITournament
+    {
+        short SiteID { get; }
+        string TourneyNumber { get; }
+        ITournamentTag TournamentTag { get; }
+        int StartingStackSizeInChips { get; }
+        int TourneyTables { get; }
+    }
+}
