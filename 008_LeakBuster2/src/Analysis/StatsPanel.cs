@@ -15,6 +15,17 @@ namespace LeakBuster2.Analysis
 
 	internal partial class ProgressForm : Form
 	{
+		internal ProgressForm()
+		{
+			this.components = null;
+			InitializeComponent();
+		}
+
+		private void ResetProgress()
+		{
+			this.progressBar.Value = this.progressBar.Minimum;
+		}
+
 		internal void StartWorker()
 		{
 			ResetProgress();

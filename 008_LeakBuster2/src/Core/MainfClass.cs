@@ -34,5 +34,10 @@ namespace LeakBuster2.Core
 			this.statusText = "";
 			InitializeComponent();
 		}
+
+		internal void CloseApplication()
+		{
+			Close();
+		}
 	}
 }

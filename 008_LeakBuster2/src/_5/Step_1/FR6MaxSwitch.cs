@@ -12,5 +12,10 @@ namespace LeakBuster2._5.Step_1
 			InitializeComponent();
 			UpdateSwitchPosition();
 		}
+
+		private void UpdateSwitchPosition()
+		{
+			slider.Left = _is6Max ? Width - slider.Width : 0;
+		}
 	}
 }

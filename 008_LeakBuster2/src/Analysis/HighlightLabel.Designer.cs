@@ -1,0 +1,7 @@
+namespace LeakBuster2.Analysis
+{
+	partial class HighlightLabel
+	{
+		private bool isHighlighted;
+	}
+}
