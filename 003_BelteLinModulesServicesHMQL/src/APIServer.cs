@@ -13,7 +13,7 @@ using System.Windows.Media.Animation;
 using BelteLin.Infrastructure;
 using BelteLin.Infrastructure.Events.UI;
 using BelteLin.Infrastructure.Interfaces.Services.HMQL;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace BelteLin.Modules.Services.HMQL
 {

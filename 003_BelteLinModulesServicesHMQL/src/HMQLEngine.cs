@@ -14,8 +14,6 @@ using System.Threading.Tasks;
 using System.Windows.Media.Animation;
 using BelteLin.Infrastructure;
 using BelteLin.Infrastructure.Enums.Services.HMQL;
-using BelteLin.Infrastructure.Events.HUD;
-using BelteLin.Infrastructure.Events.Notification;
 using BelteLin.Infrastructure.Interfaces.Services.HMQL;
 using BelteLin.Infrastructure.Interfaces.Services.Poker;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
@@ -23,6 +21,7 @@ using BelteLin.Modules.Services.HMQL.QueryProcessors;
 using BelteLin.Modules.Services.Poker;
 using Irony.Parsing;
 using Microsoft.Practices.Composite.Presentation.Events;
+using ServiceStack;
 using ServiceStack.Text;
 
 namespace BelteLin.Modules.Services.HMQL
@@ -79,6 +78,13 @@ namespace BelteLin.Modules.Services.HMQL
                 return result;
             }
 
+            // A query with no valid FROM clause comes back as the validation's failure result.
+            HMQLResult validation = ValidateParseTree(parseTree);
+            if (validation is HMQLFailureResult)
+            {
+                return validation;
+            }
+
                 string tableName = GetTableName(parseTree);
                 if (tableName.ToLower() == "handhistories")
                 {
@@ -125,6 +131,11 @@ namespace BelteLin.Modules.Services.HMQL
                 }
 
                 return result;
+            }
+            HMQLResult validation = ValidateParseTree(parseTree);
+            if (validation is HMQLFailureResult)
+            {
+                return validation;
             }
             string tableName = GetTableName(parseTree);
             if (tableName.ToLower() == "handhistories" || tableName.ToLower() == "tournaments")
@@ -376,7 +387,8 @@ namespace BelteLin.Modules.Services.HMQL
 		{
 	        var results = new JsonArrayObjects();
 
-	        var stats = prevStats ?? new Dictionary<string, IStat>();
+	        // Each branch gets its own copy of the grouping stats met on its way down.
+	        var stats = new Dictionary<string, IStat>(prevStats ?? new Dictionary<string, IStat>());
 	        if (node.Children.Count > 0)
 	        {
 		        if (node.GroupingStat != null && !stats.ContainsKey(node.GroupingStat.Field))

@@ -10,5 +10,6 @@ namespace BelteLin.Infrastructure
         public static IUnityContainer Container { get; set; }
         public static IEventAggregator EventAggregator { get; set; }
         public static IPokerManager PokerManager { get; set; }
+        public static IConfigurationService ConfigurationService { get; set; }
     }
 }

@@ -66,8 +66,9 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
         {
             // The hint comes from the first property found anywhere under this node, so a literal
             // like 5 in "Stakes > 5" is typed to match the property and Expression.Equal and the
-            // other operators get operands of the same type.
-            var hint = GetTypeHint(node);
+            // other operators get operands of the same type. A node of literals only, like 100 * 10
+            // in "Stakes - 100 * 10 > 0", takes the hint of the expression around it.
+            var hint = GetTypeHint(node) ?? typeHint;
 
             Expression left = CreateExpression(node.ChildNodes[0], handParam, hint);
             Expression right = CreateExpression(node.ChildNodes[2], handParam, hint);

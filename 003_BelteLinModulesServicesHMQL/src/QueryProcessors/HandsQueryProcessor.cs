@@ -98,7 +98,7 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                     }
                     countsByGameType[hm2playerHand.GameTypeID]++;
                 }
-                result.ResultType = HMQLResultType.SUCCESS;
+                result.ResultType = HMQLResultType.Hands;
             }
             catch (Exception e)
             {

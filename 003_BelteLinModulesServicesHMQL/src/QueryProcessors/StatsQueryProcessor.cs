@@ -5,13 +5,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
-using BelteLin.Core.Extensions.Linq;
-using BelteLin.Core.Reflection;
 using BelteLin.Infrastructure.Enums.Services;
 using BelteLin.Infrastructure.Enums.Services.HMQL;
 using BelteLin.Infrastructure.Interfaces.Services.HMQL;
 using BelteLin.Infrastructure.Interfaces.Services.Poker;
-using BelteLin.Infrastructure.ViewModels.Services.HMQL;
 using BelteLin.Modules.Services.Poker.Stats;
 
 using Irony.Parsing;
@@ -54,7 +51,7 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                 ComputeStats(groupStats, queryStats, queryResult, statResult);
 
                 result.Results = new List<object>{statResult};
-                result.ResultType = HMQLResultType.Stat;
+                result.ResultType = HMQLResultType.Stats;
 
                 queryTimer.Stop();
                 result.QueryTime = queryTimer.Elapsed;
@@ -80,9 +77,8 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                     // read right after processing this hand, before the next hand overwrites it.
                     groupStat.ProcessPlayerHand(hand);
                     currentResultNode = currentResultNode.NodeForGroupingValue(groupStat.Value, queryStats);
-                    // Every node at one level ends up pointing at the same shared grouping stat
-                    // instance.
-                    currentResultNode.GroupingStat = groupStat;
+                    // Each node keeps its own copy, so its grouping stat shows this node's value.
+                    currentResultNode.GroupingStat = (IStat)((ICloneable)groupStat).Clone();
                 }
 
                 // Only the leaf node's stats are updated; with no grouping stats the leaf is the

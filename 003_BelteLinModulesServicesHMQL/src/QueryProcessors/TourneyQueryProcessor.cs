@@ -4,11 +4,9 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 
-using BelteLin.Core.Extensions.Linq;
 using BelteLin.Infrastructure.Enums.Services;
 using BelteLin.Infrastructure.Enums.Services.HMQL;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
-using BelteLin.Infrastructure.ViewModels.Services.HMQL;
 
 using Irony.Parsing;
 
@@ -55,7 +53,7 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                     result.Results.Add(tourney);
                 }
 
-                result.ResultType = HMQLResultType.Tournament;
+                result.ResultType = HMQLResultType.Tournaments;
 
                 queryTimer.Stop();
                 result.QueryTime = queryTimer.Elapsed;

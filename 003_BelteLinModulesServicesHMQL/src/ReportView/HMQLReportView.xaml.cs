@@ -12,10 +12,10 @@ using BelteLin.Infrastructure.Interfaces.Services.HMQL;
 using BelteLin.Infrastructure.Interfaces.Services.Poker;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
 using BelteLin.Infrastructure.Interfaces.UI.Analysis;
-using BelteLin.Infrastructure.Singletons;
+using static BelteLin.Infrastructure.Singletons;
 using BelteLin.Modules.Services.HMQL.QueryProcessors;
 using BelteLin.Modules.Services.Poker.Model;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace BelteLin.Modules.Services.HMQL.ReportView
 {
@@ -237,19 +237,18 @@ namespace BelteLin.Modules.Services.HMQL.ReportView
         }
 
         /// <summary>
-        /// The grouping stats met on the way down are collected in one dictionary keyed by Field,
-        /// shared across all branches. Each leaf produces one row.
+        /// The grouping stats met on the way down are collected in a dictionary keyed by Field,
+        /// copied for each branch. Each leaf produces one row.
         /// </summary>
         private static IEnumerable<object> GetStatQueryDisplayResults(IStatsQueryResultNode node, Dictionary<string, IStat> prevStats)
         {
             var results = new List<object>();
-            var stats = prevStats ?? new Dictionary<string, IStat>();
+            var stats = new Dictionary<string, IStat>(prevStats ?? new Dictionary<string, IStat>());
             if (node.Children.Count > 0)
             {
                 if (node.GroupingStat != null)
                 {   
-                    // The first grouping stat stored for a Field is kept. Later nodes with the
-                    // same Field do not replace it.
+                    // The first grouping stat stored for a Field on this branch is kept.
                     if (!stats.ContainsKey(node.GroupingStat.Field))
                     {
                         stats.Add(node.GroupingStat.Field, node.GroupingStat);

@@ -1,7 +1,15 @@
 // Stand-in for the host program's poker manager interface (hands, tournaments and database of the selected player).
+using System;
+using System.Collections.Generic;
+using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
+
 namespace BelteLin.Infrastructure.Interfaces.Services.Poker
 {
     public interface IPokerManager
     {
+        // Called by 003 (HMQL).
+        IDatabaseContext DatabaseContext { get; }
+        Dictionary<long, ITournament> SelectedPlayerTourneys { get; }
+        IEnumerable<IHM2PlayerHand> GetSelectedPlayerHandEnumerator(DateTime startDate, DateTime endDate);
     }
 }

@@ -1,0 +1,26 @@
+// Stand-in for the host program's hand of one player (one row of the player's hand database) and its grid row.
+using System;
+using BelteLin.Infrastructure.Enums.Poker;
+
+namespace BelteLin.Infrastructure.Interfaces.Services.Poker
+{
+    public interface IHM2PlayerHand
+    {
+        long GameNumber { get; }
+        int GameTypeID { get; }
+        DateTime getHandTimeStamp { get; }
+        string HoleCardString { get; }
+        string BoardCards { get; }
+        PokerPosition Position { get; }
+        string PreflopActionsString { get; }
+        string PreflopActionFacingPlayer { get; }
+        string Line { get; }
+        int NetAmountWonInCents { get; }
+        int EVDifferenceInCents { get; }
+        int NetBigBlindsWonOrLost { get; }
+    }
+
+    public interface IHM2RowDisplayHand
+    {
+    }
+}

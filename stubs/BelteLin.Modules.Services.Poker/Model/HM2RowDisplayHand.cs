@@ -1,0 +1,15 @@
+// Stand-in for the host program's grid row of a hand (BelteLin.Modules.Services.Poker.Model.HM2RowDisplayHand).
+using BelteLin.Infrastructure.Interfaces.Services.Poker;
+
+namespace BelteLin.Modules.Services.Poker.Model
+{
+    public class HM2RowDisplayHand : IHM2RowDisplayHand
+    {
+        public HM2RowDisplayHand(IHM2PlayerHand hand)
+        {
+            Hand = hand;
+        }
+
+        public IHM2PlayerHand Hand { get; private set; }
+    }
+}

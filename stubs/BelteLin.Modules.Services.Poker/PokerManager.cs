@@ -1,0 +1,86 @@
+// Stand-in for the host program's poker manager and hand database: the selected player's hands, tournaments and hand
+// histories are plain text files in one database folder:
+//   players/<site>/<player>/*      the player's hands, one HM2PlayerHand line each
+//   tournaments/<site>/<player>.txt the player's tournaments, one Tournament line each
+//   handhistories/<gamenumber>.txt  the hand history text of one game
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BelteLin.Infrastructure.Interfaces.Services.Poker;
+using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
+
+namespace BelteLin.Modules.Services.Poker
+{
+    public class DatabaseContext : IDatabaseContext
+    {
+        private readonly string folder;
+
+        public DatabaseContext(string folder)
+        {
+            this.folder = folder;
+        }
+
+        public List<string> GetHandHistoriesByGameNumbers(List<long> gameNumbers)
+        {
+            return gameNumbers.Select(n => Path.Combine(folder, "handhistories", n + ".txt"))
+                              .Where(File.Exists)
+                              .Select(File.ReadAllText)
+                              .ToList();
+        }
+
+        public string GetDatabasePlayerFolder(short site, string playerName)
+        {
+            return Path.Combine(folder, "players", site.ToString(), playerName);
+        }
+
+        public string GetTournamentFile(short site, string playerName)
+        {
+            return Path.Combine(folder, "tournaments", site.ToString(), playerName + ".txt");
+        }
+    }
+
+    public class PokerManager : IPokerManager
+    {
+        private readonly DatabaseContext databaseContext;
+        private readonly short site;
+        private readonly string playerName;
+
+        /// <summary>The poker manager with the given player selected.</summary>
+        public PokerManager(string databaseFolder, short site, string playerName)
+        {
+            databaseContext = new DatabaseContext(databaseFolder);
+            this.site = site;
+            this.playerName = playerName;
+        }
+
+        public IDatabaseContext DatabaseContext
+        {
+            get { return databaseContext; }
+        }
+
+        public Dictionary<long, ITournament> SelectedPlayerTourneys
+        {
+            get
+            {
+                string file = databaseContext.GetTournamentFile(site, playerName);
+                var tourneys = File.Exists(file) ? ReadLines(file).Select(line => new Tournament(line)) : Enumerable.Empty<Tournament>();
+                return tourneys.ToDictionary(t => t.TourneyNumber, t => (ITournament)t);
+            }
+        }
+
+        public IEnumerable<IHM2PlayerHand> GetSelectedPlayerHandEnumerator(DateTime startDate, DateTime endDate)
+        {
+            return Directory.GetFiles(databaseContext.GetDatabasePlayerFolder(site, playerName))
+                            .SelectMany(ReadLines)
+                            .Select(line => (IHM2PlayerHand)new HM2PlayerHand(line))
+                            .Where(hand => hand.getHandTimeStamp >= startDate && hand.getHandTimeStamp <= endDate)
+                            .ToList();
+        }
+
+        private static IEnumerable<string> ReadLines(string file)
+        {
+            return File.ReadLines(file).Where(line => line.Trim().Length > 0);
+        }
+    }
+}

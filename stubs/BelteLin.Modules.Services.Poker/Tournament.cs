@@ -1,0 +1,34 @@
+// Stand-in for the host program's tournament: one tournament of the selected player, read from one line of the tournament file.
+using System;
+using System.Globalization;
+using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
+
+namespace BelteLin.Modules.Services.Poker
+{
+    public class Tournament : ITournament
+    {
+        /// <summary>
+        /// Reads one line of seven fields separated by ';' (money in cents):
+        /// TourneyNumber;SiteID;BuyInPlusRake;RebuyAmountInCents;yyyy-MM-dd HH:mm:ss;FinishPosition;WinningsInCents
+        /// </summary>
+        public Tournament(string line)
+        {
+            string[] f = line.Split(';');
+            TourneyNumber = long.Parse(f[0], CultureInfo.InvariantCulture);
+            SiteID = short.Parse(f[1], CultureInfo.InvariantCulture);
+            BuyInPlusRake = int.Parse(f[2], CultureInfo.InvariantCulture);
+            RebuyAmountInCents = int.Parse(f[3], CultureInfo.InvariantCulture);
+            FirstHandTimestamp = DateTime.ParseExact(f[4], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            FinishPosition = int.Parse(f[5], CultureInfo.InvariantCulture);
+            WinningsInCents = int.Parse(f[6], CultureInfo.InvariantCulture);
+        }
+
+        public long TourneyNumber { get; private set; }
+        public short SiteID { get; private set; }
+        public int BuyInPlusRake { get; private set; }
+        public int RebuyAmountInCents { get; private set; }
+        public DateTime FirstHandTimestamp { get; private set; }
+        public int FinishPosition { get; private set; }
+        public int WinningsInCents { get; private set; }
+    }
+}
