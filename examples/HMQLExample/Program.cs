@@ -49,6 +49,8 @@ namespace HMQLExample
                 Console.ReadLine();
                 // Closing the application stops the server through its ApplicationClosingEvent subscription.
                 Singletons.EventAggregator.GetEvent<ApplicationClosingEvent>().Publish(new CancelEventArgs());
+                // The server's worker looks for the stop every quarter second; let it end before the process does.
+                System.Threading.Thread.Sleep(1000);
                 return 0;
             }
 
