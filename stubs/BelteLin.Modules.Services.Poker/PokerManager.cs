@@ -3,6 +3,7 @@
 //   players/<site>/<player>/*      the player's hands, one HM2PlayerHand line each
 //   tournaments/<site>/<player>.txt the player's tournaments, one Tournament line each
 //   handhistories/<gamenumber>.txt  the hand history text of one game
+//   tags.txt                        the tournament tags, one TournamentTag line each
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,6 +39,11 @@ namespace BelteLin.Modules.Services.Poker
         {
             return Path.Combine(folder, "tournaments", site.ToString(), playerName + ".txt");
         }
+
+        public string GetTagFile()
+        {
+            return Path.Combine(folder, "tags.txt");
+        }
     }
 
     public class PokerManager : IPokerManager
@@ -64,7 +70,14 @@ namespace BelteLin.Modules.Services.Poker
             get
             {
                 string file = databaseContext.GetTournamentFile(site, playerName);
-                var tourneys = File.Exists(file) ? ReadLines(file).Select(line => new Tournament(line)) : Enumerable.Empty<Tournament>();
+                var tourneys = File.Exists(file) ? ReadLines(file).Select(line => new Tournament(line)).ToList() : new List<Tournament>();
+                string tagFile = databaseContext.GetTagFile();
+                var tags = File.Exists(tagFile) ? ReadLines(tagFile).Select(line => new TournamentTag(line)).ToDictionary(t => t.Name) : new Dictionary<string, TournamentTag>();
+                foreach (Tournament tourney in tourneys.Where(t => tags.ContainsKey(t.TagName)))
+                {
+                    tourney.TournamentTag = tags[tourney.TagName];
+                }
+
                 return tourneys.ToDictionary(t => t.TourneyNumber, t => (ITournament)t);
             }
         }

@@ -10,6 +10,7 @@ namespace BelteLin.Modules.Services.Poker
         /// <summary>
         /// Reads one line of seven fields separated by ';' (money in cents):
         /// TourneyNumber;SiteID;BuyInPlusRake;RebuyAmountInCents;yyyy-MM-dd HH:mm:ss;FinishPosition;WinningsInCents
+        /// and optionally three more: the tournament tag's name, the starting stack in chips and the number of tables.
         /// </summary>
         public Tournament(string line)
         {
@@ -21,6 +22,9 @@ namespace BelteLin.Modules.Services.Poker
             FirstHandTimestamp = DateTime.ParseExact(f[4], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             FinishPosition = int.Parse(f[5], CultureInfo.InvariantCulture);
             WinningsInCents = int.Parse(f[6], CultureInfo.InvariantCulture);
+            TagName = 7 < f.Length ? f[7] : string.Empty;
+            StartingStackSizeInChips = 8 < f.Length ? int.Parse(f[8], CultureInfo.InvariantCulture) : 0;
+            TourneyTables = 9 < f.Length ? int.Parse(f[9], CultureInfo.InvariantCulture) : 0;
         }
 
         public long TourneyNumber { get; private set; }
@@ -30,5 +34,14 @@ namespace BelteLin.Modules.Services.Poker
         public DateTime FirstHandTimestamp { get; private set; }
         public int FinishPosition { get; private set; }
         public int WinningsInCents { get; private set; }
+        public string TagName { get; private set; }
+        public ITournamentTag TournamentTag { get; set; }
+        public int StartingStackSizeInChips { get; private set; }
+        public int TourneyTables { get; private set; }
+
+        string ITournament.TourneyNumber
+        {
+            get { return TourneyNumber.ToString(CultureInfo.InvariantCulture); }
+        }
     }
 }

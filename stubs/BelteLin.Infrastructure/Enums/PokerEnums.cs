@@ -1,4 +1,4 @@
-// Stand-in for the host program's poker enums (BelteLin.Infrastructure.Enums.Services.Poker); site numbers follow the importers' site ids.
+// Stand-in for the host program's poker enums (BelteLin.Infrastructure.Enums.Services.Poker); site numbers follow BelteLin.Core's and the importers' site ids.
 using System;
 
 namespace BelteLin.Infrastructure.Enums.Services.Poker
@@ -6,9 +6,9 @@ namespace BelteLin.Infrastructure.Enums.Services.Poker
     public enum PokerSiteType
     {
         Unknown = 0,
-        Party = 1,
-        PokerStars = 2,
-        FullTilt = 3,
+        PokerStars = 1,
+        FullTilt = 2,
+        Party = 3,
         Crypto = 6,
         UltimateBet = 8,
         Entraction = 16,

@@ -1511,7 +1511,9 @@ namespace BradeBex.Poker.Players
 				switch (pap.Count)
 				{
 					case 0:
-						if (ActionType.Check < ActionType)
+						// A check that nobody bet into takes the pot, as when everyone folds to the
+						// big blind.
+						if (ActionType.Check <= ActionType)
 						{
 							// For a big blind that calls, every caller on the leftmost first-child
 							// chain from the root joins the showdown.
@@ -1798,7 +1800,7 @@ namespace BradeBex.Poker.Players
 			switch (pap.Count)
 			{
 				case 0:
-					if (ActionType.Check < ActionType)
+					if (ActionType.Check <= ActionType)
 					{
 						if (ActionType.Call == (ActionType & ActionType.Call) && IsBigBlind)
 						{
@@ -2145,11 +2147,11 @@ namespace BradeBex.Poker.Players
 				range = EstimateCallRange(pusherNode);
 			}
 
-			// normalize range
-			if (range < AnalysisOpponentOptions.Instance.OpponentCall1RangeMin)
-				return AnalysisOpponentOptions.Instance.OpponentCall1RangeMin;
-			if (range > AnalysisOpponentOptions.Instance.OpponentCall1RangeMax)
-				return AnalysisOpponentOptions.Instance.OpponentCall1RangeMax;
+			// normalize range; the options hold percents
+			if (range < 0.01 * AnalysisOpponentOptions.Instance.OpponentCall1RangeMin)
+				return 0.01 * AnalysisOpponentOptions.Instance.OpponentCall1RangeMin;
+			if (range > 0.01 * AnalysisOpponentOptions.Instance.OpponentCall1RangeMax)
+				return 0.01 * AnalysisOpponentOptions.Instance.OpponentCall1RangeMax;
 
 			if (0 >= HandRankingManager.Instance.CurrentHandRanking.ToHandRank(range))
 				range = 0.004524886877828055;

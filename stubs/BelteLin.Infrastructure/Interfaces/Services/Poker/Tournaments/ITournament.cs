@@ -11,5 +11,11 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments
         DateTime FirstHandTimestamp { get; }
         int FinishPosition { get; }
         int WinningsInCents { get; }
+
+        // Called by 011 (BradeBex).
+        string TourneyNumber { get; }
+        ITournamentTag TournamentTag { get; }
+        int StartingStackSizeInChips { get; }
+        int TourneyTables { get; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the host program's tournament interfaces (BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments).
+// Stand-in for the host program's tournament tag and blind level interfaces (BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments).
 using System.Collections.Generic;
 
 namespace BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments
@@ -24,15 +24,5 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments
         int? TableSize { get; }
         int? StartingStackSize { get; }
         List<double> Payouts { get; }
-    }
-
-    /// <summary>One tourney of the selected player, as the host's database records it.</summary>
-    public interface ITournament
-    {
-        short SiteID { get; }
-        string TourneyNumber { get; }
-        ITournamentTag TournamentTag { get; }
-        int StartingStackSizeInChips { get; }
-        int TourneyTables { get; }
     }
 }
