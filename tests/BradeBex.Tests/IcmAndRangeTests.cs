@@ -83,9 +83,14 @@ namespace BradeBex.Tests
             Assert.Equal(169, ranking.Hands.Distinct().Count());
             Assert.Equal(0, ranking.ToHandRank(0.004));
             Assert.Equal(1, ranking.ToHandRank(6 / 1326.0));
-            // Each hand is at least an even favourite over every hand ranked far below it.
-            Assert.True(ranking.GetWinRate(0, "AA", 169, 1) > 0.8);
-            Assert.True(ranking.GetWinRate(0, 10, 0, 169, 100) > ranking.GetWinRate(0, 169, 100, 10, 0));
+            // AA is a favourite over every other hand, and the top ten hands are big favourites over the bottom half.
+            for (int rank = 1; rank < 169; rank++)
+            {
+                Assert.True(0.5 < ranking.GetWinRate(0, "AA", rank + 1, rank));
+            }
+
+            Assert.True(0.7 < ranking.GetWinRate(0, 10, 0, 169, 85));
+            Assert.Equal(1.0, ranking.GetWinRate(0, "AA", 10, 0, 169, 85) + ranking.GetWinRate(1, "AA", 10, 0, 169, 85) + ranking.GetWinRate(2, "AA", 10, 0, 169, 85), 9);
         }
 
         [Fact]
