@@ -92,10 +92,10 @@ namespace BradeBex.Tests
         }
 
         [Fact]
-        public void FoldingTheSmallBlindHeadsUpKeepsTheRestOfTheStackAndADeepStackIsNotGraded()
+        public void FoldingTheSmallBlindKeepsTheRestOfTheStackAndADeepStackIsNotGraded()
         {
-            IGame shortStack = Setup.Hand("hu", 100, 0, "Hero", "7c2d", new[] { "Hero:800", "Villain:1200" }, "Hero:Folds");
-            Assert.Equal(750, shortStack.EquityFold);
+            IGame shortStack = Setup.Hand("walk3", 200, 20, "Hero", "7c2d", new[] { "Btn:3000", "Hero:1500", "Bb:2500" }, "Btn:Folds", "Hero:Folds");
+            Assert.Equal(1380, shortStack.EquityFold);
             Assert.Equal(GameStatusDefs.Correct, shortStack.GetStatus("72"));
 
             IGame deep = Setup.Hand("deep", 100, 0, "Hero", "AsAd", new[] { "Utg:1500", "Hero:3000", "Sb:1500", "Bb:1100" }, "Utg:Folds", "Hero:Folds", "Sb:Folds");
