@@ -6,10 +6,6 @@ using System.Windows.Forms;
 
 using RennoRio.Business;
 
-using DevExpress.Xpf.LayoutControl;
-
-using Point = System.Windows.Point;
-
 #endregion
 
 namespace AutoRead {

@@ -66,6 +66,8 @@ namespace AutoRead {
         private void btnNew_Click(object sender, EventArgs e) {
             try {
                 DialogResult dialogResult;
+                // The previous actions are copied from the definition on screen.
+                lastIndex = selectedIndex;
 
                 if (isChanged) {
                     dialogResult = MessageBox.Show("Current note definition is unsaved.  Save changes?",
@@ -125,7 +127,7 @@ namespace AutoRead {
                 currentName = txtName.Text;
                 // The new item is added to the active list only. SaveCurrent(true, true) writes it
                 // out straight away, so it exists on disk before any edits are made.
-                lvReads.Items.Add(new ListViewItem { Tag = read, Text = read.Name, Name = read.Name });
+                lastIndex = lvReads.Items.Add(new ListViewItem { Tag = read, Text = read.Name, Name = read.Name }).Index;
                 LoadDefinition(read);
                 SaveCurrent(true, true);
                 Text = "Scripting - " + txtNew.Text.Trim();

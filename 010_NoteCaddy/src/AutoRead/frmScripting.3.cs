@@ -1,43 +1,10 @@
 using System;
 using System.Windows.Forms;
-using NoteCaddy.Business;
 using RennoRio.Business;
-using RennoRio.Controls;
-using DevExpress.Xpf.Grid;
-using System.Windows;
-using System.Windows.Markup;
 namespace AutoRead
 {
-    public class frmScripting : Form
+    public partial class frmScripting : Form
     {
-
-        #region PreviousPreflopAction
-
-        private GroupBox gbPreviousPreflopAction;
-        private TextBox txtPreviousDescription;
-        private GroupBox gbPreviousPosition;
-        private GroupBox gbColorReads;
-        private GroupBox gbPreviousStackSize;
-        private GroupBox gbFlopPreviousStackSize;
-        private TextBox txtFlopPreviousDescription;
-        private GroupBox gbFlopColorReads;
-        private GroupBox gbTurnPreviousStackSize;
-        private TextBox txtTurnPreviousDescription;
-        private GroupBox gbTurnColorReads;
-        private GroupBox gbRiverPreviousStackSize;
-        private TextBox txtRiverPreviousDescription;
-        private GroupBox gbRiverColorReads;
-        private Panel pnlPreviousFlopAction;
-        private Panel pnlPreviousTurnAction;
-        private Panel pnlPreviousRiverAction;
-        private CheckBox cbPreviousPreflopHero;
-        private CheckBox cbPreviousFlopHero;
-        private CheckBox cbPreviousTurnHero;
-        private CheckBox cbPreviousRiverHero;
-        private CheckBox cbPreviousFoldedToPlayer;
-        private TextBox txtPreviousMaximumOpenRaise;
-        private TextBox txtPreviousMinimumOpenRaise;
-        #endregion
 
         #region PreviousPostflopAction
         /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.Common;
 using System.Data.OleDb;
 using RennoRio.Business;
-using RennoRio.Controls;
 
 namespace AutoRead
 {
@@ -413,11 +412,11 @@ namespace AutoRead
                 foreach (Control c in gbFlopBoardPairing.Controls)
                 { (c as CheckBox).Checked = false; }
 
-                // A "None" board pairing maps to cbFlopNoPair. Other values map to "cbFlop" plus
-                // the name.
+                // An unpaired board (HighLowPairPossible, as the save writes the NoPair box) maps to
+                // cbFlopNoPair. Other values map to "cbFlop" plus the name.
                 foreach (BoardPairings boardpairing in description.FlopBoardPairing)
                 {
-                    if (boardpairing.ToString() == "None")
+                    if (boardpairing == BoardPairings.HighLowPairPossible)
                     {
                         (Controls.Find("cbFlopNoPair", true)[0] as CheckBox).Checked = true;
                     }
@@ -467,11 +466,11 @@ namespace AutoRead
                 foreach (Control c in gbFlopStraights.Controls)
                 { (c as CheckBox).Checked = false; }
 
-                // A "None" straight draw maps to cbFlopNoStraight. Other values map to "cbFlop"
-                // plus the name.
+                // NoStraightPossible (as the save writes the NoStraight box) maps to
+                // cbFlopNoStraight. Other values map to "cbFlop" plus the name.
                 foreach (StraightDraws straightdraw in description.FlopStraightDraws)
                 {
-                    if (straightdraw.ToString() == "None")
+                    if (straightdraw == StraightDraws.NoStraightPossible)
                     {
                         (Controls.Find("cbFlopNoStraight", true)[0] as CheckBox).Checked = true;
                     }
@@ -673,7 +672,7 @@ namespace AutoRead
 
                 foreach (BoardPairings boardpairing in description.TurnBoardPairing)
                 {
-                    if (boardpairing.ToString() == "None")
+                    if (boardpairing == BoardPairings.HighLowPairPossible)
                     {
                         (Controls.Find("cbTurnNoPair", true)[0] as CheckBox).Checked = true;
                     }
@@ -723,7 +722,7 @@ namespace AutoRead
 
                 foreach (StraightDraws straightdraw in description.TurnStraightDraws)
                 {
-                    if (straightdraw.ToString() == "None")
+                    if (straightdraw == StraightDraws.NoStraightPossible)
                     {
                         (Controls.Find("cbTurnNoStraight", true)[0] as CheckBox).Checked = true;
                     }
@@ -899,7 +898,7 @@ namespace AutoRead
 
                 foreach (BoardPairings boardpairing in description.RiverBoardPairing)
                 {
-                    if (boardpairing.ToString() == "None")
+                    if (boardpairing == BoardPairings.HighLowPairPossible)
                     {
                         (Controls.Find("cbRiverNoPair", true)[0] as CheckBox).Checked = true;
                     }
@@ -949,7 +948,7 @@ namespace AutoRead
 
                 foreach (StraightDraws straightdraw in description.RiverStraightDraws)
                 {
-                    if (straightdraw.ToString() == "None")
+                    if (straightdraw == StraightDraws.NoStraightPossible)
                     {
                         (Controls.Find("cbRiverNoStraight", true)[0] as CheckBox).Checked = true;
                     }

@@ -39,7 +39,12 @@ namespace AutoRead
                         DialogResult d = MessageBox.Show("There are unsaved changes.  Save now?", "Save?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (d == DialogResult.Yes)
                         {
+                            // Saving reloads the lists and selects the saved definition again, so the
+                            // chosen one is selected anew, which loads it.
+                            string chosen = lvReads.Items[selectedIndex].Name;
                             SaveCurrent(false, true);
+                            lvReads.Items.Find(chosen, false)[0].Selected = true;
+                            return;
                         }
                         lastDialogResult = d;
 
@@ -59,8 +64,8 @@ namespace AutoRead
                         lvReads.Items.Find(currentName, false)[0].Selected = true;
                         return;
                     }
-                    // Loading happens only after the save prompt, so a Yes answer writes the old
-                    // definition before the form fields are overwritten.
+                    // Loading happens only after the save prompt, so the form fields are not
+                    // overwritten before a Yes answer has written the old definition.
                     LoadDefinition((ReadDescription)lvReads.Items[selectedIndex].Tag);
                     Text = "Scripting - " + ((ReadDescription)lvReads.Items[selectedIndex].Tag).Name;
                 }
@@ -323,12 +328,14 @@ namespace AutoRead
         {
             try
             {
+                // Like Save, the previous actions are copied from the definition on screen.
+                lastIndex = selectedIndex;
                 if (MessageBox.Show("Are you sure you want to save a new copy of this note?  This functionality is to make an almost  clone of a note", "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    // The name check is an exact, case-sensitive string match on the full path, so
-                    // a name differing only in case passes here even though the file system treats
-                    // it as the same file.
-                    if (Directory.GetFiles(notePath).Contains(notePath + "\\" + txtName.Text.Trim() + ".xml"))
+                    // The name check is an exact, case-sensitive string match on the file name, so
+                    // a name differing only in case passes here even though the file system may
+                    // treat it as the same file.
+                    if (Directory.GetFiles(notePath).Select(Path.GetFileName).Contains(txtName.Text.Trim() + ".xml"))
                     {
                         throw new NonFatalException("There is already a note with this name.  You can have your notes print the same description but the names need to be different");
                     }
@@ -345,8 +352,8 @@ namespace AutoRead
                     // character checks above and currentName use txtName.
                     rd.Name = txtNew.Text.Trim();
                     // A fresh Guid gives the clone its own identity, separate from the definition
-                    // it was copied from.
-                    rd.ID = Guid.NewGuid();
+                    // it was copied from; SaveCurrent writes currentID.
+                    rd.ID = currentID = Guid.NewGuid();
                     currentName = txtName.Text;
                     lvReads.Items.Add(new ListViewItem() { Tag = rd, Text = rd.Name, Name = rd.Name });
                     SaveCurrent(false, tcDefinitions.SelectedTab.Text == "Active");
@@ -365,6 +372,7 @@ namespace AutoRead
         {
             try
             {
+                lastIndex = selectedIndex;
                 // The save prompt comes before the file dialog because LoadAllDefinitions reloads
                 // everything afterwards and would drop unsaved edits.
                 if (isChanged)
@@ -383,14 +391,12 @@ namespace AutoRead
                 {
                     foreach (string s in ofdImport.FileNames)
                     {
-                        // The file name is taken as the text after the last backslash, which
-                        // equals Path.GetFileName for the local paths the dialog returns.
-                        string[] s1 = s.Split('\\');
+                        // The file name is taken as the text after the last backslash or slash,
+                        // which equals Path.GetFileName for the local paths the dialog returns.
+                        string[] s1 = s.Split('\\', '/');
                         string s2 = s1[s1.Length - 1];
-                        // ContainsInsensitive is compared with bare file names while
-                        // Directory.GetFiles returns full paths, so whether a match is found
-                        // depends on how that extension compares the two.
-                        if (Directory.GetFiles(notePath).ContainsInsensitive(s2))
+                        // The names of the files already there are compared without regard to case.
+                        if (Directory.GetFiles(notePath).Select(Path.GetFileName).ToArray().ContainsInsensitive(s2))
                         {
                             if (MessageBox.Show("A file by the name " + s2 + " already exists in your Definitions directory.  Do you want to overwrite it?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                             {
@@ -812,6 +818,7 @@ namespace AutoRead
                 DialogResult d = MessageBox.Show("Current note definition is unsaved.  Save changes?", "Save changes?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (d == DialogResult.Yes)
                 {
+                    lastIndex = selectedIndex;
                     SaveCurrent(false, tcDefinitions.SelectedTab.Text == "Active");
                     this.Close();
                 }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using RennoRio.Business;
-using RennoRio.Controls;
 
 namespace AutoRead
 {
@@ -187,7 +186,14 @@ namespace AutoRead
                         DialogResult result = MessageBox.Show("There are unsaved changes.  Save now?", "Save?",
                                                        MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (result == DialogResult.Yes)
+                        {
+                            // Saving reloads the lists and selects the saved read again, so the chosen
+                            // one is selected anew, which loads it.
+                            string chosen = this.lvInactiveReads.Items[selectedIndex].Name;
                             this.SaveCurrent(false, false);
+                            this.lvInactiveReads.Items.Find(chosen, false)[0].Selected = true;
+                            return;
+                        }
                         lastDialogResult = result;
                         if (result == DialogResult.Cancel)
                         {

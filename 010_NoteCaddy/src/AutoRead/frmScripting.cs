@@ -1,12 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using NoteCaddy;
-using CaddyRead;
 
 using RennoRio.Business;
-using DevExpress.Xpf.Grid.Native;
-using NoteCaddy.CaddyNumbers;
 
 namespace AutoRead
 {

@@ -1,0 +1,27 @@
+// Stand-in for RennoRio.Business.Extensions: the extension methods its callers use.
+using System;
+using System.Linq;
+
+namespace RennoRio.Business
+{
+    public static class Extensions
+    {
+        /// <summary>True when the value equals one of the values given.</summary>
+        public static bool In<T>(this T value, params T[] values)
+        {
+            return values.Contains(value);
+        }
+
+        /// <summary>True when one of the strings equals the value, ignoring case.</summary>
+        public static bool ContainsInsensitive(this string[] values, string value)
+        {
+            return values.Any(v => string.Equals(v, value, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>The letters and digits of the text, in order (for control names built from descriptions).</summary>
+        public static string ToAlphanumeric(this string text)
+        {
+            return new string(text.Where(char.IsLetterOrDigit).ToArray());
+        }
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for RennoRio.Business.PreviousPreflopAction and PreviousPostflopAction: an action that a rule
+// requires earlier in the hand. Empty lists mean any value.
+using System.Collections.Generic;
+
+namespace RennoRio.Business
+{
+    public class PreviousPreflopAction
+    {
+        public string Description { get; set; }
+        public bool IsVersusHero { get; set; }
+        public bool IsFoldedToPlayer { get; set; }
+        public double MinimumOpenRaise { get; set; }
+        public double MaximumOpenRaise { get; set; }
+        public List<ExactPreflopPosition> Positions { get; set; } = new List<ExactPreflopPosition>();
+        public List<PreflopActions> Preflopactions { get; set; } = new List<PreflopActions>();
+        public List<string> PlayerClasses { get; set; } = new List<string>();
+        public List<StackSizes> StackSizes { get; set; } = new List<StackSizes>();
+    }
+
+    public class PreviousPostflopAction
+    {
+        public string Description { get; set; }
+        public bool IsVersusHero { get; set; }
+        public List<PostflopActions> Postflopactions { get; set; } = new List<PostflopActions>();
+        public List<string> PlayerClasses { get; set; } = new List<string>();
+        public List<StackSizes> StackSizes { get; set; } = new List<StackSizes>();
+    }
+}
