@@ -187,7 +187,7 @@ namespace IxreTro
         /// "to the end of Line". Any exception, including a null Line or LastSearch not being
         /// found, ends in the catch, which returns an empty string.
         /// </summary>
-        public static string GetBetween(string Line, string FirstSearch, string LastSearch, bool UseLastIndex)
+        public static string GetBetween(string Line, string FirstSearch, string LastSearch, bool UseLastIndex = false)
         {
             try
             {                

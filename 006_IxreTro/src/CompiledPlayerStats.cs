@@ -54,7 +54,7 @@ namespace IxreTro
                             {
                                 NewPlayers.Append(CSI.PlayerName + "," +
                                             CSI.NumberOfPlayers.ToString() + "," +
-                                            CSI.GameDate.ToString("MM/dd/yy") + "," +
+                                            CSI.GameDate.ToString() + "," +
                                             CSI.BBGroup_ID.ToString() + "," +
                                             CSI.HandGameType.GameTypeDescription + "," +
                                             CSI.HandGameType.BigBlind.ToString() + "," +

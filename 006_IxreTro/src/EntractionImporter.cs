@@ -592,6 +592,7 @@ namespace IxreTro
                     // / 1500 = 9, while 13500 / 2000 rounds to 7 and fails the multiply-back
                     // check.
                     if (TheHandDetails.TourneySize * 2000 != TotalTournamentChips)
+                    {
                         TheHandDetails.TourneySize = Convert.ToInt16(TotalTournamentChips / 1500);
                     // A size of exactly 5 from the 1500 step is rejected and recomputed with 1250,
                     // just as a total that 1500 does not divide evenly is. Convert.ToInt16 rounds
@@ -599,6 +600,7 @@ namespace IxreTro
                     // that does not divide evenly.
                     if (TheHandDetails.TourneySize * 1500 != TotalTournamentChips || TheHandDetails.TourneySize == 5)//5 players is never because of a 1500 chip start, but can be a valid 2000 chip start way sooner in the tourney
                         TheHandDetails.TourneySize = Convert.ToInt16(TotalTournamentChips / 1250);
+                    }
                     // The table count follows from the inferred size: more than 20 gives 3 tables,
                     // 11 to 20 gives 2, and anything else keeps the 1 set from the game line.
                     if (TheHandDetails.TourneySize > 20)

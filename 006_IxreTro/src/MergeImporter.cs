@@ -1032,9 +1032,9 @@ namespace IxreTro
 			// Field size is estimated from chips in play at 1500 per player. Example: 15000 chips
 			// gives 10. The estimate only grows. Above 10 players it means 2 tables, and above 20
 			// it means 3.
-			if (Convert.ToInt32(TotalStackSize / 1500) > HD.TourneySize)
+			if (System.Convert.ToInt32(TotalStackSize / 1500) > HD.TourneySize)
 			{
-				HD.TourneySize = Convert.ToInt32(TotalStackSize / 1500);
+				HD.TourneySize = System.Convert.ToInt32(TotalStackSize / 1500);
 				if (HD.TourneySize > 20)
 					HD.TourneyTables = 3;
 				else if (HD.TourneySize > 10)

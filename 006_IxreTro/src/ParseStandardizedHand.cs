@@ -18,6 +18,16 @@ namespace IxreTro
 		decimal[] MaxAmountInOnStreet = new decimal[4];
 		double[] BetAsSizeOfPot = new double[4];
 		double[] RaiseAsSizeOfPot = new double[4];
+		// Bets and raises so far on each street; preflop this counts the raises.
+		int[] BetsOnStreet = new int[4];
+		int PreflopLimpers = 0;
+		int PreflopCallersOfRaise = 0;
+		// The last preflop raiser, who may continuation bet, and the street of his last one.
+		string PreflopAggressor = "";
+		int ContinuationBetStreet = -1;
+		// The last bettor or raiser, on the street StreetOfAggressor.
+		string StreetAggressor = "";
+		int StreetOfAggressor = -1;
 		/// <summary>
 		/// Set by the user interface, this value true mean to allow negative rake.
 		/// This happens when there is a bug in the site software or an error in the hand before us.
@@ -76,10 +86,23 @@ namespace IxreTro
 		{
 			try
 			{
-				// The taken card list and invalid flag are reset on every call because one parser
-				// instance is reused across many hands.
+				// The taken cards, the invalid flag and the betting state are reset on every call
+				// because one parser instance is reused across many hands.
 				TakenCards = new List<string>();
 				invalidCards = false;
+				SmallBlindAlreadyPosted = false;
+				RelativePosition = 0;
+				PostFlopRelativePosition = 0;
+				MaxAmountInOnStreet = new decimal[4];
+				BetAsSizeOfPot = new double[4];
+				RaiseAsSizeOfPot = new double[4];
+				BetsOnStreet = new int[4];
+				PreflopLimpers = 0;
+				PreflopCallersOfRaise = 0;
+				PreflopAggressor = "";
+				ContinuationBetStreet = -1;
+				StreetAggressor = "";
+				StreetOfAggressor = -1;
 				TheHand = HandToParse;
 				XmlDocument theHand = new XmlDocument();
 
@@ -825,6 +848,317 @@ namespace IxreTro
 
 			}
 		}
+
+		#region Player actions
+
+		/// <summary>
+		/// The situation a player faces preflop, on the codes of PlayerHand.PreFlopActionStatus:
+		/// 0 unopened, 1 one limper, 2 more limpers, 3 one raiser, 4 one raiser and callers, 5 two
+		/// or more raisers.
+		/// </summary>
+		private int GetPreFlopActionStatus()
+		{
+			if (BetsOnStreet[0] == 0) return PreflopLimpers == 0 ? 0 : (PreflopLimpers == 1 ? 1 : 2);
+			if (BetsOnStreet[0] == 1) return PreflopCallersOfRaise == 0 ? 3 : 4;
+			return 5;
+		}
+
+		/// <summary>
+		/// Finds the acting player and records what the action's street tells about him before
+		/// the action itself: preflop his place in the betting order (after the blinds' 1 and 2),
+		/// the situation he faces and his effective stack; postflop his order on the street,
+		/// whether the street was unopened and whether he could continuation bet. On every street,
+		/// the size of the bet or raise he first faces. An unknown name throws, and the calling
+		/// method's catch skips the line.
+		/// </summary>
+		private PlayerHand StartPlayerAction(string PlayerName, int Street)
+		{
+			PlayerHand ThePlayer = TheHand.Players[PlayerName];
+			ThePlayer.PlayedHand = true;
+			bool firstActionOnStreet = ThePlayer.StreetActions[Street] == null;
+
+			if (Street == 0)
+			{
+				if (ThePlayer.RelativePosition == 0)
+				{
+					RelativePosition++;
+					ThePlayer.RelativePosition = RelativePosition;
+				}
+				if (firstActionOnStreet)
+				{
+					ThePlayer.PreFlopActionStatus = GetPreFlopActionStatus();
+					ThePlayer.StreetUnopened[0] = ThePlayer.PreFlopActionStatus == 0;
+					ThePlayer.EffectiveStackSize = GetEffectiveStack(ThePlayer);
+				}
+			}
+			else if (firstActionOnStreet)
+			{
+				PostFlopRelativePosition++;
+				if (Street == 1) ThePlayer.FlopRelativePosition = PostFlopRelativePosition;
+				else if (Street == 2) ThePlayer.TurnRelativePosition = PostFlopRelativePosition;
+				else ThePlayer.RiverRelativePosition = PostFlopRelativePosition;
+				ThePlayer.StreetUnopened[Street] = !TheHand.BettingInitiated;
+
+				// The preflop aggressor can continuation bet an unopened flop, and the turn and
+				// river after betting the street before.
+				if (!TheHand.BettingInitiated && ThePlayer.PlayerName == PreflopAggressor)
+				{
+					if (Street == 1) ThePlayer.FlopContinuationBetPossible = true;
+					else if (Street == 2 && ThePlayer.FlopContinuationBetMade) ThePlayer.TurnContinuationBetPossible = true;
+					else if (Street == 3 && ThePlayer.TurnContinuationBetMade) ThePlayer.RiverContinuationBetPossible = true;
+				}
+			}
+
+			// Sizes are percentages of the pot before the bet or raise.
+			if (BetsOnStreet[Street] == 1 && ThePlayer.FacingBetSizeAsPercentageOfPot[Street] == 0 && StreetAggressor != ThePlayer.PlayerName)
+				ThePlayer.FacingBetSizeAsPercentageOfPot[Street] = BetAsSizeOfPot[Street] * 100;
+			else if (BetsOnStreet[Street] > 1 && ThePlayer.FacingRaiseSizeAsPercentageOfPot[Street] == 0 && StreetAggressor != ThePlayer.PlayerName)
+				ThePlayer.FacingRaiseSizeAsPercentageOfPot[Street] = RaiseAsSizeOfPot[Street] * 100;
+			return ThePlayer;
+		}
+
+		private void AddStreetAction(PlayerHand ThePlayer, int Street, string Action)
+		{
+			ThePlayer.StreetActions[Street] = (ThePlayer.StreetActions[Street] ?? "") + Action;
+		}
+
+		/// <summary>
+		/// Money a player puts in with a call (into CallAmount) or a bet or raise (into
+		/// BetAmount).
+		/// </summary>
+		private void AddPlayerMoney(PlayerHand ThePlayer, int Street, decimal Amount, bool IsCall)
+		{
+			ThePlayer.AmountWagered += Amount;
+			TheHand.CurrentPotSize += Amount;
+			TheHand.TotalAmountWagered[Street] += Amount;
+			if (IsCall) ThePlayer.CallAmount[Street] += Amount;
+			else ThePlayer.BetAmount[Street] += Amount;
+		}
+
+		/// <summary>
+		/// Preflop answers to a three-bet by the first raiser, and to a four-bet by the
+		/// three-bettor: F fold, C call, R raise.
+		/// </summary>
+		private void RespondToPreflopReraise(PlayerHand ThePlayer, char Action)
+		{
+			if (BetsOnStreet[0] == 2 && ThePlayer.PlayerName == TheHand.NameOfFirstRaiserPreflop && !ThePlayer.FacedThreeBetPreflop)
+			{
+				ThePlayer.FacedThreeBetPreflop = true;
+				ThePlayer.FoldedToThreeBetPreflop = Action == 'F';
+				ThePlayer.CalledThreeBetPreflop = Action == 'C';
+				ThePlayer.RaisedThreeBetPreflop = Action == 'R';
+			}
+			else if (BetsOnStreet[0] == 3 && ThePlayer.PlayerName == TheHand.NameOfFirstThreeBetPreflop && !ThePlayer.FacedFourBetPreflop)
+			{
+				ThePlayer.FacedFourBetPreflop = true;
+				ThePlayer.FoldedToFourBetPreflop = Action == 'F';
+				ThePlayer.CalledFourBetPreflop = Action == 'C';
+				ThePlayer.RaisedFourBetPreflop = Action == 'R';
+			}
+		}
+
+		/// <summary>
+		/// A player's first answer to a continuation bet that nobody has raised yet.
+		/// </summary>
+		private void RespondToContinuationBet(PlayerHand ThePlayer, int Street, char Action)
+		{
+			if (ContinuationBetStreet != Street || BetsOnStreet[Street] != 1 || ThePlayer.PlayerName == PreflopAggressor) return;
+			if (Street == 1 && !ThePlayer.FacingFlopContinuationBet)
+			{
+				ThePlayer.FacingFlopContinuationBet = true;
+				ThePlayer.FoldedToFlopContinuationBet = Action == 'F';
+				ThePlayer.CalledFlopContinuationBet = Action == 'C';
+				ThePlayer.RaisedFlopContinuationBet = Action == 'R';
+			}
+			else if (Street == 2 && !ThePlayer.FacingTurnContinuationBet)
+			{
+				ThePlayer.FacingTurnContinuationBet = true;
+				ThePlayer.FoldedToTurnContinuationBet = Action == 'F';
+				ThePlayer.CalledTurnContinuationBet = Action == 'C';
+				ThePlayer.RaisedTurnContinuationBet = Action == 'R';
+			}
+			else if (Street == 3 && !ThePlayer.FacingRiverContinuationBet)
+			{
+				ThePlayer.FacingRiverContinuationBet = true;
+				ThePlayer.FoldedToRiverContinuationBet = Action == 'F';
+				ThePlayer.CalledRiverContinuationBet = Action == 'C';
+				ThePlayer.RaisedRiverContinuationBet = Action == 'R';
+			}
+		}
+
+		/// <summary>
+		/// The player folds: "F" on the street; preflop his first move is a fold (0).
+		/// </summary>
+		private void PlayerFolded(string PlayerName)
+		{
+			try
+			{
+				int Street = (int)GetGamePositionType();
+				PlayerHand ThePlayer = StartPlayerAction(PlayerName, Street);
+				ThePlayer.DidFold = true;
+				AddStreetAction(ThePlayer, Street, "F");
+				if (Street == 0)
+				{
+					ThePlayer.PreFlopFirstAction = 0;
+					RespondToPreflopReraise(ThePlayer, 'F');
+				}
+				else RespondToContinuationBet(ThePlayer, Street, 'F');
+			}
+			catch { }
+		}
+
+		/// <summary>
+		/// The player checks: "X" on the street; preflop his first move is a check (1).
+		/// </summary>
+		private void PlayerChecked(string PlayerName)
+		{
+			try
+			{
+				int Street = (int)GetGamePositionType();
+				PlayerHand ThePlayer = StartPlayerAction(PlayerName, Street);
+				ThePlayer.CheckedThisRound = true;
+				AddStreetAction(ThePlayer, Street, "X");
+				if (Street == 0) ThePlayer.PreFlopFirstAction = 1;
+			}
+			catch { }
+		}
+
+		/// <summary>
+		/// The player calls, putting Amount in: "C" on the street. Preflop a call is voluntary
+		/// money (VPIP) and his first move a call (2); with no raise yet it is a limp.
+		/// </summary>
+		private void PlayerCalled(string PlayerName, decimal Amount)
+		{
+			try
+			{
+				int Street = (int)GetGamePositionType();
+				PlayerHand ThePlayer = StartPlayerAction(PlayerName, Street);
+				AddPlayerMoney(ThePlayer, Street, Amount, true);
+				AddStreetAction(ThePlayer, Street, "C");
+				if (Street == 0)
+				{
+					ThePlayer.VPIP = true;
+					ThePlayer.PreFlopFirstAction = 2;
+					ThePlayer.TotalPreflopCalls++;
+					if (BetsOnStreet[0] == 0)
+					{
+						ThePlayer.LimpPreflop = true;
+						PreflopLimpers++;
+						if (TheHand.NameOfFirstLimperPreflop == "") TheHand.NameOfFirstLimperPreflop = ThePlayer.PlayerName;
+					}
+					else PreflopCallersOfRaise++;
+					RespondToPreflopReraise(ThePlayer, 'C');
+				}
+				else
+				{
+					if (Street == 1) ThePlayer.TotalFlopCalls++;
+					else if (Street == 2) ThePlayer.TotalTurnCalls++;
+					else ThePlayer.TotalRiverCalls++;
+					RespondToContinuationBet(ThePlayer, Street, 'C');
+				}
+			}
+			catch { }
+		}
+
+		private void PlayerRaised(string PlayerName, decimal Amount)
+		{
+			PlayerBetOrRaise(PlayerName, Amount);
+		}
+
+		private void PlayerBets(string PlayerName, decimal Amount)
+		{
+			PlayerBetOrRaise(PlayerName, Amount);
+		}
+
+		/// <summary>
+		/// The player bets or raises, putting Amount in. Preflop every such move is a raise ("R",
+		/// VPIP and PFR, first move 3): the first makes him the first raiser, the second the
+		/// three-bettor. Postflop the first bet of a street is "B" and later ones "R", whatever
+		/// the line called it; a raise by a player who checked this street check-raises the
+		/// last bettor, and the preflop aggressor's bet on a street he could continuation bet is
+		/// one.
+		/// </summary>
+		private void PlayerBetOrRaise(string PlayerName, decimal Amount)
+		{
+			try
+			{
+				int Street = (int)GetGamePositionType();
+				PlayerHand ThePlayer = StartPlayerAction(PlayerName, Street);
+				bool firstActionOnStreet = ThePlayer.StreetActions[Street] == null;
+				decimal PotBefore = TheHand.CurrentPotSize;
+				AddPlayerMoney(ThePlayer, Street, Amount, false);
+
+				if (Street == 0)
+				{
+					if (ThePlayer.PreflopAction.Contains("R")) ThePlayer.TwoPreflopRaises = true;
+					if (ThePlayer.LimpPreflop && BetsOnStreet[0] > 0) ThePlayer.LimpReraised = true;
+					AddStreetAction(ThePlayer, Street, "R");
+					ThePlayer.VPIP = true;
+					ThePlayer.PFR = true;
+					ThePlayer.PreFlopFirstAction = 3;
+					ThePlayer.TotalPreflopBets++;
+					RespondToPreflopReraise(ThePlayer, 'R');
+					if (BetsOnStreet[0] == 0) TheHand.NameOfFirstRaiserPreflop = ThePlayer.PlayerName;
+					else if (BetsOnStreet[0] == 1)
+					{
+						TheHand.NameOfFirstThreeBetPreflop = ThePlayer.PlayerName;
+						ThePlayer.ThreeBetPreflop = true;
+					}
+					PreflopCallersOfRaise = 0;
+					PreflopAggressor = ThePlayer.PlayerName;
+				}
+				else
+				{
+					bool isRaise = TheHand.BettingInitiated;
+					AddStreetAction(ThePlayer, Street, isRaise ? "R" : "B");
+					if (Street == 1) ThePlayer.TotalFlopBets++;
+					else if (Street == 2) ThePlayer.TotalTurnBets++;
+					else ThePlayer.TotalRiverBets++;
+
+					if (isRaise)
+					{
+						if (ThePlayer.CheckedThisRound && StreetOfAggressor == Street)
+							TheHand.Players[StreetAggressor].WasCheckRaised[Street] = true;
+						RespondToContinuationBet(ThePlayer, Street, 'R');
+					}
+					else if (firstActionOnStreet)
+					{
+						bool continuationBet = (Street == 1 && ThePlayer.FlopContinuationBetPossible) ||
+							(Street == 2 && ThePlayer.TurnContinuationBetPossible) ||
+							(Street == 3 && ThePlayer.RiverContinuationBetPossible);
+						if (continuationBet)
+						{
+							ContinuationBetStreet = Street;
+							if (Street == 1) ThePlayer.FlopContinuationBetMade = true;
+							else if (Street == 2) ThePlayer.TurnContinuationBetMade = true;
+							else ThePlayer.RiverContinuationBetMade = true;
+						}
+					}
+					TheHand.BettingInitiated = true;
+				}
+
+				// The first bet or raise of a street is sized as a bet, later ones as raises.
+				double size = PotBefore > 0 ? (double)(Amount / PotBefore) : 0;
+				if (BetsOnStreet[Street] == 0)
+				{
+					BetAsSizeOfPot[Street] = size;
+					ThePlayer.BetSizeAsPercentageOfPot[Street] = size * 100;
+				}
+				else
+				{
+					RaiseAsSizeOfPot[Street] = size;
+					ThePlayer.RaiseSizeAsPercentageOfPot[Street] = size * 100;
+				}
+				BetsOnStreet[Street]++;
+				StreetAggressor = ThePlayer.PlayerName;
+				StreetOfAggressor = Street;
+				MaxAmountInOnStreet[Street] = StreetMax(Street);
+				TheHand.CallingBet = MaxAmountInOnStreet[Street];
+			}
+			catch { }
+		}
+
+		#endregion
 
 		/// <summary>
 		/// Mark the player as the winner of some amount of money

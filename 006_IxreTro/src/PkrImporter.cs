@@ -75,8 +75,8 @@ namespace IxreTro {
 					// The field size is estimated from total chips at 4000 per player. Example:
 					// 40000 in total gives 10 players. More than 20 sets 3 tables, more than 10
 					// sets 2.
-					if (Convert.ToInt32(TotalStackSize / 4000) > HD.TourneySize) {
-						HD.TourneySize = Convert.ToInt32(TotalStackSize / 4000);
+					if (System.Convert.ToInt32(TotalStackSize / 4000) > HD.TourneySize) {
+						HD.TourneySize = System.Convert.ToInt32(TotalStackSize / 4000);
 						if (HD.TourneySize > 20) HD.TourneyTables = 3;
 						else if (HD.TourneySize > 10) HD.TourneyTables = 2;
 					}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using System.Windows.Forms;
 
 
 namespace IxreTro

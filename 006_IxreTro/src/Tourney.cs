@@ -250,7 +250,7 @@ namespace IxreTro
                 }
                 else
                 {
-                    tourneyPlayers.Add(ModifiedPlayer.PlayerName, ModifiedPlayer);
+                    tourneyPlayers.Add(TP.Key, ModifiedPlayer);
                     PlayerNamesToInsert.Add(ModifiedPlayer.PlayerName);
                 }
             }

@@ -1,0 +1,80 @@
+using System.Linq;
+using System.Xml.Linq;
+using IxreTro;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace IxreTro.Tests
+{
+    public class ImportTests
+    {
+        [Theory]
+        [InlineData("merge.xml", "Merge", 19, "100200")]
+        [InlineData("pkr.txt", "PKR", 20, "555001")]
+        [InlineData("crypto.txt", "Crypto", 6, "7001")]
+        [InlineData("entraction.txt", "Entraction", 16, "9002")]
+        [InlineData("ultimatebet.txt", "Ultimate Bet", 8, "12345678")]
+        public void Hand_ImportsEachFormatIntoHandDetails(string FileName, string SiteName, int SiteID, string GameNumber)
+        {
+            string text = Samples.Read(FileName);
+            Hand hand = new Hand(text, FileName);
+
+            XElement details = XElement.Parse(hand.StandardizedHandString);
+            Assert.Equal("HandDetails", details.Name.LocalName);
+            Assert.Equal(SiteName, (string)details.Attribute("SiteName"));
+            Assert.Equal(GameNumber, (string)details.Attribute("GameNumber"));
+            Assert.Equal(SiteID, hand.SiteID);
+            Assert.Contains(details.Descendants("DetailLine"), d => (string)d.Attribute("Action") == "Wins");
+            Assert.Equal(hand.StandardizedHandString, Hand.GetStandardizedHandString(text, FileName));
+        }
+
+        [Theory]
+        [InlineData("merge.xml", "<round id=\"END_OF_GAME\">", "<round id=\"SHOWDOWN\">", "", "SKIP_HAND")]
+        [InlineData("merge.xml", "gametype=\"2\"", "gametype=\"99\"", "", "INVALID_GAME")]
+        [InlineData("merge.xml", "<event sequence=\"6\" type=\"CALL\" player=\"1\" amount=\"15.50\"/>", "<event sequence=\"6\" type=\"CALL\" player=\"1\" amount=\"15.50\"/><event type=\"DISCONNECTED\" player=\"1\"/>", "", "Parsing Error")]
+        [InlineData("merge.xml", "</game>", "", "", "Parsing Error")]
+        [InlineData("pkr.txt", "End Of Hand #555001", "", "", "SKIP_HAND")]
+        [InlineData("pkr.txt", "Game Type: HOLD'EM", "Game Type: STUD", "", "INVALID_GAME")]
+        [InlineData("ultimatebet.txt", "Hand #1234-5678 Summary:", "", "", "SKIP_HAND")]
+        [InlineData("entraction.txt", "Texas Hold'em", "7 Card Stud", "", "INVALID_GAME")]
+        [InlineData("crypto.txt", "Hold'em NL", "Razz", "", "INVALID_GAME")]
+        [InlineData("crypto.txt", "", "", "table-s.log", "")]
+        public void Hand_UnreadableHandEndsInTheImportersAnswer(string FileName, string Find, string Replace, string HandFileName, string Answer)
+        {
+            string text = Find == "" ? Samples.Read(FileName) : Samples.Read(FileName).Replace(Find, Replace);
+            Assert.Equal(Answer, new Hand(text, HandFileName).StandardizedHandString);
+        }
+
+        [Fact]
+        public void Hand_TextOfNoFormatIsAParsingError()
+        {
+            Hand hand = new Hand("Dear diary, today I played cards.", "diary.txt");
+            Assert.Equal("Parsing Error", hand.StandardizedHandString);
+            Assert.Equal(0, hand.SiteID);
+
+            // The parser leaves such a hand alone.
+            new ParseStandardizedHand().ParseHand(hand);
+            Assert.Empty(hand.Players.Player);
+        }
+
+        [Fact]
+        public void Hand_KeepsAStandardizedHandAndTakesItsSite()
+        {
+            string standardized = new Hand(Samples.Read("pkr.txt"), "").StandardizedHandString;
+            Hand again = new Hand(standardized, "");
+            Assert.Equal(standardized, again.StandardizedHandString);
+            Assert.Equal(20, again.SiteID);
+            Assert.Equal("555001", again.GameNumber);
+        }
+
+        [Fact]
+        public void Entraction_TwoThousandChipStartsGiveTheFieldSizeAndPrize()
+        {
+            XElement details = XElement.Parse(new Hand(Samples.Read("entraction.txt"), "").StandardizedHandString);
+            Assert.Equal("2", (string)details.Attribute("TourneySize"));
+            XElement winnings = details.Descendants("DetailLine").Single(d => (string)d.Attribute("Action") == "TourneyWinnings" && (string)d.Attribute("PlayerName") == "Alice");
+            Assert.Equal("20", (string)winnings.Attribute("Amount"));
+        }
+    }
+}
