@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using BelteLin.Infrastructure.Enums.Services.Poker;
+using BradeBex.Interfaces.Poker;
+using BradeBex.Poker.Tournaments;
+using BradeBex.Utilities;
+using Xunit;
+
+namespace BradeBex.Tests
+{
+    public class ParseTests
+    {
+        private const string TournamentHand = @"Game #7101: Hold'em NL (ID8101) (50/100) - 2011/01/02 - 03:04:05 (UTC)
+Table ""STT 8101 1"" Seat 2 is the button.
+Seat 1: Alice (1500)
+Seat 2: Hero (1000)
+Seat 3: Carol (2000)
+Seat 4: Dave (1200)
+Alice: posts the ante 10
+Hero: posts the ante 10
+Carol: posts the ante 10
+Dave: posts the ante 10
+Carol: posts small blind 50
+Dave: posts big blind 100
+----- HOLE CARDS -----
+dealt to Hero [Ah Kd]
+Alice: folds
+Hero: raises to 990 and is all-in
+Carol: folds
+Dave: folds
+Returned uncalled bets 890 to Hero
+Hero collected 240 from pot
+----- SUMMARY -----
+Total pot 240";
+
+        /// <summary>A raw hand history through the importer and the parser, as the host's module joins them.</summary>
+        private static IGame Parse(string handHistory)
+        {
+            Setup.Run();
+            return HMParser.ParseHandHistory(IxreTro.Hand.GetStandardizedHandString(handHistory, string.Empty));
+        }
+
+        [Fact]
+        public void ARawTournamentHandBecomesAGameOfItsTournament()
+        {
+            IGame game = Parse(TournamentHand);
+
+            Assert.Equal("7101", game.Name);
+            Assert.Equal(new DateTime(2011, 1, 2, 3, 4, 5), game.StartTime);
+            Assert.Same(game, TournamentManager.Instance.GetTournament(PokerSiteType.Crypto, "8101").Games.Single());
+            Assert.Equal(new[] { "Alice:1500", "Hero:1000", "Carol:2000", "Dave:1200" }, game.Players.Select(p => p.Name + ":" + p.Stack));
+            Assert.Equal(new[] { 50, 100, 10 }, new[] { game.SmallBlind, game.BigBlind, game.Ante });
+            Assert.Equal("Carol", game.SmallBlindPlayer.Name);
+            Assert.Equal("Dave", game.BigBlindPlayer.Name);
+            Assert.Equal("Hero", game.Hero.Name);
+            Assert.Equal(new[] { "Ah", "Kd" }, game.Hero.HoleCards);
+            Assert.Equal(new[] { "Alice folds", "Hero raises 990", "Carol folds", "Dave folds" }, game.Actions[(int)Street.PreFlop].Select(a => a.ToString()));
+        }
+
+        [Fact]
+        public void OnlyNoLimitHoldemTournamentHandsAreTaken()
+        {
+            string cash = TournamentHand.Replace(" (ID8101)", "").Replace("STT 8101 1", "Blue").Replace("(1500)", "($15.00)")
+                .Replace("(1000)", "($10.00)").Replace("(2000)", "($20.00)").Replace("(1200)", "($12.00)");
+            string limit = TournamentHand.Replace("Hold'em NL", "Hold'em L").Replace("8101", "8102");
+
+            Assert.NotEmpty(IxreTro.Hand.GetStandardizedHandString(cash, string.Empty));
+            Assert.Null(Parse(cash));
+            Assert.Null(Parse(limit));
+            Assert.NotNull(Parse(TournamentHand.Replace("8101", "8103")));
+        }
+    }
+}
