@@ -74,7 +74,7 @@ namespace BradeBex.Tests
 
             Assert.Equal(GameStatusDefs.Correct, game.GetStatus("AK"));
             Assert.Equal(ActionType.Strong | ActionType.Push, game.GetRecommendation("AK"));
-            Assert.Equal(990, game.EquityFold);
+            Assert.Equal(990, game.EquityFold, 6);
             Assert.True(game.EquityPush > game.EquityFold + Edge.Instance.ComputeEdge(game.Hero));
             Assert.True(game.ComputeEquityPush("72") < game.ComputeEquityFold("72"));
 
@@ -95,7 +95,7 @@ namespace BradeBex.Tests
         public void FoldingTheSmallBlindKeepsTheRestOfTheStackAndADeepStackIsNotGraded()
         {
             IGame shortStack = Setup.Hand("walk3", 200, 20, "Hero", "7c2d", new[] { "Btn:3000", "Hero:1500", "Bb:2500" }, "Btn:Folds", "Hero:Folds");
-            Assert.Equal(1380, shortStack.EquityFold);
+            Assert.Equal(1380, shortStack.EquityFold, 6);
             Assert.Equal(GameStatusDefs.Correct, shortStack.GetStatus("72"));
 
             IGame deep = Setup.Hand("deep", 100, 0, "Hero", "AsAd", new[] { "Utg:1500", "Hero:3000", "Sb:1500", "Bb:1100" }, "Utg:Folds", "Hero:Folds", "Sb:Folds");

@@ -253,7 +253,7 @@ namespace BradeBex.Utilities
                 .ToArray();
             foreach (int h in order)
             {
-                writer.WriteLine(hands[h] + string.Concat(order.Select(v => "," + equity[h, v].ToString("0.000", CultureInfo.InvariantCulture))));
+                writer.WriteLine(hands[h] + string.Concat(order.Select(v => "," + equity[h, v].ToString("0.000000", CultureInfo.InvariantCulture))));
             }
         }
 
