@@ -32,7 +32,7 @@ namespace NoteCaddy.Business
             SiteList = "";
             ServerName = "localhost";
             Username = "postgres";
-            Password = Security.EncryptString("DB_PASSWORD_PLACEHOLDER", "SALT_PLACEHOLDER");
+            Password = Security.EncryptString("DB_PASSWORD_PLACEHOLDER", "ENCRYPTION_SALT_PLACEHOLDER");
             PortNumber = 5432;
             DBName = "";
             StarsNotes = "";

@@ -306,9 +306,9 @@ namespace NoteCaddy.Business
                         };
                         note.ShowPrefix = true;
                         // Heads-up notes are filed together with short-handed notes.
-                        if (note.GameSize == GameSizes.HeadsUpOnly)
+                        if (note.GameSize == GameSizes.HeadsUp)
                         {
-                            note.GameSize = GameSizes.HeadsUpAndShortHanded;
+                            note.GameSize = GameSizes.ShortHanded;
                         }
                         // The first partition range that contains the dealt player count wins. If
                         // none contains it, the note keeps PlayerPartition with no range set.
@@ -333,7 +333,7 @@ namespace NoteCaddy.Business
                                 if (ph.Hand.AverageStackInBigBlinds >= range.Minimum && ph.Hand.AverageStackInBigBlinds <= range.Maximum)
                                 {
                                     note.MinimumAverageStackRange = range.Minimum;
-                                    note.MinimumAverageStackRange = range.Maximum;
+                                    note.MaximumAverageStackRange = range.Maximum;
                                 }
                             }
                         }

@@ -6,8 +6,8 @@ using System.Threading;
 using System.Windows.Threading;
 using System.IO;
 
-using AssaultWare.Business;
-using AssaultWare.Business.Database;
+using RennoRio.Business;
+using RennoRio.Business.Database;
 
 namespace NoteCaddy.Business
 {
@@ -109,7 +109,7 @@ namespace NoteCaddy.Business
             }
 
             this.requestPersist += new EventHandler<EventArgs>(NoteTaker_requestPersist);
-            this.noPermissions += new EventHandler<EventArgs>(NoteTaker_noPermissions);
+            base.noPermissions += new EventHandler<EventArgs>(NoteTaker_noPermissions);
             this.isUpdateLastHandsProcessed = isUpdateLastHandsProcessed;
         }
 
@@ -144,7 +144,7 @@ namespace NoteCaddy.Business
             }
 
             this.requestPersist += new EventHandler<EventArgs>(NoteTaker_requestPersist);
-            this.noPermissions += new EventHandler<EventArgs>(NoteTaker_noPermissions);
+            base.noPermissions += new EventHandler<EventArgs>(NoteTaker_noPermissions);
             this.handProcessed += new EventHandler<NotesFoundEventArgs>(NoteTaker_handProcessed);
         }
 

@@ -56,7 +56,7 @@ namespace NoteCaddy.Business
 				// caller's culture survives even when an exception is thrown.
 				Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 	           
-				var gameType = GameTypes.NoLimitHoldem;
+				var gameType = GameTypes.Holdem;
 				var gameSize = GameSizes.ShortHanded;
 				var tableType = TableTypes.Ring;
 				
@@ -65,7 +65,7 @@ namespace NoteCaddy.Business
 	           // Hold'em.
 	           if (pokerGameType.ToLower().Contains("omaha"))
 	           {
-	           		gameType = GameTypes.PotLimitOmaha;
+	           		gameType = GameTypes.Omaha;
 	           }
 	           
 	           // 0 players means any size, 7 or more is multiway, and exactly 2 is heads-up. Every
@@ -173,7 +173,7 @@ namespace NoteCaddy.Business
 	            		
 	            		// Notes whose definition ID is in the free list are kept even when Hold'em
 	            		// notes are not allowed.
-	            		playerNotes = new List<NoteDetails>(playerNotes.Where(n => n.GameType != GameTypes.NoLimitHoldem || n.Definition.ID.ToString().In(model.FreeDefinitions.ToArray())));
+	            		playerNotes = new List<NoteDetails>(playerNotes.Where(n => n.GameType != GameTypes.Holdem || n.Definition.ID.ToString().In(model.FreeDefinitions.ToArray())));
 	            		
 	            		progress = 16;
 	            }
@@ -182,7 +182,7 @@ namespace NoteCaddy.Business
 	            {
 	            		progress = 17;
 	            		
-	            		playerNotes = new List<NoteDetails>(playerNotes.Where(n => n.GameType != GameTypes.PotLimitOmaha || n.Definition.ID.ToString().In(model.FreeDefinitions.ToArray())));
+	            		playerNotes = new List<NoteDetails>(playerNotes.Where(n => n.GameType != GameTypes.Omaha || n.Definition.ID.ToString().In(model.FreeDefinitions.ToArray())));
 	            		
 	            		progress = 18;
 	            }

@@ -1,7 +1,8 @@
 namespace NoteCaddy.Business
 {
     /// <summary>
-    /// The numeric values are explicit, so reordering members keeps each task's number.
+    /// The numeric values are explicit, so reordering members keeps each task's number. The screens that make and run
+    /// tasks name some of them differently; those names stand for the same tasks.
     /// </summary>
     public enum ProcessTaskTypes
     {
@@ -13,6 +14,14 @@ namespace NoteCaddy.Business
         SynchronizeNotes = 5,
         ExportToText = 6,
         UpdateGroupings = 7,
-        CreateNotesFromFiles = 8
+        CreateNotesFromFiles = 8,
+        Databases = CreateNotes,
+        AddToActive = CreateNotes,
+        Hands = CreateNotesFromFiles,
+        ManualFileAppend = CreateNotesFromFiles,
+        SyncClientColor = SynchronizeNotes,
+        ExportNotesToText = ExportToText,
+        ApplyGroupings = UpdateGroupings,
+        Schedule = UpdateGroupings
     }
 }

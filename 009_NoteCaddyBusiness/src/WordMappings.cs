@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using AssaultWare.Business;
+using RennoRio.Business;
 using System.Xml.Serialization;
 using System.IO;
 using System.Xml;

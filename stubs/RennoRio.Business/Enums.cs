@@ -1,11 +1,12 @@
-// Stand-in for the enums of RennoRio.Business that the rule editor reads and writes. The member names are the
-// ends of the editor's checkbox names, which it pairs with Enum.Parse and Controls.Find.
+// Stand-in for the enums of RennoRio.Business. The members the rule editor reads and writes are the ends of its
+// checkbox names, which it pairs with Enum.Parse and Controls.Find; the note plug-in's members follow them.
 namespace RennoRio.Business
 {
-    // Table sizes ("cb" + name boxes of the game size group).
+    // Table sizes ("cb" + name boxes of the game size group: 2, 3-4, 5-6 and 7-10 dealt). A hand and its notes are
+    // HeadsUp (2 dealt), ShortHanded (3-6) or Multiway (7 and more); Any and PlayerPartition are notes' sizes only.
     public enum GameSizes
     {
-        HeadsUp, Short, Medium, Full
+        HeadsUp, Short, Medium, Full, ShortHanded, Multiway, Any, PlayerPartition
     }
 
     // Stack sizes ("cb", "cbPrevious", "cb<Street>Previous" + name).
@@ -21,11 +22,11 @@ namespace RennoRio.Business
         MiddlePositionTwo, MiddlePositionThree, Cutoff, Button
     }
 
-    // Kinds of game ("cb" + name).
+    // Kinds of game ("cb" + name). A hand's table is Ring (cash) or Tournament.
     public enum TableTypes
     {
         CashGame, StandardTournament, StepsTournament, BountyTournament, HeadsUpTournament, RebuyTournament,
-        ShootoutTournament, DoubleOrNothing
+        ShootoutTournament, DoubleOrNothing, Ring, Tournament
     }
 
     // Tournament blind speeds ("cb" + name).
@@ -34,13 +35,15 @@ namespace RennoRio.Business
         Standard, Turbo, Speed
     }
 
-    // Preflop action lines ("cb" and "cbPrevious" + name).
+    // Preflop action lines ("cb" and "cbPrevious" + name); the Hero members name one call or raise of a line
+    // (PreflopAction.MyAction): a flat call, a call all-in for less, a raise all-in, a raise smaller than the last one.
     public enum PreflopActions
     {
         None, Check, PostDead, PostSmallComplete, OpenLimp, LimpCall, LimpRaise, ColdCallMinRaise,
         ColdCallRaise, ColdCallOverbet, ColdCallColdCall, ColdCallThreeBet, ColdCallThenFourBet,
         OpenMinRaise, OpenRaise, OpenOverBet, OpenRaiseCall, OpenRaiseFourBet, ThreeMinBet, ThreeBet,
-        ThreeOverBet, ThreeBetCall, FourBet, NBet, CallNBet
+        ThreeOverBet, ThreeBetCall, FourBet, NBet, CallNBet,
+        HeroFlatCall, HeroUndercallsPreFlopRaise, HeroRaisesPreFlopAllIn, HeroSmallerReopens
     }
 
     // Postflop action lines ("cb<Street>" and "cbPrevious<Street>" + name).
@@ -59,7 +62,7 @@ namespace RennoRio.Business
         PotBetCall, PotBetRaise
     }
 
-    // The 169 starting hands, "h" + ranks (+ "s" when suited), as in the cbh boxes.
+    // The 169 starting hands, "h" + ranks (+ "s" when suited), as in the cbh boxes; InvalidCards when not two known cards.
     public enum HolecardClassifications
     {
         hAA, hAKs, hAK, hAQs, hAQ, hAJs, hAJ, hATs, hAT, hA9s, hA9, hA8s, hA8, hA7s, hA7, hA6s, hA6, hA5s,
@@ -71,7 +74,7 @@ namespace RennoRio.Business
         h97s, h97, h96s, h96, h95s, h95, h94s, h94, h93s, h93, h92s, h92, h88, h87s, h87, h86s, h86, h85s,
         h85, h84s, h84, h83s, h83, h82s, h82, h77, h76s, h76, h75s, h75, h74s, h74, h73s, h73, h72s, h72,
         h66, h65s, h65, h64s, h64, h63s, h63, h62s, h62, h55, h54s, h54, h53s, h53, h52s, h52, h44, h43s,
-        h43, h42s, h42, h33, h32s, h32, h22
+        h43, h42s, h42, h33, h32s, h32, h22, InvalidCards
     }
 
     // What the player holds on a street ("cb<Street>" + name); HandValues.GetHandValue returns one.
@@ -113,5 +116,44 @@ namespace RennoRio.Business
     public enum StraightDraws
     {
         NoStraightPossible, TwoStraight, ThreeStraight, FourStraight, FiveStraight
+    }
+
+    // Poker sites (a player's and a hand's); the number is the site's id in the database.
+    public enum Sites
+    {
+        PokerStars, FullTilt, PartyPoker, OnGame, iPoker, BossMedia, Microgaming, Everest, Cake, Absolute,
+        MerchantPokerNetwork, Celebrity633Poker, All
+    }
+
+    public enum GameTypes
+    {
+        Holdem, Omaha
+    }
+
+    // Where a definition stands since it was loaded or changed.
+    public enum ReadDescriptionStates
+    {
+        Default, New, Modified, Activated, ActivatedChanged, Deactivated, DeactivatedChanged
+    }
+
+    public enum ApplicationMode
+    {
+        Desktop, Embedded
+    }
+
+    public enum StreamStates
+    {
+        GatheringHands, Running, Finished
+    }
+
+    // What a player did in one action.
+    public enum TableActions
+    {
+        Folded, ActiveChecked, Called, ActiveBeted
+    }
+
+    public enum ActionStreets
+    {
+        PreFlop, Flop, Turn, River
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for RennoRio.Business.Extensions: the extension methods its callers use.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace RennoRio.Business
@@ -22,6 +23,13 @@ namespace RennoRio.Business
         public static string ToAlphanumeric(this string text)
         {
             return new string(text.Where(char.IsLetterOrDigit).ToArray());
+        }
+
+        /// <summary>Notes in grouping order (GlobalController.OrderedPrefixes; prefixes not in it last), keeping their order within a group.</summary>
+        public static IEnumerable<NoteDetails> OrderByPrefix(this IEnumerable<NoteDetails> notes)
+        {
+            Dictionary<string, int> order = GlobalController.OrderedPrefixes ?? new Dictionary<string, int>();
+            return notes.OrderBy(n => n.Prefix != null && order.ContainsKey(n.Prefix) ? order[n.Prefix] : int.MaxValue);
         }
     }
 }

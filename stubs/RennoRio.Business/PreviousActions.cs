@@ -15,6 +15,8 @@ namespace RennoRio.Business
         public List<PreflopActions> Preflopactions { get; set; } = new List<PreflopActions>();
         public List<string> PlayerClasses { get; set; } = new List<string>();
         public List<StackSizes> StackSizes { get; set; } = new List<StackSizes>();
+        /// <summary>The note goes to the player who took this action rather than to the one the rule matched.</summary>
+        public bool IsGiveNoteToThisPlayer { get; set; }
     }
 
     public class PreviousPostflopAction

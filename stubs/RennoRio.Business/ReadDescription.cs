@@ -1,5 +1,6 @@
-// Stand-in for RennoRio.Business.ReadDescription: one note rule, stored as XML (one file per rule).
-// The members the rule editor reads and writes; an empty list means the rule does not filter on it.
+// Stand-in for RennoRio.Business.ReadDescription: one note rule (definition), stored as XML (one file per rule): the
+// members the rule editor and the note plug-in use; an empty list means the rule does not filter on it. Matching a hand
+// against the filters is in ReadDescription.Matching.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,11 +10,13 @@ using System.Xml.Serialization;
 
 namespace RennoRio.Business
 {
-    public class ReadDescription
+    public partial class ReadDescription
     {
         public ReadDescription()
         {
             ID = Guid.NewGuid();
+            TotalInstances = -1;
+            TotalOpportunities = -1;
         }
 
         public string Name { get; set; }
@@ -129,6 +132,43 @@ namespace RennoRio.Business
         public List<PreviousPostflopAction> PreviousFlopActions { get; set; } = new List<PreviousPostflopAction>();
         public List<PreviousPostflopAction> PreviousTurnActions { get; set; } = new List<PreviousPostflopAction>();
         public List<PreviousPostflopAction> PreviousRiverActions { get; set; } = new List<PreviousPostflopAction>();
+
+        // How the note plug-in uses the rule: where its notes go and how they show.
+        public ReadDescriptionStates State { get; set; }
+        public bool IsLogDefinition { get; set; }
+        public bool IsCritical { get; set; }
+        public bool IsSNGWizard { get; set; }
+        public bool IsCyborgNote { get; set; }
+        public bool IsBystanderNote { get; set; }
+        public bool IsGiveNoteToEnemy { get; set; }
+        public bool IsShowInNotesPopup { get; set; }
+        public string DefaultPopup { get; set; }
+        public List<string> ManuallySetPopups { get; set; } = new List<string>();
+        public bool UseCaddySpark { get; set; }
+        /// <summary>Notes are kept apart by players dealt, or by average stack (big blinds), in these ranges.</summary>
+        public List<PartitionRange> PlayerPartitionRanges { get; set; } = new List<PartitionRange>();
+        public List<PartitionRange> AverageStackPartitionRanges { get; set; } = new List<PartitionRange>();
+
+        // Running totals of the rule's notes; -1 until note taking first counts.
+        public int TotalInstances { get; set; }
+        public int TotalOpportunities { get; set; }
+        public double TotalNetBigBlinds { get; set; }
+        public double TotalStrength { get; set; }
+        public int StrengthInstances { get; set; }
+
+        /// <summary>Every rule file in the folder (not its sub-folders); files that are not rules are left out.</summary>
+        public static List<ReadDescription> LoadReadsFromDirectory(string path)
+        {
+            return Directory.GetFiles(path, "*.xml").OrderBy(f => f).Select(LoadFromFile).Where(r => r != null).ToList();
+        }
+
+        public void SaveToFile(string fileName)
+        {
+            using (var writer = new StreamWriter(fileName))
+            {
+                new XmlSerializer(typeof(ReadDescription)).Serialize(writer, this);
+            }
+        }
 
         /// <summary>
         /// Reads one rule file; a file that is not a rule (unreadable or another XML document) gives null.

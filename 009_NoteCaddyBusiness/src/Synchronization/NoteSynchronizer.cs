@@ -1,7 +1,7 @@
 namespace NoteCaddy.Business.Synchronization
 {
-    using AssaultWare.Business;
-    using AssaultWare.Business.Database;
+    using RennoRio.Business;
+    using RennoRio.Business.Database;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

@@ -1,6 +1,6 @@
 namespace NoteCaddy.Business.Synchronization
 {
-    using AssaultWare.Business;
+    using RennoRio.Business;
     using System;
     using System.Collections.Generic;
     using System.IO;

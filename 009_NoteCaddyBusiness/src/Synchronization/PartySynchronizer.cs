@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AssaultWare.Business;
-using AssaultWare.Business.Database;
+using RennoRio.Business;
+using RennoRio.Business.Database;
 
 namespace NoteCaddy.Business.Synchronization
 {
@@ -14,13 +14,13 @@ namespace NoteCaddy.Business.Synchronization
     {
         private PartyNotes pNotes;
 
-        public PartySynchronizer(List<AssaultWare.Business.Database.AbstractPostgre> databases, string notesFile, bool isConsolidatePt3Notes, List<string> groupings,
+        public PartySynchronizer(List<RennoRio.Business.Database.AbstractPostgre> databases, string notesFile, bool isConsolidatePt3Notes, List<string> groupings,
                 bool isOrder, bool isShowPercentages, bool isLogging, bool isSeparateGroupsWithSpace, bool isCaddyToClient, bool isClientToManual,
                 bool isManualToClient)
             : base(databases, notesFile, isConsolidatePt3Notes, groupings, isOrder, isShowPercentages, isLogging, 
             isSeparateGroupsWithSpace, isCaddyToClient, isClientToManual, isManualToClient)
         {
-            site = Sites.PARTYPOKER;
+            site = Sites.PartyPoker;
 
             pNotes = PartyNotes.LoadFile(notesFile);
         }
@@ -36,7 +36,7 @@ namespace NoteCaddy.Business.Synchronization
 
                     foreach (AbstractPostgre db in databases)
                     {
-                        Player p = GlobalController.PlayerLibrary.GetPlayer(note.Player, Sites.PARTYPOKER, db);
+                        Player p = GlobalController.PlayerLibrary.GetPlayer(note.Player, Sites.PartyPoker, db);
 
                         if (p != null)
                         {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AssaultWare.Business;
-using AssaultWare.Business.Database;
+using RennoRio.Business;
+using RennoRio.Business.Database;
 
 namespace NoteCaddy.Business.Synchronization
 {
@@ -17,12 +17,12 @@ namespace NoteCaddy.Business.Synchronization
         /// The parameter order here puts isShowPercentages before isOrder, while the base call
         /// takes isOrder first; callers must follow this constructor's order.
         /// </summary>
-        public StarsSynchronizer(List<AssaultWare.Business.Database.AbstractPostgre> databases, string notesFile, bool isConsolidatePt3Notes, List<string> groupings, bool isShowPercentages,
+        public StarsSynchronizer(List<RennoRio.Business.Database.AbstractPostgre> databases, string notesFile, bool isConsolidatePt3Notes, List<string> groupings, bool isShowPercentages,
                 bool isOrder, bool isLogging, bool isSeparateGroupsWithSpace, bool isCaddyToClient, bool isClientToManual, bool isManualToClient)
             : base(databases, notesFile, isConsolidatePt3Notes, groupings, isOrder, isShowPercentages, isLogging, 
             isSeparateGroupsWithSpace, isCaddyToClient, isClientToManual, isManualToClient)
         {
-            site = Sites.POKERSTARS;
+            site = Sites.PokerStars;
             psNotes = PokerStarsNotes.LoadFile(notesFile);
         }
 
@@ -34,7 +34,7 @@ namespace NoteCaddy.Business.Synchronization
                 {
                     foreach (AbstractPostgre db in databases)
                     {
-                        Player player = GlobalController.PlayerLibrary.GetPlayer(note.player, Sites.POKERSTARS, db);
+                        Player player = GlobalController.PlayerLibrary.GetPlayer(note.player, Sites.PokerStars, db);
 
                         if (player != null)
                         {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AssaultWare.Business;
-using AssaultWare.Business.Database;
+using RennoRio.Business;
+using RennoRio.Business.Database;
 
 namespace NoteCaddy.Business.Synchronization
 {
@@ -13,12 +13,12 @@ namespace NoteCaddy.Business.Synchronization
     {
         private FullTiltNotes ftpNotes;
 
-        public TiltSynchronizer(List<AssaultWare.Business.Database.AbstractPostgre> databases, string notesFile, bool isConsolidatePt3Notes, List<string> groupings, bool isShowPercentages,
+        public TiltSynchronizer(List<RennoRio.Business.Database.AbstractPostgre> databases, string notesFile, bool isConsolidatePt3Notes, List<string> groupings, bool isShowPercentages,
                 bool isOrder, bool isLogging, bool isSeparateGroupsWithSpace, bool isCaddyToClient, bool isClientToManual, bool isManualToClient)
             : base(databases, notesFile, isConsolidatePt3Notes, groupings, isOrder, isShowPercentages, isLogging, 
             isSeparateGroupsWithSpace, isCaddyToClient, isClientToManual, isManualToClient)
         {
-            site = Sites.FULLTILT;
+            site = Sites.FullTilt;
             ftpNotes = FullTiltNotes.LoadFile(notesFile);
         }
 
@@ -30,7 +30,7 @@ namespace NoteCaddy.Business.Synchronization
                 {
                     foreach (AbstractPostgre db in databases)
                     {
-                        Player player = GlobalController.PlayerLibrary.GetPlayer(note.PlayerId, Sites.FULLTILT, db);
+                        Player player = GlobalController.PlayerLibrary.GetPlayer(note.PlayerId, Sites.FullTilt, db);
                         if (player != null)
                         {
                             player.ClientNotes = new ClientNotes()
