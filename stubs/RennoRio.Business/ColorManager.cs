@@ -13,17 +13,23 @@ namespace RennoRio.Business
     {
         public List<ColorDefinition> Definitions { get; set; } = new List<ColorDefinition>();
 
+        /// <summary>The file it was loaded from, which Save writes.</summary>
+        [XmlIgnore]
+        public string FileName { get; set; }
+
         public static ColorManager Load(string fileName)
         {
             using (var reader = new StreamReader(fileName))
             {
-                return (ColorManager)new XmlSerializer(typeof(ColorManager)).Deserialize(reader);
+                var manager = (ColorManager)new XmlSerializer(typeof(ColorManager)).Deserialize(reader);
+                manager.FileName = fileName;
+                return manager;
             }
         }
 
-        public void Save(string fileName)
+        public void Save()
         {
-            using (var writer = new StreamWriter(fileName))
+            using (var writer = new StreamWriter(FileName))
             {
                 new XmlSerializer(typeof(ColorManager)).Serialize(writer, this);
             }

@@ -197,7 +197,6 @@ namespace RennoRio.Business
     public class PostflopAction
     {
         public TableActions MyReaction { get; set; }
-        public PostflopActions MyAction { get; set; }
         public double PotRatio { get; set; }
     }
 

@@ -37,11 +37,6 @@ namespace RennoRio.Business
         public DateTime LastSaved { get; set; }
         /// <summary>How many of the ScatterPoints are in the database.</summary>
         internal int ScatterPointsSaved { get; set; }
-
-        public override string ToString()
-        {
-            return Name;
-        }
     }
 
     public class PlayerLibrary

@@ -114,7 +114,7 @@ namespace RennoRio.Business
                 if (actions.Count > 0)
                     Lines[street] = PostflopLine(actions);
                 List<PostflopAction> list = street == ActionStreets.Flop ? FlopActions : street == ActionStreets.Turn ? TurnActions : RiverActions;
-                list.AddRange(actions.Select(a => new PostflopAction { MyReaction = Reaction(a), PotRatio = Ratio(a), MyAction = Lines[street] }));
+                list.AddRange(actions.Select(a => new PostflopAction { MyReaction = Reaction(a), PotRatio = Ratio(a) }));
             }
             EnemyPlayer = FindEnemy();
         }
