@@ -1,5 +1,6 @@
 using System;
 using Npgsql;
+using IxreTro;
 
 /// <summary>
 /// This namespace contains classes specific to the import routines
@@ -95,7 +96,7 @@ namespace HMImport
         {
             try
             {
-                NpgsqlConnection connection = new NpgsqlConnection(ImportConfiguration.ConnectionString);
+                NpgsqlConnection connection = new NpgsqlConnection(Configuration.ConnectionString);
                 connection.Open();
 
 
@@ -294,7 +295,7 @@ namespace HMImport
                 // The lowercased name is selected only to order the rows. Only the IDs are kept.
                 string cmd = "select distinct OP.Player_ID, (Select lower(PlayerName) from Players where Players.Player_Id = OP.Player_ID) as PlayerName from OptimizedPlayers OP Order by PlayerName asc";
 
-                NpgsqlConnection cn = new NpgsqlConnection(ImportConfiguration.ConnectionString);
+                NpgsqlConnection cn = new NpgsqlConnection(Configuration.ConnectionString);
                 cn.Open();
                 System.Data.DataTable dt = DatabaseHelper.GetDataTable(cmd, cn);
                 cn.Close();
@@ -314,7 +315,7 @@ namespace HMImport
         {
             try
             {
-                NpgsqlConnection cn = new NpgsqlConnection(ImportConfiguration.ConnectionString);
+                NpgsqlConnection cn = new NpgsqlConnection(Configuration.ConnectionString);
                 cn.Open();
                 string cmd = "Insert into UnoptimizedHeros Values (" + Player_ID.ToString() + ")";
                 DatabaseHelper.ExecuteNonQuery(cmd,cn);

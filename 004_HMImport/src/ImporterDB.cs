@@ -47,6 +47,7 @@ namespace HMImport
                 {
                     try
                     {
+                        if (!games.ContainsKey(ID.HandGameType)) AddGameType(ID.HandGameType, CONN, TRAN);
                         HandsAdded += 1;
 
                         // BBGroup_ID 0 puts the hand count in the first count argument of

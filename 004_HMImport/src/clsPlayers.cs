@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Npgsql;
 using System.Windows.Forms;
+using IxreTro;
 
 namespace HMImport
 {
@@ -63,7 +64,7 @@ namespace HMImport
             {
                 DateTime ast = DateTime.Now;
                 string sql = "select * from Players";
-                NpgsqlConnection oConn = new NpgsqlConnection(ImportConfiguration.ConnectionString);
+                NpgsqlConnection oConn = new NpgsqlConnection(Configuration.ConnectionString);
                 oConn.Open();
                 DataTable dt = DatabaseHelper.GetDataTable(sql, oConn);
                 oConn.Close();

@@ -616,11 +616,9 @@ namespace HMImport
                             if (s == "") { continue; }
                             string[] tokens = s.Split(' ');
 
-                            if (tokens.Length < 2)
+                            if (tokens.Length < 3)
                                 continue;
-                            // tokens[2] must be "IF" for "Icon N IF ...". A line with exactly two
-                            // tokens passes the check above, then throws here and sends the whole
-                            // file to the outer catch.
+                            // tokens[2] must be "IF" for "Icon N IF ...".
                             if (tokens[2] != "IF")
                                 continue;
 
@@ -1064,9 +1062,8 @@ namespace HMImport
                 DisplayRules();
                 DisplayCurRule();
 
-                // The selection is written to ImportConfiguration, while the constructor reads it
-                // from IxreTro.Configuration.
-                ImportConfiguration.AutoRateSelectSettings = cbPlayers.SelectedIndex.ToString() + ","
+                // Kept where the constructor reads it, so the dialog reopens on this rule set.
+                IxreTro.Configuration.AutoRateSelectSettings = cbPlayers.SelectedIndex.ToString() + ","
                                                       + cbGames.SelectedIndex.ToString() + "," + cbStyle.SelectedIndex.ToString();
 
             } 

@@ -46,6 +46,10 @@ namespace IxreTro
             {
                 return autoRateSelectSettings;
             }
+            set
+            {
+                autoRateSelectSettings = value;
+            }
         }
 
         public static Boolean AllowNegativeRake

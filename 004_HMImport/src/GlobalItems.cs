@@ -1,0 +1,16 @@
+using HMImport;
+
+namespace HandMachine_Main_Tab.Generic
+{
+    /// <summary>
+    /// What the whole program shares: every player of the database, read from the Players table on first use.
+    /// </summary>
+    public static class GlobalItems
+    {
+        public static AllPlayers AllDBPlayers = new AllPlayers();
+    }
+}
+
+// ImporterDB.cs imports these two namespaces of the program as well; nothing it calls lies in them.
+namespace HandMachine_Main_Tab.Database { }
+namespace HandMachine_Main_Tab.Importing { }
