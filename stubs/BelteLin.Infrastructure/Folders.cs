@@ -12,5 +12,18 @@ namespace BelteLin.Infrastructure
         /// </summary>
         public static string BelteLinATPFolder { get; set; } =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BelteLin", "ATP");
+
+        /// <summary>The program's own folder.</summary>
+        public static string ApplicationFolder
+        {
+            get { return AppDomain.CurrentDomain.BaseDirectory; }
+        }
+
+        /// <summary>
+        /// The analysis module's data folder (saved custom hands and the like); a host sets it, the default is a BelteLin\BradeBex
+        /// folder under the user's local application data.
+        /// </summary>
+        public static string BradeBexFolder { get; set; } =
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BelteLin", "BradeBex");
     }
 }

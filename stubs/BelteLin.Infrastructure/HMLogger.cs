@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using Microsoft.Practices.Composite.Logging;
 
 namespace BelteLin.Infrastructure
 {
@@ -10,6 +11,7 @@ namespace BelteLin.Infrastructure
         All,
         HighPriority,
         BradeBex,
+        SitNGoLogging,
         PokerSites,
         Wizard,
         Poker,
@@ -60,6 +62,11 @@ namespace BelteLin.Infrastructure
         {
             if (timers != null && 0 < timers.Count)
                 Log(string.Format("Timer: {0} ms", timers.Pop().ElapsedMilliseconds), Feature.Optimization);
+        }
+
+        public void Log(string message, Category category, Priority priority)
+        {
+            Log(category + ": " + message);
         }
 
         public void Log(Exception ex)

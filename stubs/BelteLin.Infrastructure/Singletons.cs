@@ -11,5 +11,8 @@ namespace BelteLin.Infrastructure
         public static IEventAggregator EventAggregator { get; set; }
         public static IPokerManager PokerManager { get; set; }
         public static IConfigurationService ConfigurationService { get; set; }
+        public static IMiniConfigurationService MiniConfigurationService { get; set; }
+        /// <summary>Held while a module activates its layout, so one layout loads at a time.</summary>
+        public static readonly object ActivateLayoutLock = new object();
     }
 }

@@ -2,6 +2,8 @@
 using System;
 using System.Globalization;
 using BelteLin.Infrastructure.Enums.Poker;
+using BelteLin.Infrastructure.Enums.Services.Poker;
+using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
 using BelteLin.Infrastructure.Interfaces.Services.Poker;
 
 namespace BelteLin.Modules.Services.Poker
@@ -13,6 +15,8 @@ namespace BelteLin.Modules.Services.Poker
         /// GameNumber;yyyy-MM-dd HH:mm:ss;GameTypeID;HoleCards;BoardCards;Position;PreflopActions;PreflopFacing;Line;NetAmountWonInCents;EVDifferenceInCents;NetBigBlindsWonOrLost
         /// e.g. "1001;2012-03-04 13:30:00;1;AsKd;Qh Jc 2d;Button;R;Unopened;RB/B;1500;1200;15".
         /// Position is a PokerPosition name; PreflopActions holds the player's preflop actions (F fold, X check, C call, R raise).
+        /// A tournament hand goes on with four more: ;TourneyNumber;SiteID;EffectiveStackSizeInCents;BigBlind (the big blind in
+        /// chips, the stack in chips times 100), e.g. ";5001;1;150000;100" for 15 big blinds.
         /// </summary>
         public HM2PlayerHand(string line)
         {
@@ -29,6 +33,13 @@ namespace BelteLin.Modules.Services.Poker
             NetAmountWonInCents = int.Parse(f[9], CultureInfo.InvariantCulture);
             EVDifferenceInCents = int.Parse(f[10], CultureInfo.InvariantCulture);
             NetBigBlindsWonOrLost = int.Parse(f[11], CultureInfo.InvariantCulture);
+            if (15 < f.Length)
+            {
+                TourneyNumber = f[12];
+                PokerSiteType = (PokerSiteType)short.Parse(f[13], CultureInfo.InvariantCulture);
+                EffectiveStackSizeInCents = int.Parse(f[14], CultureInfo.InvariantCulture);
+                HandBigBlindSize = decimal.Parse(f[15], CultureInfo.InvariantCulture);
+            }
         }
 
         public long GameNumber { get; private set; }
@@ -43,5 +54,16 @@ namespace BelteLin.Modules.Services.Poker
         public int NetAmountWonInCents { get; private set; }
         public int EVDifferenceInCents { get; private set; }
         public int NetBigBlindsWonOrLost { get; private set; }
+        public string TourneyNumber { get; private set; }
+        public PokerSiteType PokerSiteType { get; private set; }
+        public int EffectiveStackSizeInCents { get; private set; }
+        public decimal HandBigBlindSize { get; private set; }
+        /// <summary>The hand's tournament; the poker manager sets it from the player's tournaments.</summary>
+        public ITournament TourneyData { get; set; }
+
+        public bool IsTourney
+        {
+            get { return !string.IsNullOrEmpty(TourneyNumber); }
+        }
     }
 }

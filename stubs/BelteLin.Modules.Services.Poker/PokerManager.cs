@@ -9,7 +9,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BelteLin.Infrastructure.Interfaces.Services.Poker;
+using BelteLin.Infrastructure.Enums.Services.Poker;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
+using BelteLin.Infrastructure.Interfaces.UI.Analysis;
 
 namespace BelteLin.Modules.Services.Poker
 {
@@ -58,6 +60,30 @@ namespace BelteLin.Modules.Services.Poker
             databaseContext = new DatabaseContext(databaseFolder);
             this.site = site;
             this.playerName = playerName;
+            CurrentReport = new Report("BradeBex.Tournaments");
+        }
+
+        public IPlayer CurrentPlayer
+        {
+            get
+            {
+                string folder = databaseContext.GetDatabasePlayerFolder(site, playerName);
+                int tourneyHands = Directory.Exists(folder) ? Directory.GetFiles(folder).SelectMany(ReadLines).Count(line => new HM2PlayerHand(line).IsTourney) : 0;
+                return new Player(playerName, (PokerSiteType)site, tourneyHands);
+            }
+        }
+
+        public List<IPlayer> Players
+        {
+            get { return new List<IPlayer> { CurrentPlayer }; }
+        }
+
+        /// <summary>The report the host shows; the tournaments report of the analysis module here.</summary>
+        public IReport CurrentReport { get; private set; }
+
+        public IEnumerable<IHM2PlayerHand> SelectedPlayerHands
+        {
+            get { return GetSelectedPlayerHandEnumerator(DateTime.MinValue, DateTime.MaxValue); }
         }
 
         public IDatabaseContext DatabaseContext
@@ -84,10 +110,18 @@ namespace BelteLin.Modules.Services.Poker
 
         public IEnumerable<IHM2PlayerHand> GetSelectedPlayerHandEnumerator(DateTime startDate, DateTime endDate)
         {
+            Dictionary<long, ITournament> tourneys = SelectedPlayerTourneys;
             return Directory.GetFiles(databaseContext.GetDatabasePlayerFolder(site, playerName))
                             .SelectMany(ReadLines)
-                            .Select(line => (IHM2PlayerHand)new HM2PlayerHand(line))
+                            .Select(line => new HM2PlayerHand(line))
                             .Where(hand => hand.getHandTimeStamp >= startDate && hand.getHandTimeStamp <= endDate)
+                            .Select(hand =>
+                            {
+                                ITournament tourney;
+                                if (hand.IsTourney && tourneys.TryGetValue(long.Parse(hand.TourneyNumber), out tourney))
+                                    hand.TourneyData = tourney;
+                                return (IHM2PlayerHand)hand;
+                            })
                             .ToList();
         }
 

@@ -38,6 +38,12 @@ namespace BelteLin.Modules.Services.Poker
         public ITournamentTag TournamentTag { get; set; }
         public int StartingStackSizeInChips { get; private set; }
         public int TourneyTables { get; private set; }
+        public string UserAssignedTournamentTagName { get; set; }
+
+        public int TableSize
+        {
+            get { return TournamentTag == null || TournamentTag.TableSize == null ? 0 : TournamentTag.TableSize.Value; }
+        }
 
         string ITournament.TourneyNumber
         {

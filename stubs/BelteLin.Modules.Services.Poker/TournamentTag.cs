@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using BelteLin.Infrastructure.Enums.Services.Poker;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
 
 namespace BelteLin.Modules.Services.Poker
@@ -22,6 +23,7 @@ namespace BelteLin.Modules.Services.Poker
             StartingStackSize = int.Parse(f[3], CultureInfo.InvariantCulture);
             Payouts = f[4].Split(',').Select(p => double.Parse(p, CultureInfo.InvariantCulture)).ToList();
             BlindLevels = f[5].Split(',').Select(l => (IBlindLevel)new BlindLevel(l)).ToArray();
+            PokerSites = new List<PokerSiteType>();
         }
 
         public string Name { get; private set; }
@@ -30,6 +32,15 @@ namespace BelteLin.Modules.Services.Poker
         public int? StartingStackSize { get; private set; }
         public List<double> Payouts { get; private set; }
         public IBlindLevel[] BlindLevels { get; private set; }
+        /// <summary>Empty: a tag of the tags file is for every site.</summary>
+        public List<PokerSiteType> PokerSites { get; private set; }
+        public TourneySizeType? SizeTypeValue { get; private set; }
+
+        /// <summary>The tags file gives none: a table plays down to two players.</summary>
+        public int MinimumTableSize
+        {
+            get { return 2; }
+        }
 
         public IBlindStructure BlindStructure
         {

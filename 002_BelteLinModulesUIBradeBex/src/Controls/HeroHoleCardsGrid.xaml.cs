@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using BelteLin.Infrastructure;
 using BelteLin.Modules.UI.BradeBex.Interfaces;

@@ -5,7 +5,7 @@ using BelteLin.Infrastructure.Controls.Cards;
 using BelteLin.Infrastructure.Utilities;
 using BelteLin.Modules.UI.BradeBex.Events;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace BelteLin.Modules.UI.BradeBex.CurrentHand 
 {

@@ -6,7 +6,7 @@ using System.Windows.Threading;
 using BelteLin.Infrastructure;
 using BelteLin.Infrastructure.Utilities;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 using BradeBex.Events;
 using BradeBex.Interfaces.Poker;
 using BradeBex.Utilities;
@@ -114,7 +114,7 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                 this.View.Dispatcher.BeginInvoke(DispatcherPriority.Background, (Action)(() =>
                 {
                     var currentHandViewModel = Singletons.Container.Resolve<ICurrentHandViewModel>();
-                    this.HeroHandRangeDescription = currentHandViewModel.Game.HeroHandRangeDescription;
+                    this.HeroHandRangeDescription = currentHandViewModel.Game.GetHeroHandRangeDescription(currentHandViewModel.IsFinalTable);
                 }));
             }
         }
@@ -418,7 +418,7 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                         this.Diff = (handEquity.EquityPush - handEquity.EquityFold);
                         // The range is a fraction formatted as a percentage with one decimal, so
                         // 0.153 shows as "15.3%".
-                        this.HeroHandRangeDescription = string.Format("{0:0.0%}", currentHandViewModel.Game.HeroHandRange) + " (" + currentHandViewModel.Game.HeroHandRangeDescription + ")";
+                        this.HeroHandRangeDescription = string.Format("{0:0.0%}", currentHandViewModel.Game.GetHeroHandRange(currentHandViewModel.IsFinalTable)) + " (" + currentHandViewModel.Game.GetHeroHandRangeDescription(currentHandViewModel.IsFinalTable) + ")";
                         RaisePropertyChanged("Suggestion");
                         RaisePropertyChanged("HeroHandRangeDescription");
                     }

@@ -9,7 +9,8 @@ using BelteLin.Modules.UI.BradeBex.Events;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
 using BelteLin.Modules.UI.BradeBex.Utilities;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using BradeBex.Interfaces.Poker;
 
 namespace BelteLin.Modules.UI.BradeBex.CurrentHand
 {
@@ -133,7 +134,8 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                 {
                     var name = viewmodel.Game.Tournament.Name;
                     var tournament = (BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments.ITournament)null;
-                    if (Singletons.PokerManager.SelectedPlayerTourneys.TryGetValue(name, out tournament))
+                    long number;
+                    if (long.TryParse(name, out number) && Singletons.PokerManager.SelectedPlayerTourneys.TryGetValue(number, out tournament))
                         tournament.UserAssignedTournamentTagName = selectionWindow.SelectedTag.Name;
 
                     // Resets the analysis even when the tournament name was not found, so the
@@ -264,9 +266,9 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
 
                         // Flags are tested in order: a CustomCashHand flag wins over Quiz, and
                         // anything else is treated as a tournament hand.
-                        if (GameType.CustomCashHand == (game.Flags & GameType.CustomCashHand))
+                        if (GameFlags.CustomGame == (game.Flags & GameFlags.CustomGame))
                             UpdateCustomGame();
-                        else if (GameType.Quiz == (game.Flags & GameType.Quiz))
+                        else if (GameFlags.QuizGame == (game.Flags & GameFlags.QuizGame))
                             UpdateQuizGame();
                         else
                             UpdateTournamentGame();

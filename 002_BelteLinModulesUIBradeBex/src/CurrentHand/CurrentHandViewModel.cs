@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using BelteLin.Infrastructure;
 using BelteLin.Infrastructure.Controls.Hands;
 using BelteLin.Infrastructure.Events.Poker;
@@ -202,10 +202,10 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
             get
             {
                 // No game, or a custom hand, never has a neighbour.
-                if (null == Game || QuizFlags.Custom == (QuizFlags.Custom & Game.Flags))
+                if (null == Game || GameFlags.CustomGame == (GameFlags.CustomGame & Game.Flags))
                     return false;
                 var hasPreviousHand = false;
-                if (QuizFlags.Quiz == (QuizFlags.Quiz & Game.Flags))
+                if (GameFlags.QuizGame == (GameFlags.QuizGame & Game.Flags))
                 {
                     var quiz = Singletons.Container.Resolve<IQuizManager>();
                 }
@@ -219,10 +219,10 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
         {
             get
             {
-                if (null == Game || QuizFlags.Custom == (QuizFlags.Custom & Game.Flags))
+                if (null == Game || GameFlags.CustomGame == (GameFlags.CustomGame & Game.Flags))
                     return false;
                 var hasNextHand = false;
-                if (QuizFlags.Quiz == (QuizFlags.Quiz & Game.Flags))
+                if (GameFlags.QuizGame == (GameFlags.QuizGame & Game.Flags))
                 {
                     IQuizManager quiz = Singletons.Container.Resolve<IQuizManager>();
                 }
@@ -239,8 +239,8 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                 // Returns null when there is no selection (-1), the selection is the first row, or
                 // the grid has one row or fewer. With 5 rows and index 3, row 2 is returned.
                 if (null == Game ||
-                    QuizFlags.Custom == (QuizFlags.Custom & Game.Flags) ||
-                    QuizFlags.Quiz == (QuizFlags.Quiz & Game.Flags) ||
+                    GameFlags.CustomGame == (GameFlags.CustomGame & Game.Flags) ||
+                    GameFlags.QuizGame == (GameFlags.QuizGame & Game.Flags) ||
                     null == handsDataGrid || null == handsDataGrid.ListView ||
                     1 >= handsDataGrid.ListView.Items.Count || 0 >= handsDataGrid.ListView.SelectedIndex)
                     return null;
@@ -255,8 +255,8 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                 // Returns null at the last row: with 5 rows, index 4 gives null and index 2 gives
                 // row 3.
                 if (null == Game ||
-                    QuizFlags.Custom == (QuizFlags.Custom & Game.Flags) ||
-                    QuizFlags.Quiz == (QuizFlags.Quiz & Game.Flags) ||
+                    GameFlags.CustomGame == (GameFlags.CustomGame & Game.Flags) ||
+                    GameFlags.QuizGame == (GameFlags.QuizGame & Game.Flags) ||
                     null == handsDataGrid || null == handsDataGrid.ListView ||
                     1 >= handsDataGrid.ListView.Items.Count ||
                     0 > handsDataGrid.ListView.SelectedIndex ||
@@ -269,9 +269,9 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
 
         public void SelectPreviousHand()
         {
-            if (null == Game || QuizFlags.Custom == (QuizFlags.Custom & Game.Flags))
+            if (null == Game || GameFlags.CustomGame == (GameFlags.CustomGame & Game.Flags))
                 return;
-            if (QuizFlags.Quiz == (QuizFlags.Quiz & Game.Flags))
+            if (GameFlags.QuizGame == (GameFlags.QuizGame & Game.Flags))
             {
                 IQuizManager quiz = Singletons.Container.Resolve<IQuizManager>();
             }
@@ -285,9 +285,9 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
 
         public void SelectNextHand()
         {
-            if (null == Game || QuizFlags.Custom == (QuizFlags.Custom & Game.Flags))
+            if (null == Game || GameFlags.CustomGame == (GameFlags.CustomGame & Game.Flags))
                 return;
-            if (QuizFlags.Quiz == (QuizFlags.Quiz & Game.Flags))
+            if (GameFlags.QuizGame == (GameFlags.QuizGame & Game.Flags))
             {
                 IQuizManager quiz = Singletons.Container.Resolve<IQuizManager>();
             }

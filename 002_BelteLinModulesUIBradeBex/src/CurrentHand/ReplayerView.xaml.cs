@@ -9,7 +9,7 @@ using BelteLin.Infrastructure.Events.Poker;
 using BelteLin.Infrastructure.Interfaces.Logging;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
 using BelteLin.Modules.UI.BradeBex.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using BradeBex.Interfaces.UI;
 
 namespace BelteLin.Modules.UI.BradeBex.CurrentHand

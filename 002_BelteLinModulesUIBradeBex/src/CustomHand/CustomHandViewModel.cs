@@ -16,8 +16,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.IO;
 using Xceed.Wpf.DataGrid;
-using BelteLin.Infrastructure.Singletons;
+using static BelteLin.Infrastructure.Singletons;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
+using BradeBex.Poker.Tournaments;
 
 namespace BelteLin.Modules.UI.BradeBex.CustomHand
 {

@@ -12,7 +12,7 @@ using BelteLin.HMListView.Events;
 using System.ComponentModel;
 using BelteLin.Infrastructure.Enums.Services.Poker;
 using Xceed.Wpf.DataGrid;
-using BelteLin.Infrastructure.Singletons;
+using static BelteLin.Infrastructure.Singletons;
 
 namespace BelteLin.Modules.UI.BradeBex.CustomHand
 {

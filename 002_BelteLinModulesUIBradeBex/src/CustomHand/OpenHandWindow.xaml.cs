@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using BelteLin.Infrastructure.Singletons;
+using static BelteLin.Infrastructure.Singletons;
 using System.Windows.Threading;
 
 namespace BelteLin.Modules.UI.BradeBex.CustomHand

@@ -189,7 +189,7 @@ namespace BelteLin.Modules.UI.BradeBex.Graphs
 				// instead, while X and the tooltip still show 0%.
 				if (index == 0)
 				{
-					range = HandRange.HandRankToRange((long)1);
+					range = HandRange.HandRankToRange(1);
 				}
 				tempGame.SetOpponentHandRange(this.Path, range, 0.0);
 				// A positive diff means pushing is worth more than folding by the game's equity
@@ -247,7 +247,7 @@ namespace BelteLin.Modules.UI.BradeBex.Graphs
 			double range = (double)step / (double)this.StepCount;
 			if (step == 0)
 			{
-				range = HandRange.HandRankToRange((long)1);
+				range = HandRange.HandRankToRange(1);
 			}
 			this.tempGame.SetOpponentHandRange(this.Path, range, 0.0);
 			double equityPartial = this.tempGame.EquityPush - this.tempGame.EquityFold;

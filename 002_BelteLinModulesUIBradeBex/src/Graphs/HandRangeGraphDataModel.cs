@@ -181,14 +181,14 @@ namespace BelteLin.Modules.UI.BradeBex.Graphs
 				// Step 0 uses the range for hand rank 1 rather than 0, while X still reads 0%.
 				if (index == 0)
 				{
-					range = HandRange.HandRankToRange((long)1);
+					range = HandRange.HandRankToRange(1);
 				}
 				// Analysis is cleared before each range so that each point is computed from a
 				// reset state.
 				tempGame.ResetAnalysis();
 				tempGame.SetOpponentHandRange(this.Path, range, 0.0);
 				// HeroHandRange is a fraction; for example, 0.2347 plots as 23.5 (%).
-				double handRange = tempGame.HeroHandRange;
+				double handRange = tempGame.GetHeroHandRange(tempGame.IsFinalTable == true);
 				// Path must name a node with a value; there is no null check here.
 				var action = this.Game.PlayerActionRoot.FindNodeByPath(this.Path).Value;
 				var dataPoint = new DataPoint
@@ -238,10 +238,10 @@ namespace BelteLin.Modules.UI.BradeBex.Graphs
 
 			if (step == 0)
 			{
-				range = HandRange.HandRankToRange((long)1);
+				range = HandRange.HandRankToRange(1);
 			}
 			this.tempGame.SetOpponentHandRange(this.Path, range, 0.0);
-			double handRange = this.tempGame.HeroHandRange;
+			double handRange = this.tempGame.GetHeroHandRange(this.tempGame.IsFinalTable == true);
 			var action = this.Game.PlayerActionRoot.FindNodeByPath(this.Path).Value;
 			var dataPoint = new DataPoint
 			{

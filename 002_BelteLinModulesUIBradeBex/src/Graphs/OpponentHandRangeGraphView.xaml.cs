@@ -13,7 +13,7 @@ using BelteLin.Infrastructure.Events.Import;
 using BelteLin.Modules.UI.BradeBex.Events;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Win32;
 using BradeBex.Interfaces.Poker;
 using Visifire.Charts;

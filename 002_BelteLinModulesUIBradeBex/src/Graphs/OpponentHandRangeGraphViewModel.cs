@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Threading;
 using BradeBex.Interfaces.Poker;
-using BelteLin.Infrastructure.Singletons;
+using static BelteLin.Infrastructure.Singletons;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
 
 namespace BelteLin.Modules.UI.BradeBex.Graphs

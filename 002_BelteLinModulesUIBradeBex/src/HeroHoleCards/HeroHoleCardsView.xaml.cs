@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows.Controls;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
 using BelteLin.Infrastructure;
-using Microsoft.Practices.Unity;
+using Unity;
 using BradeBex.Utilities;
 
 namespace BelteLin.Modules.UI.BradeBex.HeroHoleCards

@@ -4,11 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using BradeBex.Interfaces.Utilities;
 using BradeBex.Utilities;
 using BelteLin.Infrastructure;
-using BelteLin.Infrastructure.Singletons;
+using static BelteLin.Infrastructure.Singletons;
 using BelteLin.Modules.UI.BradeBex.Events;
 using BelteLin.Modules.UI.BradeBex.Views;
 using BelteLin.Infrastructure.Utilities;
@@ -76,7 +76,7 @@ namespace BelteLin.Modules.UI.BradeBex.Licensing
 			SW2LicenseCommandResult result = SW2LicenseCommandResult.Pending;
 			try
 			{
-				if (SW2LicenseState.Unlicensed == SW2LicenseManager.Instance.State)
+				if (SW2LicenseState.Unknown == SW2LicenseManager.Instance.State)
 				{
 					StartTrial();
 				}
@@ -235,15 +235,15 @@ namespace BelteLin.Modules.UI.BradeBex.Licensing
 
 		private static void ShowErrorMessage(SW2LicenseCommandResult result)
 		{
-			if (SW2LicenseCommandResult.FailedConnection == result)
+			if (SW2LicenseCommandResult.ServerConnectionError == result)
 			{
 				MessageBox.Show("The SitNGo Wizard cannot connect to the license server. Please make sure your fire wall or virus protection software is not blocking the Wizard's access to the internet.", "Server Connection Error", MessageBoxButton.OK, MessageBoxImage.Exclamation);
 			}
-			else if (SW2LicenseCommandResult.NoRegistriesAvailable == result)
+			else if (SW2LicenseCommandResult.MaximumActivationCodesUsed == result)
 			{
 				MessageBox.Show("The number of computers using this activation code exceeds the allowed limit. Please select Clear Licenses to deactivate your other computers.", "Maximum Licenses Used", MessageBoxButton.OK, MessageBoxImage.Exclamation);
 			}
-			else if (SW2LicenseCommandResult.MustAdjustSystemClock == result)
+			else if (SW2LicenseCommandResult.SystemClockError == result)
 			{
 				MessageBox.Show("Your computer's system clock is not set to the correct date.", "System Clock Error", MessageBoxButton.OK, MessageBoxImage.Exclamation);
 			}

@@ -30,16 +30,16 @@ namespace BelteLin.Modules.UI.BradeBex.Licensing
           this.messageTextBlock.Inlines.Add("Please select an option below.");
 
           // Show the button for starting a free trial, if a license is not activated and a trial was not already started
-          this.startTrialButton.Visibility = (SW2LicenseState.Unlicensed == SW2LicenseManager.Instance.State || (SW2LicenseManager.Instance.State == SW2LicenseState.Expired && 0 == SW2LicenseManager.Instance.TrialCount)) ? Visibility.Visible : Visibility.Collapsed;
+          this.startTrialButton.Visibility = (SW2LicenseState.Unknown == SW2LicenseManager.Instance.State || (SW2LicenseManager.Instance.State == SW2LicenseState.Expired && 0 == SW2LicenseManager.Instance.TrialCount)) ? Visibility.Visible : Visibility.Collapsed;
         }
 
         private void startTrialButton_Click(object sender, RoutedEventArgs e)
         {
           LicensingUI.StartTrial();
           // The state is checked again instead of using the return value. The trial counts as
-          // started only if the state is Licensed with at least one active day. This message can
+          // started only if the state is Trial with at least one active day. This message can
           // appear in addition to an error StartTrial already showed.
-          if (SW2LicenseManager.Instance.State != SW2LicenseState.Licensed || 0 >= SW2LicenseManager.Instance.ActiveDaysRemaining)
+          if (SW2LicenseManager.Instance.State != SW2LicenseState.Trial || 0 >= SW2LicenseManager.Instance.ActiveDaysRemaining)
           {
             MessageBox.Show(
               "The SitNGo Wizard was not able to start your trial." + Environment.NewLine +

@@ -14,7 +14,7 @@ using BelteLin.Infrastructure.Utilities;
 using BelteLin.Modules.UI.BradeBex.Events;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
 using BelteLin.Modules.UI.BradeBex.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
 using BradeBex.Interfaces.Poker;
 using BradeBex.Interfaces.UI;
 

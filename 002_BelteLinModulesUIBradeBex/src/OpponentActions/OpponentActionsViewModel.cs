@@ -9,7 +9,7 @@ using BelteLin.Infrastructure.Events.Poker;
 using BelteLin.Infrastructure.Utilities;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
 using BradeBex;
-using Microsoft.Practices.Unity;
+using Unity;
 using BelteLin.Modules.UI.BradeBex.Events;
 using BradeBex.Interfaces.UI;
 

@@ -23,7 +23,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Automation;
 using BradeBex.Data.Report;
 using System.Reflection;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Composite.Presentation.Events;
 using BelteLin.Modules.UI.BradeBex.Events;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
@@ -76,9 +76,9 @@ namespace BelteLin.Modules.UI.BradeBex.Ribbon
             CurrentGameRibbonGroup.DataContext = this;
             ToolsRibbonGroup.DataContext = this;
 
-            // Trial counts the same as Valid. Assigning through the property raises
+            // Trial counts the same as Registered. Assigning through the property raises
             // PropertyChanged, so bound controls pick up the starting state.
-            IsLicenseValid = SW2LicenseManager.Instance.State == global::BradeBex.Interfaces.Utilities.SW2LicenseState.Valid ||
+            IsLicenseValid = SW2LicenseManager.Instance.State == global::BradeBex.Interfaces.Utilities.SW2LicenseState.Registered ||
                              SW2LicenseManager.Instance.State == global::BradeBex.Interfaces.Utilities.SW2LicenseState.Trial;
 
             ICurrentHandViewModel currentHandViewModel = Singletons.Container.Resolve<ICurrentHandViewModel>();
@@ -149,7 +149,7 @@ namespace BelteLin.Modules.UI.BradeBex.Ribbon
 
         private void OnLicenseStateChanged(global::BradeBex.Interfaces.Utilities.SW2LicenseState state)
         {
-            IsLicenseValid = SW2LicenseManager.Instance.State == global::BradeBex.Interfaces.Utilities.SW2LicenseState.Valid ||
+            IsLicenseValid = SW2LicenseManager.Instance.State == global::BradeBex.Interfaces.Utilities.SW2LicenseState.Registered ||
                              SW2LicenseManager.Instance.State == global::BradeBex.Interfaces.Utilities.SW2LicenseState.Trial;
         }
 

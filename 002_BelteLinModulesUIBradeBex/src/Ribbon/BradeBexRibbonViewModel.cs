@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Microsoft.Practices.Unity;
+using Unity;
 using BelteLin.Infrastructure;
 using BelteLin.Infrastructure.Controls.Ribbon;
 using BelteLin.Infrastructure.Events.Analysis;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using BelteLin.Infrastructure;
 using BelteLin.Modules.Services.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.ComponentModel;
 using BradeBex.Interfaces.Utilities;
 using BradeBex.Utilities;
@@ -158,18 +158,18 @@ namespace BelteLin.Modules.UI.BradeBex.ViewModels
         /// <summary>
         /// Maps the licence state to display text. Trial with 3 days gives "3 days remaining", with
         /// 1 gives "1 day remaining", and with 0 gives "0 days remaining". Any state other than
-        /// Uninitialized, Trial or Licensed reads as "Trial expired". No change notification is
+        /// PreTrial, Trial or Registered reads as "Trial expired". No change notification is
         /// raised for this property here.
         /// </summary>
         public string LicenseState
         {
             get
             {
-                if (global::BradeBex.Utilities.SW2LicenseManager.Instance.State == SW2LicenseState.Uninitialized)
+                if (global::BradeBex.Utilities.SW2LicenseManager.Instance.State == SW2LicenseState.PreTrial)
                     return "Trial not started";
                 else if (global::BradeBex.Utilities.SW2LicenseManager.Instance.State == SW2LicenseState.Trial)
                     return global::BradeBex.Utilities.SW2LicenseManager.Instance.ActiveDaysRemaining + " day" + (global::BradeBex.Utilities.SW2LicenseManager.Instance.ActiveDaysRemaining == 1 ? "" : "s") + " remaining";
-                else if (global::BradeBex.Utilities.SW2LicenseManager.Instance.State == SW2LicenseState.Licensed)
+                else if (global::BradeBex.Utilities.SW2LicenseManager.Instance.State == SW2LicenseState.Registered)
                     return "Registered";
                 else
                     return "Trial expired";

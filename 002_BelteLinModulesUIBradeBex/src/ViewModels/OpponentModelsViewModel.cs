@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using BelteLin.Infrastructure.Controls.Ribbon;
 using BelteLin.Infrastructure.Events.Poker;
 using BelteLin.Infrastructure.Logging;

@@ -12,7 +12,7 @@ using BelteLin.Modules.UI.BradeBex.Events;
 using BelteLin.Modules.UI.BradeBex.Interfaces;
 using BelteLin.Modules.UI.BradeBex.Licensing;
 using BelteLin.Infrastructure;
-using Microsoft.Practices.Unity;
+using Unity;
 using BradeBex.Interfaces.Poker;
 using BradeBex.Interfaces.Utilities;
 using BradeBex.Utilities;
@@ -81,9 +81,9 @@ namespace BelteLin.Modules.UI.BradeBex.Views
                 }
                 if (firstTime)
                 {
-                    // The Enterprise check is implied by the TrialExpired test; only an expired
+                    // The Registered check is implied by the Expired test; only an expired
                     // trial triggers the offer.
-                    if (SW2LicenseState.Enterprise != SW2LicenseManager.Instance.State && SW2LicenseManager.Instance.State == SW2LicenseState.TrialExpired)
+                    if (SW2LicenseState.Registered != SW2LicenseManager.Instance.State && SW2LicenseManager.Instance.State == SW2LicenseState.Expired)
                     {
                         LicensingUI.ExtendTrial();
                     }
@@ -153,9 +153,9 @@ namespace BelteLin.Modules.UI.BradeBex.Views
             // and the flag clears only once it has run.
             Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() =>
             {
-                // Only Enterprise and Trial show the tabs; every other state shows the pre-release
+                // Only Registered and Trial show the tabs; every other state shows the pre-release
                 // view, and the pretrial view always stays hidden.
-                if (SW2LicenseState.Enterprise == SW2LicenseManager.Instance.State ||
+                if (SW2LicenseState.Registered == SW2LicenseManager.Instance.State ||
                     SW2LicenseState.Trial == SW2LicenseManager.Instance.State)
                 {
                     bradeBexTabControl.Visibility = Visibility.Visible;

@@ -390,19 +390,24 @@ namespace BelteLin.Modules.UI.BradeBex.Windows {
                     // "10-35" sets exclude to 10 and include to 35. A single number sets only
                     // include and leaves exclude as it was. Any other shape, such as "5-10-20", is
                     // parsed whole.
-                    string[] strings = value.Split(new char[] { '-' } );
-                    // Convert.ToDecimal parses with the current culture. Empty or non-numeric
-                    // parts, as in "10-", throw FormatException.
-                    if ( 2 == strings.Length ) {
-                        // While the text is being applied, the rebuild that the percent setters
-                        // trigger is ignored, so the text stays as typed.
-                        ExcludeHandRangePercent = System.Convert.ToDecimal(strings[0]);
-                        IncludeHandRangePercent = System.Convert.ToDecimal(strings[1]);
+                    // The flag is cleared in finally, so a text that throws does not block the next one.
+                    try {
+                        string[] strings = value.Split(new char[] { '-' } );
+                        // Convert.ToDecimal parses with the current culture. Empty or non-numeric
+                        // parts, as in "10-", throw FormatException.
+                        if ( 2 == strings.Length ) {
+                            // While the text is being applied, the rebuild that the percent setters
+                            // trigger is ignored, so the text stays as typed.
+                            ExcludeHandRangePercent = System.Convert.ToDecimal(strings[0]);
+                            IncludeHandRangePercent = System.Convert.ToDecimal(strings[1]);
+                        }
+                        else {
+                            IncludeHandRangePercent = System.Convert.ToDecimal(value);
+                        }
                     }
-                    else {
-                        IncludeHandRangePercent = System.Convert.ToDecimal(value);
+                    finally {
+                        inHandRangeString = false;
                     }
-                    inHandRangeString = false;
                 }
             }
         }

@@ -15,6 +15,16 @@ namespace BelteLin.Infrastructure.Enums.Services.Poker
         Merge = 19,
         PKR = 20,
         SharkTournamentHost = 21,
+
+        // Not sites: the choices "any site", "no site" and the like that the host's lists and settings offer.
+        Any = 100,
+        AnyPokerSite,
+        Default,
+        Global,
+        NA,
+        NONE,
+        NoPokerSite,
+        TestSunday,
     }
 
     public enum PositionType
@@ -26,16 +36,39 @@ namespace BelteLin.Infrastructure.Enums.Services.Poker
         Cutoff,
         Button,
         SmallBlind,
+        BigBlind,
+        UnderTheGun,
+        Any,
     }
 
     public enum PlayerActionType
     {
         None,
         Raise,
+        Fold,
+        Check,
+        Call,
+        Bet,
+        AllIn,
+        Unknown,
+    }
+
+    /// <summary>The part of a tournament a tournament tag is for.</summary>
+    public enum TourneySizeType
+    {
+        Ft,
     }
 
     public static class EnumMethods
     {
+        /// <summary>The capitals of the site's name, "PokerStars" gives "PS"; a name in capitals stays whole ("PKR").</summary>
+        public static string GetPokerSiteTypeNameAbbreviation(this PokerSiteType site)
+        {
+            string name = site.ToString();
+            string capitals = new string(Array.FindAll(name.ToCharArray(), char.IsUpper));
+            return 1 < capitals.Length ? capitals : name;
+        }
+
         /// <summary>
         /// Maps a site name as written in a hand history ("PokerStars", "Ultimate Bet") to its
         /// site; spaces and case are ignored, and an unknown name gives Unknown.

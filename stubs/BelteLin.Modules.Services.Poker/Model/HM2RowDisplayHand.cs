@@ -11,5 +11,25 @@ namespace BelteLin.Modules.Services.Poker.Model
         }
 
         public IHM2PlayerHand Hand { get; private set; }
+
+        public long GameNumber
+        {
+            get { return Hand.GameNumber; }
+        }
+
+        public bool IsTourney
+        {
+            get { return Hand.IsTourney; }
+        }
+
+        public long TourneyNumber
+        {
+            get { return Hand.TourneyData == null ? 0 : long.Parse(Hand.TourneyData.TourneyNumber); }
+        }
+
+        public short PokerSite_ID
+        {
+            get { return (short)Hand.PokerSiteType; }
+        }
     }
 }

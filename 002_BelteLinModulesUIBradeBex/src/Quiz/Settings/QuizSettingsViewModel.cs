@@ -9,12 +9,13 @@ using BelteLin.Infrastructure.Enums.Services.Poker;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Filters;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
 using BelteLin.Infrastructure.Interfaces.UI.Settings;
-using BelteLin.Infrastructure.Singletons;
+using static BelteLin.Infrastructure.Singletons;
 using BelteLin.Infrastructure.Utilities;
 
 using BradeBex.Interfaces.Poker;
 using BradeBex.Interfaces.Quiz;
 using BradeBex.Poker.OpponentModel;
+using BradeBex.Poker.Tournaments;
 
 namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
 {
@@ -765,13 +766,13 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
 
                 if (2 < MaximumPlayerCount || (2 == MaximumPlayerCount  && HeroActionType.Call != HeroAction))
                 {
-                    heroPositionNames.Add(((string)converter.Convert(PositionType.Middle, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
+                    heroPositionNames.Add(((string)converter.Convert(PositionType.MiddlePosition, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
                 }
 
                 if (HeroActionType.RaisePot != HeroAction)
                 {
                     // CutOff is offered at any player count unless the hero raises the pot.
-                    heroPositionNames.Add(((string)converter.Convert(PositionType.CutOff, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
+                    heroPositionNames.Add(((string)converter.Convert(PositionType.Cutoff, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
                 }
 
                 // Any is offered only when there is a choice between two or more positions.
@@ -1036,9 +1037,9 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
                     names.Add(((string)converter.Convert(PositionType.UnderTheGun, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
                 }
 
-                if (2 < MaximumPlayerCount && PositionType.Button != HeroPosition && PositionType.SmallBlind != HeroPosition && PositionType.BigBlind != HeroPosition && PositionType.UnderTheGun != HeroPosition && PositionType.Middle != HeroPosition)
+                if (2 < MaximumPlayerCount && PositionType.Button != HeroPosition && PositionType.SmallBlind != HeroPosition && PositionType.BigBlind != HeroPosition && PositionType.UnderTheGun != HeroPosition && PositionType.MiddlePosition != HeroPosition)
                 {
-                    names.Add(((string)converter.Convert(PositionType.Middle, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
+                    names.Add(((string)converter.Convert(PositionType.MiddlePosition, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
                 }
 
                 if (1 < names.Count)

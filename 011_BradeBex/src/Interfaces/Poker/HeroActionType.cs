@@ -10,5 +10,7 @@ namespace BradeBex.Interfaces.Poker
         Push = 1,
         [DisplayString( "Call" )]
         Call = 2,
+        [DisplayString( "Raise pot" )]
+        RaisePot = 3,
     }
 }

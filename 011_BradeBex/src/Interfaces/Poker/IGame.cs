@@ -22,6 +22,9 @@ namespace BradeBex.Interfaces.Poker
         event EventHandler AllHandEquitiesComputing;
         event EventHandler AllHandEquitiesComputed;
 
+        // when the equity of one hand has been computed (HandEquityComputedEventArgs)
+        event EventHandler HandEquityComputed;
+
         #endregion
 
         string Name { get; set; }

@@ -10,5 +10,11 @@ namespace BradeBex.Interfaces.Poker
         Fold = 1,
         [DisplayString( "1 push" )]
         SinglePush = 2,
+        [DisplayString( "Call" )]
+        Call = 3,
+        [DisplayString( "Raise" )]
+        Raise = 4,
+        [DisplayString( "Check" )]
+        Check = 5,
     }
 }

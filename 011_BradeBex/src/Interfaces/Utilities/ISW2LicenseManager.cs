@@ -12,7 +12,9 @@ namespace BradeBex.Interfaces.Utilities
         Failure = 1,
         ServerConnectionError = 2,
         SystemClockError = 3,
-        MaximumActivationCodesUsed = 4
+        MaximumActivationCodesUsed = 4,
+        // Not sent yet: the value a caller holds before it asks the server.
+        Pending = 5
     }
 
     /// <summary>

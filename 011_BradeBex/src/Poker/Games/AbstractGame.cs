@@ -8,6 +8,7 @@ using BelteLin.Infrastructure;
 using BelteLin.Infrastructure.Enums.Services.BradeBex;
 using BelteLin.Infrastructure.Events.Poker;
 using BradeBex.Collections.Tree;
+using BradeBex.Events;
 using BradeBex.Interfaces.Poker;
 using BradeBex.Interfaces.UI;
 using BradeBex.Poker.Analysis;
@@ -554,7 +555,10 @@ namespace BradeBex.Poker.Games
                                 // Only empty or missing slots are computed, so entries kept from
                                 // earlier calls are reused unless clearAllFirst was set.
                                 if (!HandEquities.TryGetValue(key, out he) || he == null)
-                                    HandEquities[key] = new HandEquity(games[i], hand, isFinalTable);
+                                {
+                                    HandEquities[key] = he = new HandEquity(games[i], hand, isFinalTable);
+                                    RaiseHandEquityComputed(hand, isFinalTable, he);
+                                }
                             }
                         }
                     }
@@ -595,6 +599,7 @@ namespace BradeBex.Poker.Games
                 var g = new Game(Tournament, (IGame)this);
                 h = new HandEquity(g, hand, isFinalTable);
                 HandEquities[key] = h;
+                RaiseHandEquityComputed(DeckUtil.NormalizeHand(hand), isFinalTable, h);
             }
 
             return h;
@@ -619,6 +624,15 @@ namespace BradeBex.Poker.Games
             {
                 HMLogger.Instance.Log("raising AllHandEquitiesComputing event");
                 AllHandEquitiesComputing(this, new EventArgs());
+            }
+        }
+
+        public event EventHandler HandEquityComputed;
+        private void RaiseHandEquityComputed(string hand, bool isFinalTable, IHandEquity handEquity)
+        {
+            if (HandEquityComputed != null)
+            {
+                HandEquityComputed(this, new HandEquityComputedEventArgs(hand, isFinalTable, handEquity));
             }
         }
 

@@ -13,6 +13,11 @@ namespace BradeBex.Poker.Tournaments
 		public int SmallBlind { get; set; }
 		public int Ante { get; set; }
 
+		/// <summary>No level: blinds and ante zero.</summary>
+		public BlindLevel()
+		{
+		}
+
 		public BlindLevel(int bigBlind, int smallBlind, int ante)
 		{
 			BigBlind = bigBlind;

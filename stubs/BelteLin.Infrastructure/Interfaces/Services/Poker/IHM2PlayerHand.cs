@@ -1,6 +1,9 @@
 // Stand-in for the host program's hand of one player (one row of the player's hand database) and its grid row.
 using System;
 using BelteLin.Infrastructure.Enums.Poker;
+using BelteLin.Infrastructure.Enums.Services.Poker;
+using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
+using BelteLin.Infrastructure.Interfaces.UI.Analysis;
 
 namespace BelteLin.Infrastructure.Interfaces.Services.Poker
 {
@@ -18,9 +21,19 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker
         int NetAmountWonInCents { get; }
         int EVDifferenceInCents { get; }
         int NetBigBlindsWonOrLost { get; }
+
+        // Called by 002 (the BradeBex module).
+        bool IsTourney { get; }
+        ITournament TourneyData { get; }
+        PokerSiteType PokerSiteType { get; }
+        int EffectiveStackSizeInCents { get; }
+        decimal HandBigBlindSize { get; }
     }
 
-    public interface IHM2RowDisplayHand
+    public interface IHM2RowDisplayHand : IDisplayHand
     {
+        bool IsTourney { get; }
+        long TourneyNumber { get; }
+        short PokerSite_ID { get; }
     }
 }

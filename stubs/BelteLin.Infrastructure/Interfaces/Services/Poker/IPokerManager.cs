@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
+using BelteLin.Infrastructure.Interfaces.UI.Analysis;
 
 namespace BelteLin.Infrastructure.Interfaces.Services.Poker
 {
@@ -11,5 +12,11 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker
         IDatabaseContext DatabaseContext { get; }
         Dictionary<long, ITournament> SelectedPlayerTourneys { get; }
         IEnumerable<IHM2PlayerHand> GetSelectedPlayerHandEnumerator(DateTime startDate, DateTime endDate);
+
+        // Called by 002 (the BradeBex module).
+        IPlayer CurrentPlayer { get; }
+        List<IPlayer> Players { get; }
+        IReport CurrentReport { get; }
+        IEnumerable<IHM2PlayerHand> SelectedPlayerHands { get; }
     }
 }

@@ -17,5 +17,10 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments
         ITournamentTag TournamentTag { get; }
         int StartingStackSizeInChips { get; }
         int TourneyTables { get; }
+
+        // Called by 002 (the BradeBex module).
+        int TableSize { get; }
+        /// <summary>The tag the user chose for this tournament; it names the tournament's TournamentTag.</summary>
+        string UserAssignedTournamentTagName { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the host program's tournament tag and blind level interfaces (BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments).
 using System.Collections.Generic;
+using BelteLin.Infrastructure.Enums.Services.Poker;
 
 namespace BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments
 {
@@ -24,5 +25,12 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments
         int? TableSize { get; }
         int? StartingStackSize { get; }
         List<double> Payouts { get; }
+
+        // Called by 002 (the BradeBex module).
+        /// <summary>The sites the tag is for; empty for every site.</summary>
+        List<PokerSiteType> PokerSites { get; }
+        int MinimumTableSize { get; }
+        /// <summary>The part of the tournament the tag is for, when it is for one part only.</summary>
+        TourneySizeType? SizeTypeValue { get; }
     }
 }

@@ -7,7 +7,7 @@ using BradeBex;
 using BradeBex.Interfaces.Poker;
 using System.Windows.Input;
 using BelteLin.Modules.UI.BradeBex.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows.Threading;
 
 namespace BelteLin.Modules.UI.Analysis.ViewModels
