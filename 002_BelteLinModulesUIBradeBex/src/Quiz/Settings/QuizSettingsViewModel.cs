@@ -42,7 +42,11 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
             // tag, and every TournamentTagName assignment resets the player counts and blind level
             // lists to that tag's defaults. The saved counts and levels below must therefore be
             // applied after the tag, or they would be overwritten.
-            TournamentTagName = quizOptions.TournamentTag.Name;
+            // New options have no tag yet; then the tag picked above stays.
+            if (null != quizOptions.TournamentTag)
+            {
+                TournamentTagName = quizOptions.TournamentTag.Name;
+            }
             ActiveTableCount = quizOptions.ActiveTableCount;
             // The minimum goes before the maximum. Each setter pushes the other bound when they
             // cross, so the later assignment wins.
