@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
 using BelteLin.Infrastructure.Enums.Services.Poker;
 using BelteLin.Infrastructure.Interfaces.Services.Poker;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Filters;
@@ -26,8 +27,11 @@ namespace BelteLin.Modules.Services.Poker
         public int TourneyHands { get; private set; }
     }
 
+    /// <summary>Tells each listener of a change on the thread it listened from (the UI thread of a view), when that thread has a context.</summary>
     public class Report : IReport, INotifyPropertyChanged
     {
+        private readonly List<Tuple<PropertyChangedEventHandler, SynchronizationContext>> listeners = new List<Tuple<PropertyChangedEventHandler, SynchronizationContext>>();
+
         public Report(string name)
         {
             Name = name;
@@ -36,7 +40,11 @@ namespace BelteLin.Modules.Services.Poker
             Hands = new List<IHM2RowDisplayHand>();
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add { lock (listeners) listeners.Add(Tuple.Create(value, SynchronizationContext.Current)); }
+            remove { lock (listeners) listeners.RemoveAll(l => l.Item1 == value); }
+        }
 
         public string Name { get; private set; }
         public ObservableCollection<IFilter> Filters { get; private set; }
@@ -63,8 +71,17 @@ namespace BelteLin.Modules.Services.Poker
 
         private void RaisePropertyChanged(string propertyName)
         {
-            if (PropertyChanged != null)
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            var args = new PropertyChangedEventArgs(propertyName);
+            Tuple<PropertyChangedEventHandler, SynchronizationContext>[] current;
+            lock (listeners)
+                current = listeners.ToArray();
+            foreach (var listener in current)
+            {
+                if (null == listener.Item2)
+                    listener.Item1(this, args);
+                else
+                    listener.Item2.Post(state => listener.Item1(this, args), null);
+            }
         }
     }
 
