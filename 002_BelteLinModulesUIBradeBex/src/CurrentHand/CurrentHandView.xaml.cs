@@ -264,7 +264,7 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                     {
                          ShowNoCurrentHandMessage(false);
 
-                        // Flags are tested in order: a CustomCashHand flag wins over Quiz, and
+                        // Flags are tested in order: a CustomGame flag wins over QuizGame, and
                         // anything else is treated as a tournament hand.
                         if (GameFlags.CustomGame == (game.Flags & GameFlags.CustomGame))
                             UpdateCustomGame();
