@@ -9,12 +9,13 @@ using BelteLin.Infrastructure.Enums.Services.Poker;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Filters;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
 using BelteLin.Infrastructure.Interfaces.UI.Settings;
-using BelteLin.Infrastructure.Singletons;
+using static BelteLin.Infrastructure.Singletons;
 using BelteLin.Infrastructure.Utilities;
 
 using BradeBex.Interfaces.Poker;
 using BradeBex.Interfaces.Quiz;
 using BradeBex.Poker.OpponentModel;
+using BradeBex.Poker.Tournaments;
 
 namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
 {
@@ -41,7 +42,11 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
             // tag, and every TournamentTagName assignment resets the player counts and blind level
             // lists to that tag's defaults. The saved counts and levels below must therefore be
             // applied after the tag, or they would be overwritten.
-            TournamentTagName = quizOptions.TournamentTag.Name;
+            // New options have no tag yet; then the tag picked above stays.
+            if (null != quizOptions.TournamentTag)
+            {
+                TournamentTagName = quizOptions.TournamentTag.Name;
+            }
             ActiveTableCount = quizOptions.ActiveTableCount;
             // The minimum goes before the maximum. Each setter pushes the other bound when they
             // cross, so the later assignment wins.
@@ -765,13 +770,13 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
 
                 if (2 < MaximumPlayerCount || (2 == MaximumPlayerCount  && HeroActionType.Call != HeroAction))
                 {
-                    heroPositionNames.Add(((string)converter.Convert(PositionType.Middle, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
+                    heroPositionNames.Add(((string)converter.Convert(PositionType.MiddlePosition, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
                 }
 
                 if (HeroActionType.RaisePot != HeroAction)
                 {
                     // CutOff is offered at any player count unless the hero raises the pot.
-                    heroPositionNames.Add(((string)converter.Convert(PositionType.CutOff, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
+                    heroPositionNames.Add(((string)converter.Convert(PositionType.Cutoff, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
                 }
 
                 // Any is offered only when there is a choice between two or more positions.
@@ -1036,9 +1041,9 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
                     names.Add(((string)converter.Convert(PositionType.UnderTheGun, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
                 }
 
-                if (2 < MaximumPlayerCount && PositionType.Button != HeroPosition && PositionType.SmallBlind != HeroPosition && PositionType.BigBlind != HeroPosition && PositionType.UnderTheGun != HeroPosition && PositionType.Middle != HeroPosition)
+                if (2 < MaximumPlayerCount && PositionType.Button != HeroPosition && PositionType.SmallBlind != HeroPosition && PositionType.BigBlind != HeroPosition && PositionType.UnderTheGun != HeroPosition && PositionType.MiddlePosition != HeroPosition)
                 {
-                    names.Add(((string)converter.Convert(PositionType.Middle, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
+                    names.Add(((string)converter.Convert(PositionType.MiddlePosition, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
                 }
 
                 if (1 < names.Count)
