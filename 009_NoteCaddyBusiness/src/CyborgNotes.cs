@@ -21,5 +21,13 @@ namespace NoteCaddy.Business
                 Notes[playerId].Add(note);
             }
         }
+
+        public void ClearAllCyborgNotes()
+        {
+            lock (lockObj)
+            {
+                Notes.Clear();
+            }
+        }
     }
 }

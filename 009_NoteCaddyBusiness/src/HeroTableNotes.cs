@@ -22,5 +22,14 @@ namespace NoteCaddy.Business
                 Notes[tableName].Add(note);
             }
         }
+
+        /// <summary>The notes taken on the hero at a table (the hero's database is the one note taking reads).</summary>
+        public List<NoteDetails> GetHeroTableNotes(string databaseName, string tableName)
+        {
+            lock (lockObj)
+            {
+                return Notes.ContainsKey(tableName) ? new List<NoteDetails>(Notes[tableName]) : new List<NoteDetails>();
+            }
+        }
     }
 }

@@ -61,11 +61,11 @@ namespace NoteCaddy.Business
             string unknown = isPrintValuesForImplicits ? "?" : "";
             var values = new Dictionary<string, string>
             {
-                { "$pfposition", Words(ph.Position.ToString()) },
+                { "$pfposition", Words(ph.ExactPosition.ToString()) },
                 { "$stacksize", ph.StackInBigBlinds.ToString("0", culture) },
                 { "$cards", Cards(ph, unknown) },
                 { "$enemycards", ph.EnemyPlayer == null ? "" : Cards(ph.EnemyPlayer.CurrentHand, unknown) },
-                { "$enemypfposition", ph.EnemyPlayer == null ? "" : Words(ph.EnemyPlayer.CurrentHand.Position.ToString()) },
+                { "$enemypfposition", ph.EnemyPlayer == null ? "" : Words(ph.EnemyPlayer.CurrentHand.ExactPosition.ToString()) },
                 { "$pfaction", Words(ph.PreflopLine.ToString()) },
                 { "$pfraiseinbigblinds", RaiseInBigBlinds(ph) },
                 { "$gamesize", Words(hand.GameSize.ToString()) },

@@ -84,6 +84,16 @@ namespace NoteCaddy.Business
       return GetSortedNotes(notes).OrderByDescending(n => n.IsCritical);
     }
 
+    /// <summary>
+    /// The hand histories of the hands behind a note (guilty hand ids, negative for an opportunity) in the database of
+    /// that name.
+    /// </summary>
+    public List<string> GetHandHistories(string databaseName, List<int> handIds)
+    {
+      var database = model.Databases.First(d => d.DbName.ToLower() == databaseName.ToLower());
+      return handIds.Select(id => database.GetHandByID(Math.Abs(id)).Text).ToList();
+    }
+
     private void NoteCache_playerNotesLoaded(object sender, PlayerNotesLoadedEventArgs e)
     {
       if (playerNotesLoaded != null)

@@ -1,5 +1,6 @@
 // Stand-in for RennoRio.Business.BoardTexture: the texture of a board (high card, suits, straight
-// possibilities, pairing) street by street.
+// possibilities, pairing) street by street. The straights are counted (Flop/Turn/RiverStraightDraw, which the definitions
+// test) and named by their finer kind for display (Detail*StraightDraw: StraightDraw, OESD, OESDTurnSS, FiveStraight).
 using System.Linq;
 
 namespace RennoRio.Business
@@ -8,16 +9,46 @@ namespace RennoRio.Business
     {
         public HighCard flopHighCard { get; set; }
         public FlushDraws flopflushDraw { get; set; }
-        public StraightDraws DetailFlopStraightDraw { get; set; }
+        public StraightDraws FlopStraightDraw { get; set; }
         public BoardPairings FlopBoardPairing { get; set; }
         public HighCard turnHighCard { get; set; }
         public FlushDraws TurnflushDraw { get; set; }
-        public StraightDraws DetailTurnStraightDraw { get; set; }
+        public StraightDraws TurnStraightDraw { get; set; }
         public BoardPairings DetailTurnBoardPairing { get; set; }
         public HighCard riverHighCard { get; set; }
         public FlushDraws RiverflushDraw { get; set; }
-        public StraightDraws DetailRiverStraightDraw { get; set; }
+        public StraightDraws RiverStraightDraw { get; set; }
         public BoardPairings DetailRiverBoardPairing { get; set; }
+
+        public StraightDraws DetailFlopStraightDraw
+        {
+            get { return Detail(FlopStraightDraw); }
+        }
+
+        public StraightDraws DetailTurnStraightDraw
+        {
+            get { return Detail(TurnStraightDraw); }
+        }
+
+        public StraightDraws DetailRiverStraightDraw
+        {
+            get { return Detail(RiverStraightDraw); }
+        }
+
+        private static StraightDraws Detail(StraightDraws count)
+        {
+            switch (count)
+            {
+                case StraightDraws.TwoStraight:
+                    return StraightDraws.StraightDraw;
+                case StraightDraws.ThreeStraight:
+                    return StraightDraws.OESD;
+                case StraightDraws.FourStraight:
+                    return StraightDraws.OESDTurnSS;
+                default:
+                    return count;
+            }
+        }
 
         /// <summary>The texture of a three-card flop such as "Js Th 3d".</summary>
         public static BoardTexture CreateBoardTexture(string flop)
@@ -27,7 +58,7 @@ namespace RennoRio.Business
                    {
                        flopHighCard = HighCardOf(cards),
                        flopflushDraw = FlushOf(cards),
-                       DetailFlopStraightDraw = StraightOf(cards),
+                       FlopStraightDraw = StraightOf(cards),
                        FlopBoardPairing = PairingOf(cards)
                    };
         }
@@ -40,14 +71,14 @@ namespace RennoRio.Business
             {
                 turnHighCard = HighCardOf(cards);
                 TurnflushDraw = FlushOf(cards);
-                DetailTurnStraightDraw = StraightOf(cards);
+                TurnStraightDraw = StraightOf(cards);
                 DetailTurnBoardPairing = PairingOf(cards);
             }
             else
             {
                 riverHighCard = HighCardOf(cards);
                 RiverflushDraw = FlushOf(cards);
-                DetailRiverStraightDraw = StraightOf(cards);
+                RiverStraightDraw = StraightOf(cards);
                 DetailRiverBoardPairing = PairingOf(cards);
             }
         }

@@ -40,6 +40,12 @@ namespace RennoRio.Business
             return deal.Share / deal.Deals;
         }
 
+        /// <summary>The straight outs of four Omaha hole cards on a flop or turn.</summary>
+        public static int GetOmahaStraight(string holeCards, string boardCards)
+        {
+            return OmahaHandValues.StraightOuts(holeCards, boardCards);
+        }
+
         // The cards still to come: first the missing board cards, then two for each opponent.
         private class Deal
         {

@@ -5,10 +5,29 @@ using System.Linq;
 
 namespace RennoRio.Business
 {
-    internal static class Cards
+    public class Cards
     {
         private const string Ranks = "23456789TJQKA";
         private const string Suits = "cdhs";
+        private readonly int[] cards;
+
+        /// <summary>Hole cards written like "Ac 7s Th 2d".</summary>
+        public Cards(string text)
+        {
+            cards = Parse(text, 1, 7);
+        }
+
+        /// <summary>The ranks, highest first ("AT72").</summary>
+        public string ToShortString()
+        {
+            return new string(cards.OrderByDescending(c => c).Select(c => Ranks[c >> 2]).ToArray());
+        }
+
+        /// <summary>Cards in their written form, "Ac 7s".</summary>
+        internal static string Text(int[] cards)
+        {
+            return string.Join(" ", cards.Select(c => Ranks[c >> 2].ToString() + Suits[c & 3]));
+        }
 
         /// <summary>Cards written like "Ac 7s Th", one to a word; throws FormatException on anything else.</summary>
         internal static int[] Parse(string text, int minimum, int maximum)

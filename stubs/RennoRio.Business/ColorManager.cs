@@ -41,6 +41,28 @@ namespace RennoRio.Business
     public class ColorDefinition
     {
         public string Description { get; set; }
+        /// <summary>The table sizes it is for, in words ("6max").</summary>
+        public string SubDescription { get; set; } = "";
+        /// <summary>Players named for this type (kept with it; the figures test does not read it).</summary>
+        public List<string> VIPList { get; set; } = new List<string>();
+        /// <summary>The outputs of the note definitions whose notes go with this type.</summary>
+        public List<string> NotesTaken { get; set; } = new List<string>();
+        public List<ReadRangeHolder> RequiredNoteCaddy { get; set; } = new List<ReadRangeHolder>();
+        /// <summary>A built-in badge (its index), or -1 with a badge image file.</summary>
+        public int BadgeIndex { get; set; } = -1;
+        public string BadgeFile { get; set; } = "";
+        public DateTime LastModified { get; set; }
+
+        public string BadgeIdentifier
+        {
+            get { return GetBadgeIdentifier(BadgeIndex, BadgeFile); }
+        }
+
+        /// <summary>A badge's identity: its index, or its image file; "" with none.</summary>
+        public static string GetBadgeIdentifier(int index, string file)
+        {
+            return index >= 0 ? index.ToString() : file ?? "";
+        }
         public Guid ID { get; set; }
         public int Priority { get; set; }
         public bool IsInactive { get; set; }
@@ -75,5 +97,11 @@ namespace RennoRio.Business
                 Logger.WriteLog(Description + " does not fit " + playerName + ": " + reason);
             return reason == "";
         }
+    }
+
+    /// <summary>A note definition that a colour definition names (its notes are shown with the colour).</summary>
+    public class ReadRangeHolder
+    {
+        public Guid DefinitionID { get; set; }
     }
 }

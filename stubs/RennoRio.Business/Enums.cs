@@ -91,7 +91,9 @@ namespace RennoRio.Business
         PairAndInsideStraightDraw, PairAndOESD, PairAndComboDraw, TopPairAndFlushDraw,
         TopPairAndInsideStraightDraw, TopPairAndOESD, TopPairAndComboDraw, TwoPairAndFlushDraw,
         TwoPairAndInsideStraightDraw, TwoPairAndOESD, TwoPairAndComboDraw, TripsAndFlushDraw,
-        TripsAndInsideStraightDraw, TripsAndOESD, TripsAndComboDraw, StraightAndFlushDraw
+        TripsAndInsideStraightDraw, TripsAndOESD, TripsAndComboDraw, StraightAndFlushDraw,
+        // The hand is not known (the cards were not shown).
+        None
     }
 
     // Highest board card: an ace, a king, a queen or jack, or no face card (None, the NoFace box).
@@ -112,10 +114,14 @@ namespace RennoRio.Business
         NoFlush, TwoFlush, ThreeFlush, FourFlush, TwoTwoFlushes, FiveFlush
     }
 
-    // Most board cards inside one five-rank window; NoStraightPossible when no two are (the NoStraight box).
+    // Most board cards inside one five-rank window; NoStraightPossible when no two are (the NoStraight box). The kinds
+    // after FiveStraight are the finer ones the test environment names (BoardTexture's Detail* values): two to a straight
+    // (StraightDraw, FlopSS, FlopSS10), three (OESD, GSD, WrapDraw, GatedWrapDraw) and four (OESDTurnSS); this stand-in
+    // tells the counts apart, not the shapes, and gives StraightDraw, OESD and OESDTurnSS.
     public enum StraightDraws
     {
-        NoStraightPossible, TwoStraight, ThreeStraight, FourStraight, FiveStraight
+        NoStraightPossible, TwoStraight, ThreeStraight, FourStraight, FiveStraight,
+        StraightDraw, FlopSS, FlopSS10, OESD, GSD, WrapDraw, GatedWrapDraw, OESDTurnSS
     }
 
     // Poker sites (a player's and a hand's); the number is the site's id in the database.
@@ -130,15 +136,23 @@ namespace RennoRio.Business
         Holdem, Omaha
     }
 
-    // Where a definition stands since it was loaded or changed.
-    public enum ReadDescriptionStates
+    // Betting structures a rule applies to (the editor's "No limit" and "Fixed limit" boxes).
+    public enum LimitTypes
     {
-        Default, New, Modified, Activated, ActivatedChanged, Deactivated, DeactivatedChanged
+        NOLIMIT, FIXEDLIMIT
     }
 
+    // Where a definition stands since it was loaded or changed: Completed once its notes are taken, Installed when it
+    // came from the definition service.
+    public enum ReadDescriptionStates
+    {
+        Default, New, Modified, Activated, ActivatedChanged, Deactivated, DeactivatedChanged, Completed, Installed
+    }
+
+    // How the plug-in runs: on its own, in the host (the suite), or in the definition explorer (which nothing here starts).
     public enum ApplicationMode
     {
-        Desktop, Embedded
+        Desktop, Embedded, EXPLORER
     }
 
     public enum StreamStates

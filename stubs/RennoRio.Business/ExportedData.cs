@@ -14,6 +14,16 @@ namespace RennoRio.Business
         [XmlIgnore]
         public string FileName { get; set; }
 
+        public static ExportedData Load(string fileName)
+        {
+            using (var reader = new StreamReader(fileName))
+            {
+                var data = (ExportedData)new XmlSerializer(typeof(ExportedData)).Deserialize(reader);
+                data.FileName = fileName;
+                return data;
+            }
+        }
+
         public void Save()
         {
             using (var writer = new StreamWriter(FileName))

@@ -13,6 +13,12 @@ namespace RennoRio.Business
             return values.Contains(value);
         }
 
+        /// <summary>A stack of the same items, the other way up (the bottom one on top).</summary>
+        public static System.Collections.Concurrent.ConcurrentStack<T> RealReverse<T>(this System.Collections.Concurrent.ConcurrentStack<T> stack)
+        {
+            return new System.Collections.Concurrent.ConcurrentStack<T>(stack);
+        }
+
         /// <summary>True when one of the strings equals the value, ignoring case.</summary>
         public static bool ContainsInsensitive(this string[] values, string value)
         {

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using RennoRio.Business.Database;
 
 namespace RennoRio.Business
 {
@@ -18,7 +19,9 @@ namespace RennoRio.Business
         /// <summary>The hand's id in the tracker database; 0 for a hand read from a file.</summary>
         public int ID { get; set; }
         /// <summary>The site's game number.</summary>
-        public string HandNumber { get; set; }
+        public long HandNumber { get; set; }
+        /// <summary>The tracker database the hand was read from; null for a hand read from a file.</summary>
+        public AbstractPostgre Database { get; set; }
         public string Text { get; set; }
         public Table Table { get; set; }
         public GameTypes GameType { get; set; }
@@ -37,7 +40,18 @@ namespace RennoRio.Business
         public int PlayersSawRiver { get; private set; }
         /// <summary>The smallest starting stack, in big blinds, of the players who saw the flop.</summary>
         public double FlopEffectiveStack { get; private set; }
-        public double TotalPot { get; set; }
+        public double PotSize { get; set; }
+
+        public Sites Site
+        {
+            get { return Table.Site; }
+        }
+
+        /// <summary>The hero's hole cards ("Ah Kd"), or "" when no hero was dealt in.</summary>
+        public string HeroCards
+        {
+            get { return HeroName != null && PlayersByName.ContainsKey(HeroName) ? PlayersByName[HeroName].MyHoleCards ?? "" : ""; }
+        }
 
         public int PlayersDealtCount
         {
@@ -86,8 +100,8 @@ namespace RennoRio.Business
             List<TablePlayer> order = PlayersByName.Values.OrderBy(p => (p.Seat - Table.ButtonSeat - 1 + seats) % Math.Max(seats, 1)).ToList();
             if (order.Count == 2)
             {
-                order[1].CurrentHand.Position = ExactPreflopPosition.SmallBlind;
-                order[0].CurrentHand.Position = ExactPreflopPosition.BigBlind;
+                order[1].CurrentHand.ExactPosition = ExactPreflopPosition.SmallBlind;
+                order[0].CurrentHand.ExactPosition = ExactPreflopPosition.BigBlind;
                 return;
             }
             ExactPreflopPosition[][] middle =
@@ -105,7 +119,7 @@ namespace RennoRio.Business
             {
                 ExactPreflopPosition position = i == 0 ? ExactPreflopPosition.SmallBlind : i == 1 ? ExactPreflopPosition.BigBlind
                                               : i == order.Count - 1 ? ExactPreflopPosition.Button : middle[Math.Min(order.Count - 3, 7)][Math.Min(i - 2, 6)];
-                order[i].CurrentHand.Position = position;
+                order[i].CurrentHand.ExactPosition = position;
             }
         }
 
@@ -197,6 +211,8 @@ namespace RennoRio.Business
     public class PostflopAction
     {
         public TableActions MyReaction { get; set; }
+        /// <summary>The line the player's actions on the street make up to this one.</summary>
+        public PostflopActions MyAction { get; set; }
         public double PotRatio { get; set; }
     }
 

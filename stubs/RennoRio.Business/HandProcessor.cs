@@ -120,6 +120,12 @@ namespace RennoRio.Business
             }
         }
 
+        /// <summary>The hands gone through so far.</summary>
+        public long TotalHandsProcessed
+        {
+            get { return streamer == null ? 0 : streamer.TotalProcessed; }
+        }
+
         public double HandsPerSecond
         {
             get
@@ -236,6 +242,7 @@ namespace RennoRio.Business
                     {
                         hand = MineTable.ReadHand(data.Text);
                         hand.ID = data.ID;
+                        hand.Database = data.ID == 0 ? null : Databases[data.DatabaseIndex];
                     }
                     catch (Exception ex)
                     {

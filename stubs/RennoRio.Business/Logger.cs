@@ -32,6 +32,10 @@ namespace RennoRio.Business
         {
         }
 
+        public static void FlushLogs()
+        {
+        }
+
         private static void Append(string fileName, string message)
         {
             lock (fileLock)

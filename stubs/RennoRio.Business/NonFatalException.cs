@@ -8,5 +8,11 @@ namespace RennoRio.Business
         public NonFatalException(string message) : base(message)
         {
         }
+
+        /// <summary>Writes a line to the log.</summary>
+        public static void WriteToLog(string message)
+        {
+            Logger.WriteLog(message);
+        }
     }
 }

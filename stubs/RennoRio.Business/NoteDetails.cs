@@ -60,6 +60,27 @@ namespace RennoRio.Business
         public bool IsMarkedForDeath { get; set; }
         public DateTime LastModified { get; set; }
 
+        /// <summary>The player's id in the database the note is for.</summary>
+        public int PlayerID { get; set; }
+
+        /// <summary>Hits in percent of the opportunities (of the hits when none are counted).</summary>
+        public int Success
+        {
+            get { return Opportunities > 0 ? Instances * 100 / Opportunities : Instances > 0 ? 100 : 0; }
+        }
+
+        /// <summary>Big blinds won per hand behind the note.</summary>
+        public double BigBlindsPerHand
+        {
+            get { return Instances > 0 ? NetBigBlinds / Instances : 0; }
+        }
+
+        /// <summary>The definition's badge: its index, or its image file; "" with none.</summary>
+        public string BadgeIdentifier
+        {
+            get { return Definition == null ? "" : ColorDefinition.GetBadgeIdentifier(Definition.BadgeIndex, Definition.BadgeFile); }
+        }
+
         public bool IsCritical
         {
             get { return Definition != null && Definition.IsCritical; }
@@ -89,9 +110,15 @@ namespace RennoRio.Business
         /// <summary>The text form; each range variable in the text shows as the values it took, "{AKs, QQ}".</summary>
         public override string ToString()
         {
-            string text = (ShowPrefix && Prefix != "" ? Prefix + ": " : "") + Text;
+            return ToString(ShowPrefix, int.MaxValue);
+        }
+
+        /// <summary>The text form with or without the prefix, a range variable showing at most maximumEnumerations values.</summary>
+        public string ToString(bool isShowPrefix, int maximumEnumerations)
+        {
+            string text = (isShowPrefix && Prefix != "" ? Prefix + ": " : "") + Text;
             foreach (var token in (OutputTokens ?? new Dictionary<string, List<string>>()).OrderByDescending(t => t.Key.Length))
-                text = text.Replace(token.Key, "{" + string.Join(", ", token.Value) + "}");
+                text = text.Replace(token.Key, "{" + string.Join(", ", token.Value.Take(maximumEnumerations)) + (token.Value.Count > maximumEnumerations ? ", ..." : "") + "}");
             string count = ShowOpportunities ? Instances + "/" + Opportunities : Instances > 1 ? Instances.ToString() : "";
             if (ShowPercentage && ShowOpportunities && Opportunities > 0)
                 count += " " + Instances * 100 / Opportunities + "%";

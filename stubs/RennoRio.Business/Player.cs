@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RennoRio.Business.Database;
+using RennoRio.Business.Stats;
 
 namespace RennoRio.Business
 {
@@ -21,6 +22,11 @@ namespace RennoRio.Business
         public int Id { get; set; }
         public string Name { get; set; }
         public Sites Site { get; set; }
+        /// <summary>The tracker database the player was read from.</summary>
+        public AbstractPostgre Database { get; set; }
+        /// <summary>The player's figures by game size, where a caller gathers them.</summary>
+        public List<PlayerStats> HoldemStats { get; set; } = new List<PlayerStats>();
+        public List<PlayerStats> OmahaStats { get; set; } = new List<PlayerStats>();
         /// <summary>The stored notes, by key; a change is written by the database's ProcessPendingInserts once
         /// LastNotesModified is later than the last write.</summary>
         public Dictionary<int, NoteDetails> DbNotes { get; set; }

@@ -29,7 +29,7 @@ namespace RennoRio.Business
         public TablePlayer TablePlayer { get; private set; }
         public Hand Hand { get; private set; }
         public PlayerHandStats Stats { get; private set; }
-        public ExactPreflopPosition Position { get; set; }
+        public ExactPreflopPosition ExactPosition { get; set; }
         public HolecardClassifications HoleCards { get; private set; }
         /// <summary>The preflop line (OpenRaise, ColdCallRaise, ...), None when the player put in nothing by choice.</summary>
         public PreflopActions PreflopLine { get; private set; }
@@ -68,6 +68,58 @@ namespace RennoRio.Business
             get { return Hand == null || Hand.BigBlind <= 0 ? 0 : TablePlayer.Stack / Hand.BigBlind; }
         }
 
+        public HandClassifications FlopHandClassification
+        {
+            get { return MadeHandOn(ActionStreets.Flop); }
+        }
+
+        public HandClassifications TurnHandClassification
+        {
+            get { return MadeHandOn(ActionStreets.Turn); }
+        }
+
+        public HandClassifications RiverHandClassification
+        {
+            get { return MadeHandOn(ActionStreets.River); }
+        }
+
+        public string TurnHandDescription
+        {
+            get { return TurnHandClassification.ToString(); }
+        }
+
+        /// <summary>The unseen cards that give the player a straight on the turn (holdem, cards known; 0 else).</summary>
+        public int FlopStraightOuts
+        {
+            get { return StraightOuts(ActionStreets.Flop); }
+        }
+
+        /// <summary>The unseen cards that give the player a straight on the river.</summary>
+        public int TurnStraightOuts
+        {
+            get { return StraightOuts(ActionStreets.Turn); }
+        }
+
+        private HandClassifications MadeHandOn(ActionStreets street)
+        {
+            HandClassifications made;
+            return MadeHands.TryGetValue(street, out made) ? made : HandClassifications.None;
+        }
+
+        // Each rank that, added to the hole cards and the board, makes a straight where there was none counts its
+        // unseen cards.
+        private int StraightOuts(ActionStreets street)
+        {
+            string board = Hand == null ? "" : Hand.BoardOn(street);
+            if (!IsCardsKnown || board == "")
+                return 0;
+            int[] seen = Cards.Parse(TablePlayer.MyHoleCards, 2, 2).Concat(Cards.Parse(board, 3, 5)).ToArray();
+            int have = Cards.RankMask(seen);
+            if (Cards.StraightTop(have) >= 0)
+                return 0;
+            return Enumerable.Range(0, 13).Where(rank => Cards.StraightTop(have | 1 << rank) >= 0).Sum(rank => 4 - seen.Count(c => c >> 2 == rank));
+        }
+
         public bool IsCardsKnown
         {
             get { return HoleCards != HolecardClassifications.InvalidCards; }
@@ -94,8 +146,8 @@ namespace RennoRio.Business
         /// <summary>The player's position after every other player on the street (the last to act among those who saw it).</summary>
         public bool IsInPositionOn(ActionStreets street)
         {
-            var seen = Hand.PlayersByName.Values.Where(p => p.CurrentHand.SawStreet(street)).Select(p => p.CurrentHand.Position).ToList();
-            return seen.Count > 0 && PostflopOrder(Position) == seen.Max(PostflopOrder);
+            var seen = Hand.PlayersByName.Values.Where(p => p.CurrentHand.SawStreet(street)).Select(p => p.CurrentHand.ExactPosition).ToList();
+            return seen.Count > 0 && PostflopOrder(ExactPosition) == seen.Max(PostflopOrder);
         }
 
         internal void Finalize(Hand hand)
@@ -114,7 +166,7 @@ namespace RennoRio.Business
                 if (actions.Count > 0)
                     Lines[street] = PostflopLine(actions);
                 List<PostflopAction> list = street == ActionStreets.Flop ? FlopActions : street == ActionStreets.Turn ? TurnActions : RiverActions;
-                list.AddRange(actions.Select(a => new PostflopAction { MyReaction = Reaction(a), PotRatio = Ratio(a) }));
+                list.AddRange(actions.Select((a, i) => new PostflopAction { MyReaction = Reaction(a), PotRatio = Ratio(a), MyAction = PostflopLine(actions.Take(i + 1).ToList()) }));
             }
             EnemyPlayer = FindEnemy();
         }
@@ -212,7 +264,7 @@ namespace RennoRio.Business
                     {
                         if (later != null)
                             return later.IsAggressive ? PreflopActions.LimpRaise : PreflopActions.LimpCall;
-                        return Position == ExactPreflopPosition.SmallBlind ? PreflopActions.PostSmallComplete : PreflopActions.OpenLimp;
+                        return ExactPosition == ExactPreflopPosition.SmallBlind ? PreflopActions.PostSmallComplete : PreflopActions.OpenLimp;
                     }
                     if (first.RaisesBefore == 1)
                     {

@@ -1,7 +1,8 @@
 // Part of the ReadDescription stand-in: GetReadFromHand, which tests one player's part of a hand against the rule's
 // filters, street by street. A miss on the rule's last action or range, everything before it having matched, is a missed
 // opportunity (implicit weakness). Not tested here: tournament speeds, previous postflop actions, the "alpha" and
-// "exclusive" flags, the implicit-weakness and stronger-than settings, and sample floors and ceilings.
+// "exclusive" flags, the implicit-weakness and stronger-than settings, and sample floors and ceilings; of the note
+// plug-in's editor's filters (ReadDescription.Editor.cs), only game type, no showdown and hero only.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -100,9 +101,9 @@ namespace RennoRio.Business
                 return "stack size";
             if (!InRange(ph.StackInBigBlinds, MinimumStackSize, MaximumStackSize))
                 return "stack size";
-            if (Positions.Count > 0 && !Positions.Contains(ph.Position))
+            if (Positions.Count > 0 && !Positions.Contains(ph.ExactPosition))
                 return "position";
-            if (!InRange(hand.TotalPot / bigBlind, MinimumPotSize, MaximumPotSize))
+            if (!InRange(hand.PotSize / bigBlind, MinimumPotSize, MaximumPotSize))
                 return "pot size";
             if (IsOnlyVersusHero && (ph.EnemyPlayer == null || !ph.EnemyPlayer.IsHero))
                 return "not versus hero";
@@ -112,6 +113,12 @@ namespace RennoRio.Business
                 return "did not lose";
             if (IsMustShowdown && ph.Stats.ShowedDown != 1)
                 return "no showdown";
+            if (IsMustNotShowdown && ph.Stats.ShowedDown == 1)
+                return "showdown";
+            if (hand.GameType == GameTypes.Holdem ? !IsHoldem : !IsOmaha)
+                return "game type";
+            if (IsOnlyForHero && !ph.TablePlayer.IsHero)
+                return "not hero";
             if (HeroColors.Count > 0 && !HeroColors.Contains(ColorOf(ph.TablePlayer, colorDefinitions, databases)))
                 return "player color";
             if (EnemyColors.Count > 0 && (ph.EnemyPlayer == null || !EnemyColors.Contains(ColorOf(ph.EnemyPlayer, colorDefinitions, databases))))
@@ -151,10 +158,10 @@ namespace RennoRio.Business
                 return street + " multiway";
             BoardTexture texture = ph.Hand.BoardTexture;
             object[] values = street == ActionStreets.Flop
-                ? new object[] { texture.flopHighCard, texture.FlopBoardPairing, texture.flopflushDraw, texture.DetailFlopStraightDraw }
+                ? new object[] { texture.flopHighCard, texture.FlopBoardPairing, texture.flopflushDraw, texture.FlopStraightDraw }
                 : street == ActionStreets.Turn
-                ? new object[] { texture.turnHighCard, texture.DetailTurnBoardPairing, texture.TurnflushDraw, texture.DetailTurnStraightDraw }
-                : new object[] { texture.riverHighCard, texture.DetailRiverBoardPairing, texture.RiverflushDraw, texture.DetailRiverStraightDraw };
+                ? new object[] { texture.turnHighCard, texture.DetailTurnBoardPairing, texture.TurnflushDraw, texture.TurnStraightDraw }
+                : new object[] { texture.riverHighCard, texture.DetailRiverBoardPairing, texture.RiverflushDraw, texture.RiverStraightDraw };
             IList[] filters = BoardFilters(street);
             string[] names = { "high card", "board pairing", "flush draws", "straight draws" };
             for (int i = 0; i < filters.Length; i++)
@@ -249,7 +256,7 @@ namespace RennoRio.Business
             int mine = preflop.FindIndex(a => a.Player == ph.TablePlayer);
             IEnumerable<TablePlayer> before = preflop.Take(mine < 0 ? preflop.Count : mine).Where(a => a.Kind != HandActionKinds.Fold).Select(a => a.Player).Distinct();
             return before.FirstOrDefault(p => (previous.Preflopactions.Count == 0 || previous.Preflopactions.Contains(p.CurrentHand.PreflopLine))
-                                              && (previous.Positions.Count == 0 || previous.Positions.Contains(p.CurrentHand.Position))
+                                              && (previous.Positions.Count == 0 || previous.Positions.Contains(p.CurrentHand.ExactPosition))
                                               && (previous.StackSizes.Count == 0 || previous.StackSizes.Contains(StackSizeOf(p.CurrentHand.StackInBigBlinds)))
                                               && (!previous.IsVersusHero || p.IsHero)
                                               && (previous.PlayerClasses.Count == 0 || previous.PlayerClasses.Contains(ColorOf(p, colorDefinitions, databases))));

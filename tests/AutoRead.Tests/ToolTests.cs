@@ -42,9 +42,9 @@ namespace AutoRead.Tests
                 Assert.InRange(Strength(session.Messages[2]), 0, 10);
 
                 TestTexture(session, "Js Th 3d 3c Qs");
-                Assert.Equal(": Flop high card: QueenOrJackHigh\r\nFlop flush draws: NoFlush\r\nFlop straight draws: TwoStraight\r\nFlop board pairing: HighLowPairPossible\r\n" +
-                             "Turn high card: QueenOrJackHigh\r\nTurn flush draws: NoFlush\r\nTurn straights: TwoStraight\r\nTurn Board Pairing: OnePair\r\n" +
-                             "River high card: QueenOrJackHigh\r\nRiver flush draws: TwoFlush\r\nRiver straights: ThreeStraight\r\nRiver Board Pairing: OnePair",
+                Assert.Equal(": Flop high card: QueenOrJackHigh\r\nFlop flush draws: NoFlush\r\nFlop straight draws: StraightDraw\r\nFlop board pairing: HighLowPairPossible\r\n" +
+                             "Turn high card: QueenOrJackHigh\r\nTurn flush draws: NoFlush\r\nTurn straights: StraightDraw\r\nTurn Board Pairing: OnePair\r\n" +
+                             "River high card: QueenOrJackHigh\r\nRiver flush draws: TwoFlush\r\nRiver straights: OESD\r\nRiver Board Pairing: OnePair",
                              session.Messages[3]);
 
                 session.Raise("lblVariables_LinkClicked", null);

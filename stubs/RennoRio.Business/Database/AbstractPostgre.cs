@@ -8,6 +8,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using Npgsql;
+using RennoRio.Business.Tables;
 using RennoRio.Business.Stats;
 
 namespace RennoRio.Business.Database
@@ -42,9 +43,10 @@ namespace RennoRio.Business.Database
         /// <summary>True while ProcessPendingInserts writes.</summary>
         public bool IsSaving { get; private set; }
 
+        /// <summary>The database's name (the one the note popups name it by).</summary>
         public string Name
         {
-            get { return (IsHem ? "HEM " : "HM2 ") + DbName; }
+            get { return DbName; }
         }
 
         /// <summary>The last cash hand that note taking went through.</summary>
@@ -97,6 +99,12 @@ namespace RennoRio.Business.Database
                     Logger.WriteError("Cannot open the databases on " + server + ":" + port + ": " + ex.Message);
             }
             return databases;
+        }
+
+        /// <summary>The tracker's number of a site (in this database the Sites number).</summary>
+        public static int GetHemSite(Sites site)
+        {
+            return (int)site;
         }
 
         /// <summary>Adds the plug-in's own tables to the tracker database where they are missing.</summary>
@@ -293,7 +301,7 @@ namespace RennoRio.Business.Database
         }
 
         /// <summary>A player's cash hands in the dates, by game type and size: player_id, gametype, gamesize, hands,
-        /// vpip_hands, pfr_hands, net_bigblinds.</summary>
+        /// vpip_hands, pfr_hands, net_bigblinds, and the postflop aggressive, calls and actions.</summary>
         public DataTable GetPlayerCashStats(string playerName, DateTime minimum, DateTime maximum, Sites site)
         {
             return PlayerStats(playerName, minimum, maximum, site, false);
@@ -320,9 +328,16 @@ namespace RennoRio.Business.Database
                                  VpipSample = (int)hands,
                                  Vpip = g.Sum(r => Convert.ToDouble(r["vpip_hands"])) * 100 / hands,
                                  BetRaisePre = g.Sum(r => Convert.ToDouble(r["pfr_hands"])) * 100 / hands,
-                                 WinRate = g.Sum(r => Convert.ToDouble(r["net_bigblinds"])) * 100 / hands
+                                 WinRate = g.Sum(r => Convert.ToDouble(r["net_bigblinds"])) * 100 / hands,
+                                 AggressionPercent = Share(g.Sum(r => Convert.ToDouble(r["aggressive"])) * 100, g.Sum(r => Convert.ToDouble(r["actions"]))),
+                                 AggressionFactor = Share(g.Sum(r => Convert.ToDouble(r["aggressive"])), g.Sum(r => Convert.ToDouble(r["calls"])))
                              };
                          }).ToList();
+        }
+
+        private static double Share(double part, double whole)
+        {
+            return whole > 0 ? part / whole : 0;
         }
 
         /// <summary>Sets each definition's totals (instances, opportunities, big blinds won) from the stored notes.</summary>
@@ -339,6 +354,72 @@ namespace RennoRio.Business.Database
                     definition.TotalNetBigBlinds = Convert.ToDouble(row["net"]);
                 }
             }
+        }
+
+        public bool IsShowPercentages
+        {
+            set { isShowPercentages = value; }
+        }
+
+        /// <summary>The players of the sites whose name holds the text (any case), through the player library.</summary>
+        public List<Player> GetPlayerByPartialName(string partialName, List<Sites> sites)
+        {
+            return PlayersOf(Query("SELECT player_id FROM players WHERE strpos(lower(playername), lower(@name)) > 0 AND site_id = ANY(@sites) " +
+                                   "ORDER BY playername LIMIT 200", "name", partialName, "sites", sites.Select(s => (int)s).ToArray()));
+        }
+
+        /// <summary>
+        /// Whether the tracker still shows notes in the plug-in's form ("PF: text (3/5 60%)") for players the plug-in
+        /// keeps no notes for: notes an earlier version wrote, which only a reset removes.
+        /// </summary>
+        public bool IsNotesBehindStillAround()
+        {
+            return (bool)Query("SELECT EXISTS (SELECT 1 FROM notes n WHERE n.note ~ @form AND NOT EXISTS " +
+                               "(SELECT 1 FROM caddy_notes c WHERE c.player_id = n.player_id))", "form", @"(?n)^[A-Za-z0-9]{1,4}: .*\(\d+(/\d+)?( \d+%)?\)$").Rows[0][0];
+        }
+
+        /// <summary>Replaces every note (the tracker's and the plug-in's) with the notes of a safe point or backup.</summary>
+        public void RestoreNotes(List<ExportedNote> notes)
+        {
+            using (NpgsqlConnection connection = Open())
+            using (NpgsqlTransaction transaction = connection.BeginTransaction())
+            {
+                Run(connection, "DELETE FROM caddy_notes; DELETE FROM notes");
+                foreach (ExportedNote note in notes)
+                {
+                    int icon;
+                    Run(connection, "INSERT INTO notes (player_id, note, date_note, icon_id) SELECT @id, @note, @date, @icon WHERE EXISTS " +
+                        "(SELECT 1 FROM players WHERE player_id = @id)", "id", note.PlayerID, "note", note.Text ?? "", "date", note.NoteDate,
+                        "icon", int.TryParse(note.SpecialChar, out icon) ? icon : 0);
+                }
+                transaction.Commit();
+            }
+            lock (loadedPlayers)
+            {
+                loadedPlayers.Clear();
+            }
+        }
+
+        /// <summary>Runs SQL as it is written (the SQL terminal's); the rows it returns.</summary>
+        public DataTable RunQuery(string sql)
+        {
+            return Query(sql);
+        }
+
+        /// <summary>The hand of that id, read again from its hand history.</summary>
+        public Hand GetHandByID(int id)
+        {
+            Hand hand = MineTable.ReadHand((string)Query("SELECT handhistory FROM hands WHERE hand_id = @id", "id", id).Rows[0][0]);
+            hand.ID = id;
+            hand.Database = this;
+            return hand;
+        }
+
+        /// <summary>Marks a hand in the tracker (or takes the mark away).</summary>
+        public void SetHandMarked(long handNumber, Sites site, bool isMarked)
+        {
+            Execute("UPDATE hands SET marked = @marked WHERE gamenumber = @number AND site_id = @site",
+                    "marked", isMarked, "number", handNumber.ToString(), "site", (int)site);
         }
 
         internal Player LoadPlayer(string name, Sites site)
@@ -406,7 +487,8 @@ namespace RennoRio.Business.Database
         private DataTable PlayerStats(string playerName, DateTime minimum, DateTime maximum, Sites site, bool isTournament)
         {
             return Query("SELECT hp.player_id, h.gametype, h.gamesize, count(*) AS hands, sum(hp.vpip::int) AS vpip_hands, sum(hp.pfr::int) AS pfr_hands, " +
-                         "sum(hp.net_bigblinds) AS net_bigblinds FROM handplayers hp JOIN hands h USING (hand_id) JOIN players p USING (player_id) " +
+                         "sum(hp.net_bigblinds) AS net_bigblinds, sum(hp.postflop_aggressive) AS aggressive, sum(hp.postflop_calls) AS calls, " +
+                         "sum(hp.postflop_actions) AS actions FROM handplayers hp JOIN hands h USING (hand_id) JOIN players p USING (player_id) " +
                          "WHERE p.playername = @name AND p.site_id = @site AND h.is_tournament = @tournament AND h.handtimestamp BETWEEN @minimum AND @maximum " +
                          "GROUP BY hp.player_id, h.gametype, h.gamesize",
                          "name", playerName, "site", (int)site, "tournament", isTournament, "minimum", minimum, "maximum", maximum);
@@ -422,7 +504,7 @@ namespace RennoRio.Business.Database
             if (rows.Rows.Count == 0)
                 return null;
             DataRow row = rows.Rows[0];
-            var player = new Player { Id = (int)row["player_id"], Site = (Sites)(int)row["site_id"], Name = (string)row["playername"] };
+            var player = new Player { Id = (int)row["player_id"], Site = (Sites)(int)row["site_id"], Name = (string)row["playername"], Database = this };
             foreach (DataRow note in Query("SELECT * FROM caddy_notes WHERE player_id = @id ORDER BY note_key", "id", player.Id).Rows)
                 player.DbNotes[(int)note["note_key"]] = ReadNote(note, player);
             player.LastSaved = DateTime.Now;

@@ -12,5 +12,11 @@ namespace RennoRio.Business.Database
         {
             get { return true; }
         }
+
+        /// <summary>Takes the highlight (the red background, icon 1) off every note.</summary>
+        public void RemoveRedBackground()
+        {
+            Execute("UPDATE notes SET icon_id = 0 WHERE icon_id = 1");
+        }
     }
 }

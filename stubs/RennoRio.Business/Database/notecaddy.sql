@@ -25,6 +25,9 @@ CREATE TABLE IF NOT EXISTS handplayers (
     vpip boolean NOT NULL,
     pfr boolean NOT NULL,
     net_bigblinds numeric NOT NULL,
+    postflop_aggressive int NOT NULL DEFAULT 0,
+    postflop_calls int NOT NULL DEFAULT 0,
+    postflop_actions int NOT NULL DEFAULT 0,
     PRIMARY KEY (hand_id, player_id));
 CREATE TABLE IF NOT EXISTS notes (
     player_id int PRIMARY KEY REFERENCES players,

@@ -15,5 +15,9 @@ namespace RennoRio.Business.Stats
         public double BetRaisePre { get; set; }
         /// <summary>Big blinds won per 100 hands.</summary>
         public double WinRate { get; set; }
+        /// <summary>Bets and raises after the flop in percent of the actions there.</summary>
+        public double AggressionPercent { get; set; }
+        /// <summary>Bets and raises after the flop per call there.</summary>
+        public double AggressionFactor { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for RennoRio.Business.Tables.MineTable: reads a hand history, line by line, into a Hand. This stand-in
-// reads the PokerStars text format (cash games and tournaments, holdem and omaha); other sites' formats are not read.
+// reads the PokerStars text format (cash games and tournaments, holdem and omaha); other sites' formats are not read, so
+// their tables (IPokerMineTable, MicroGamingMineTable, MergeMineTable, BossMineTable, EverestMineTable) are never made.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -40,6 +41,30 @@ namespace RennoRio.Business.Tables
 
         public Hand CurrentHand { get; private set; }
 
+        public Dictionary<string, TablePlayer> PlayersByName
+        {
+            get { return CurrentHand.PlayersByName; }
+        }
+
+        /// <summary>The hand history's actions in order: here, its lines.</summary>
+        public List<TableAction> GetActionSequence(string text)
+        {
+            return text.Split('\n').Select(l => l.Trim()).Where(l => l != "").Select(l => new TableAction { Line = l }).ToList();
+        }
+
+        public void ProcessAction(TableAction action)
+        {
+            ProcessLine(action.Line);
+        }
+
+        /// <summary>Reads every line of the hand history, then FinalizeHand.</summary>
+        public void ProcessEntireHandHistory(string text)
+        {
+            GetActionSequence(text).ForEach(ProcessAction);
+            CurrentHand.Text = text.Trim();
+            CurrentHand.FinalizeHand();
+        }
+
         /// <summary>A table for the hand history's format; throws FormatException for a format this stand-in does not read.</summary>
         public static MineTable GetTableFromHandText(string text, bool isLogging)
         {
@@ -55,13 +80,7 @@ namespace RennoRio.Business.Tables
         public static Hand ReadHand(string text)
         {
             MineTable table = GetTableFromHandText(text, false);
-            foreach (string line in text.Split('\n'))
-            {
-                if (line.Trim() != "")
-                    table.ProcessLine(line.Trim());
-            }
-            table.CurrentHand.Text = text.Trim();
-            table.CurrentHand.FinalizeHand();
+            table.ProcessEntireHandHistory(text);
             return table.CurrentHand;
         }
 
@@ -71,7 +90,7 @@ namespace RennoRio.Business.Tables
             Match m;
             if ((m = Header.Match(line)).Success)
             {
-                hand.HandNumber = m.Groups[1].Value;
+                hand.HandNumber = long.Parse(m.Groups[1].Value);
                 hand.Table.Site = Sites.PokerStars;
                 hand.Table.TableType = line.Contains("Tournament #") ? TableTypes.Tournament : TableTypes.Ring;
                 hand.GameType = line.Contains("Omaha") ? GameTypes.Omaha : GameTypes.Holdem;
@@ -139,7 +158,7 @@ namespace RennoRio.Business.Tables
             {
                 Show(m.Groups[1].Value, m.Groups[2].Value);
             }
-            hand.TotalPot = pot;
+            hand.PotSize = pot;
         }
 
         private void NewStreet(string name, string rest)
@@ -235,5 +254,31 @@ namespace RennoRio.Business.Tables
         {
             return double.Parse(text.Replace(",", ""), CultureInfo.InvariantCulture);
         }
+    }
+
+    /// <summary>One step of a hand history (a line of it).</summary>
+    public class TableAction
+    {
+        public string Line { get; set; }
+    }
+
+    public class IPokerMineTable : MineTable
+    {
+    }
+
+    public class MicroGamingMineTable : MineTable
+    {
+    }
+
+    public class MergeMineTable : MineTable
+    {
+    }
+
+    public class BossMineTable : MineTable
+    {
+    }
+
+    public class EverestMineTable : MineTable
+    {
     }
 }

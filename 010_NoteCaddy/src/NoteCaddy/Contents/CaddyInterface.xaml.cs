@@ -760,12 +760,13 @@ namespace NoteCaddy.Contents
                         FileInfo file = new FileInfo(fileName);
                         // When a file with the same name already exists, the user is asked whether
                         // to overwrite it. "YesToAll" skips the question for the rest of this
-                        // batch. An empty result or "No" skips only this file.
+                        // batch. No answer (the window closed), an empty one or "No" skips only
+                        // this file.
                         if (File.Exists(model.DefinitionPath + "\\" + file.Name) && !bOverwriteAll)
                         {
                             OverwriteFile of = new OverwriteFile(file.Name);
                             of.ShowDialog();
-                            if (of.Result.In(new string[] { "", "No" }))
+                            if (of.Result.In(new string[] { null, "", "No" }))
                             {
                                 continue;
                             }
@@ -776,7 +777,7 @@ namespace NoteCaddy.Contents
 
                         // The imported definition is saved as active, and an AddToActive task is
                         // queued so notes get generated for it.
-                        rd.State = ReadDescriptionStates.Active;
+                        rd.State = ReadDescriptionStates.Activated;
                         GlobalVariables.PendingTaskManager.PendingTasks.Add(new ProcessTask(rd, ProcessTaskTypes.AddToActive, true, Sites.PokerStars));
                         GlobalVariables.PendingTaskManager.ForceTasksModified();
                         
@@ -1011,7 +1012,7 @@ namespace NoteCaddy.Contents
         {
             try
             {
-                ProcessTask task = new ProcessTask(null, ProcessTaskTypes.SyncClientColor, true, Sites.Full_Tilt);
+                ProcessTask task = new ProcessTask(null, ProcessTaskTypes.SyncClientColor, true, Sites.FullTilt);
                 GlobalVariables.ProcessTasksNow(model, new List<ProcessTask> { task });
             }
             catch (NonFatalException ex)
@@ -1087,11 +1088,11 @@ namespace NoteCaddy.Contents
         {
             try
             {
-                frmOptions ftpDate = new frmOptions(Sites.PokerParty);
+                frmOptions ftpDate = new frmOptions(Sites.PartyPoker);
                 bool? dialogResult = ftpDate.ShowDialog();
                 if (dialogResult == true && dialogResult != null)
                 {
-                    ProcessTask task = new ProcessTask(null, ProcessTaskTypes.SyncClientColor, true, Sites.PokerParty);
+                    ProcessTask task = new ProcessTask(null, ProcessTaskTypes.SyncClientColor, true, Sites.PartyPoker);
                     task.IsCaddyToClient = ftpDate.cbCaddyToClient.IsChecked == true;
                     task.IsClientToManul = ftpDate.cbClientToManual.IsChecked == true;
                     task.IsManualToClient = ftpDate.cbManualToClient.IsChecked == true;
@@ -1423,7 +1424,7 @@ namespace NoteCaddy.Contents
                 colors.Add(cd);
             }
             {
-                pnlColorSeek seif = new pnlColorSeek(model, colors, Sites.Full_Tilt);
+                pnlColorSeek seif = new pnlColorSeek(model, colors, Sites.FullTilt);
                 documentGroup1.Items.Add(seif);
                 documentGroup1.SelectedTabIndex = documentGroup1.Items.Count - 1;
             }

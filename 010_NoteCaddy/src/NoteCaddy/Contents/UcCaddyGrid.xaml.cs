@@ -8,6 +8,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using NoteCaddy.Business;
 using RennoRio.Business;
+using RennoRio.Business.Stats;
 using System.Windows.Shapes;
 
 namespace NoteCaddy.Contents
@@ -112,19 +113,19 @@ namespace NoteCaddy.Contents
                 Player p = GlobalController.PlayerLibrary.GetPlayer(playerID, model.Databases[0]);
 
                 GameTypes gType = GameTypes.Holdem;
-                GameSizes gSize = GameSizes.Standard6;
-                TableTypes tableType = TableTypes.Cash;
+                GameSizes gSize = GameSizes.ShortHanded;
+                TableTypes tableType = TableTypes.Ring;
                 if (pokerGameType.ToLower().Contains("omaha"))
                     gType = GameTypes.Omaha;
 
                 // Zero players maps to Mixed, more than six to FullRing9, exactly two to HU, and
                 // any other count stays Standard6.
                 if (numberOfPlayers == 0)
-                    gSize = GameSizes.Mixed;
+                    gSize = GameSizes.Any;
                 else if (numberOfPlayers > 6)
-                    gSize = GameSizes.FullRing9;
+                    gSize = GameSizes.Multiway;
                 else if (numberOfPlayers == 2)
-                    gSize = GameSizes.HU;
+                    gSize = GameSizes.HeadsUp;
 
                 // A tourney number marks the table as a tournament, which decides which player
                 // stats are loaded.
@@ -132,7 +133,7 @@ namespace NoteCaddy.Contents
                 {
                     tableType = TableTypes.Tournament;
                 }
-                List<PlayerStats> stats = CacheManager.GetPlayerStats(p, model.Databases, p.Site, tableType == TableTypes.Cash, tableType == TableTypes.Tournament, false);
+                List<PlayerStats> stats = CacheManager.GetPlayerStats(p, model.Databases, p.Site, tableType == TableTypes.Ring, tableType == TableTypes.Tournament, false);
                 foreach (ColorDefinition cd in model.ActiveColorDefinitions.Where(c => c.BadgeIdentifier == badgeIdentifier))
                 {
                     foreach (PlayerStats ps in stats)

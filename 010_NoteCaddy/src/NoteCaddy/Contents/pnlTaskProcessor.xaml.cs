@@ -200,7 +200,7 @@ namespace NoteCaddy.Contents
                         break;
                     case ProcessTaskTypes.ExportNotesToText:
                         actionText = ".  Exporting notes to text file";
-                        worker = new NoteExporter(model.Databases, false);
+                        worker = new NoteExporter(model.Databases, task.IsIncludeManualNotes);
                         worker.ProgressChanged += new ProgressChangedEventHandler(colorRemover_ProgressChanged);
                         worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(colorRemover_RunWorkerCompleted);
                         worker.RunWorkerAsync();
@@ -226,7 +226,7 @@ namespace NoteCaddy.Contents
                             case Sites.PokerStars:
                                 directory = model.Settings.StarsNotes;
                                 break;
-                            case Sites.Party:
+                            case Sites.PartyPoker:
                                 directory = model.Settings.PartyNotes;
                                 break;
                             case Sites.OnGame:

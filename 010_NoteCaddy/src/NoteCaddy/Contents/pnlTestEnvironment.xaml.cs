@@ -7,7 +7,6 @@ using RennoRio.Business;
 using RennoRio.Business.Tables;
 using RennoRio.Business.Database;
 using NoteCaddy.Business;
-using NoteCaddy.Business.Items.Database;
 
 namespace NoteCaddy.Contents
 {
@@ -136,12 +135,12 @@ namespace NoteCaddy.Contents
                     flopHeader.Items.Add(flopHighCard);
 
                     TreeViewItem flopBoardPairing = new TreeViewItem { Header = table.CurrentHand.BoardTexture.FlopBoardPairing.ToString(), Style = null };
-                    if (table.CurrentHand.BoardTexture.FlopBoardPairing == FlopBoardPairings.None)
+                    if (table.CurrentHand.BoardTexture.FlopBoardPairing == BoardPairings.HighLowPairPossible)
                         flopBoardPairing.Header = "No board pairing";
                     flopHeader.Items.Add(flopBoardPairing);
 
                     TreeViewItem flopflushdraw = new TreeViewItem { Header = table.CurrentHand.BoardTexture.flopflushDraw.ToString(), Style = null };
-                    if (table.CurrentHand.BoardTexture.flopflushDraw == FlushDraws.None)
+                    if (table.CurrentHand.BoardTexture.flopflushDraw == FlushDraws.NoFlush)
                         flopflushdraw.Header = "No flush draws";
                     flopHeader.Items.Add(flopflushdraw);
                     // Only OESD and StraightDraw are mapped on the flop. Any other flop value,
@@ -179,12 +178,12 @@ namespace NoteCaddy.Contents
                     turnHeader.Items.Add(turnHighCard);
 
                     TreeViewItem turnBoardPairing = new TreeViewItem { Header = table.CurrentHand.BoardTexture.DetailTurnBoardPairing.ToString(), Style = null };
-                    if (table.CurrentHand.BoardTexture.DetailTurnBoardPairing == BoardPairings.None)
+                    if (table.CurrentHand.BoardTexture.DetailTurnBoardPairing == BoardPairings.HighLowPairPossible)
                         turnBoardPairing.Header = "No board pairing";
                     turnHeader.Items.Add(turnBoardPairing);
 
                     TreeViewItem turnflushdraw = new TreeViewItem { Header = table.CurrentHand.BoardTexture.TurnflushDraw.ToString(), Style = null };
-                    if (table.CurrentHand.BoardTexture.TurnflushDraw == FlushDraws.None)
+                    if (table.CurrentHand.BoardTexture.TurnflushDraw == FlushDraws.NoFlush)
                         turnflushdraw.Header = "No flush draws";
                     turnHeader.Items.Add(turnflushdraw);
                     // Several draw kinds share one label here: OESD, GSD, WrapDraw and
@@ -233,12 +232,12 @@ namespace NoteCaddy.Contents
                     riverHeader.Items.Add(riverHighCard);
 
                     TreeViewItem riverBoardPairing = new TreeViewItem { Header = table.CurrentHand.BoardTexture.DetailRiverBoardPairing.ToString(), Style = null };
-                    if (table.CurrentHand.BoardTexture.DetailRiverBoardPairing == BoardPairings.None)
+                    if (table.CurrentHand.BoardTexture.DetailRiverBoardPairing == BoardPairings.HighLowPairPossible)
                         riverBoardPairing.Header = "No board pairing";
                     riverHeader.Items.Add(riverBoardPairing);
 
                     TreeViewItem riverflushdraw = new TreeViewItem { Header = table.CurrentHand.BoardTexture.RiverflushDraw.ToString(), Style = null };
-                    if (table.CurrentHand.BoardTexture.RiverflushDraw == FlushDraws.None)
+                    if (table.CurrentHand.BoardTexture.RiverflushDraw == FlushDraws.NoFlush)
                         riverflushdraw.Header = "No flush draws";
                     riverHeader.Items.Add(riverflushdraw);
                     // This is the same mapping as the turn plus FiveStraight. Keep the two
@@ -301,7 +300,7 @@ namespace NoteCaddy.Contents
                         }
                         else
                         {
-                            if (player.MyHoleCards.Length == 5 && player.CurrentHand.HoleCards != HolecardClassifications.None)
+                            if (player.MyHoleCards.Length == 5 && player.CurrentHand.HoleCards != HolecardClassifications.InvalidCards)
                             {
                                 holecardItem.Header = player.CurrentHand.HoleCards.ToString();
                             }
@@ -472,7 +471,7 @@ namespace NoteCaddy.Contents
                                 bool isCandidate = false;
                                 ImplicitStrengthStatutes implicitStatus = new ImplicitStrengthStatutes();
                                 string propertyName = "";
-                                bool isRead = read.GetReadFromHand(player.CurrentHand, GlobalVariables.Model.ColorManager.Definitions, model.Databases, out colorCoding, out isCandidate, out implicitStatus, out propertyName);
+                                bool isRead = read.GetReadFromHand(player.CurrentHand, GlobalVariables.Model.ColorManager.Definitions, model.Databases, ref colorCoding, ref isCandidate, ref implicitStatus, ref propertyName);
                                 // A non-empty colour coding replaces the default "SUCCESS" text.
                                 // The suffix added below is appended to whichever of the two is in
                                 // place.

@@ -161,7 +161,7 @@ namespace NoteCaddy.Contents.ColorCoding
                 }
 
 
-                coder = new ColorCoder(definitions, minimum, maximum, model.Databases, Sites.Stars,
+                coder = new ColorCoder(definitions, minimum, maximum, model.Databases, Sites.PokerStars,
                     model.Settings.ColorCodeCashGamePlayer, model.Settings.ColorCodeTournamentPlayers,
                     sDatabase, sPlayerID,
                     model.Settings.Vips, model.Settings.Blacks, model.Settings.MinimumSample,

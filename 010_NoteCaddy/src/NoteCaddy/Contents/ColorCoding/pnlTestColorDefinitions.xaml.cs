@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using RennoRio.Business;
+using RennoRio.Business.Stats;
 using RennoRio.Controls;
 using NoteCaddy.Business;
 
@@ -28,7 +29,7 @@ namespace NoteCaddy.Contents.ColorCoding {
         /// <summary>
         /// Sites passed to the name search. Players on other sites never appear in the result list.
         /// </summary>
-        private List<Sites> sites = new List<Sites> {Sites.PokerStars, Sites.FullTilt, Sites.BossMedia, Sites.iPoker, Sites.PartyPoker, Sites.Absolute, Sites.Cake, Sites.Celebrity633Poker, Sites.Everest, Sites.Microgaming, Sites.Mpn, Sites.MerchantPokerNetwork, Sites.OnGame};
+        private List<Sites> sites = new List<Sites> {Sites.PokerStars, Sites.FullTilt, Sites.BossMedia, Sites.iPoker, Sites.PartyPoker, Sites.Absolute, Sites.Cake, Sites.Celebrity633Poker, Sites.Everest, Sites.Microgaming, Sites.MerchantPokerNetwork, Sites.OnGame};
 
         /// <summary>
         /// The model must be set before InitializeComponent, because the TextChanged handler reads
@@ -124,7 +125,7 @@ namespace NoteCaddy.Contents.ColorCoding {
             // rows are tested.
             foreach (ColorDefinition cd in definitions.OrderByDescending(d => d.Priority)) {
                 result += "testing color definition: " + cd.Description + "\r\n";
-                foreach (PlayerStats stats in dbstats.Where(s => s.GameType == GameTypes.NoLimitHoldem)) {
+                foreach (PlayerStats stats in dbstats.Where(s => s.GameType == GameTypes.Holdem)) {
                     result += "Found stats for : " + stats.GameType.ToString() + " game size " + stats.GameSize.ToString() + " VPIP: " + stats.Vpip.ToString("0.00") + " PFR: " + stats.BetRaisePre.ToString("0.00") + " Agg%: " + stats.AggressionPercent.ToString("0.00") + " AF: " + stats.AggressionFactor.ToString("0.00") + " BB/100: " + stats.WinRate.ToString("0.00") + "\r\n";
                     string reason = "";
                     if (cd.IsStatsMeetCriteria(player.Name, player.Site, stats, model.Databases, GlobalController.IsLogging, out reason)) {
@@ -134,7 +135,7 @@ namespace NoteCaddy.Contents.ColorCoding {
                         result += "OUTPUT: FAIL - reason: " + reason + "\r\n";
                     }
                 }
-                foreach (PlayerStats stats in dbstats.Where(s => s.GameType == GameTypes.PotLimitOmaha)) {
+                foreach (PlayerStats stats in dbstats.Where(s => s.GameType == GameTypes.Omaha)) {
                     result += "Found stats for : " + stats.GameType.ToString() + " game size " + stats.GameSize.ToString() + " VPIP: " + stats.Vpip.ToString("0.00") + " PFR: " + stats.BetRaisePre.ToString("0.00") + " Agg%: " + stats.AggressionPercent.ToString("0.00") + " AF: " + stats.AggressionFactor.ToString("0.00") + " BB/100: " + stats.WinRate.ToString("0.00") + "\r\n";
                     string reason = "";
                     if (cd.IsStatsMeetCriteria(player.Name, player.Site, stats, model.Databases, GlobalController.IsLogging, out reason)) {

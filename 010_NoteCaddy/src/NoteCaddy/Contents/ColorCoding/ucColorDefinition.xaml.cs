@@ -205,11 +205,11 @@ namespace NoteCaddy.Contents.ColorCoding
             if (txtSubdescription.Text.Trim() == "")
             {
                 string subdescription = "";
-                if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.FullRing) && statRanges1.SelectedStats.GameSizes.Contains(GameSizes.HeadsUp) && statRanges1.SelectedStats.GameSizes.Contains(GameSizes.Sixmax)) subdescription = "2-10 players";
-                else if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.HeadsUp) && statRanges1.SelectedStats.GameSizes.Contains(GameSizes.Sixmax)) subdescription = "2-6 players";
-                else if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.FullRing) && statRanges1.SelectedStats.GameSizes.Contains(GameSizes.Sixmax)) subdescription = "6-10 players";
-                else if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.FullRing)) subdescription = "9max";
-                else if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.Sixmax)) subdescription = "6max";
+                if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.Multiway) && statRanges1.SelectedStats.GameSizes.Contains(GameSizes.HeadsUp) && statRanges1.SelectedStats.GameSizes.Contains(GameSizes.ShortHanded)) subdescription = "2-10 players";
+                else if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.HeadsUp) && statRanges1.SelectedStats.GameSizes.Contains(GameSizes.ShortHanded)) subdescription = "2-6 players";
+                else if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.Multiway) && statRanges1.SelectedStats.GameSizes.Contains(GameSizes.ShortHanded)) subdescription = "6-10 players";
+                else if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.Multiway)) subdescription = "9max";
+                else if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.ShortHanded)) subdescription = "6max";
                 else if (statRanges1.SelectedStats.GameSizes.Contains(GameSizes.HeadsUp)) subdescription = "heads up";
                 colorDefinition.SubDescription = subdescription;
             }

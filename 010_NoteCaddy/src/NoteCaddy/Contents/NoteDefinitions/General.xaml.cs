@@ -25,7 +25,7 @@ namespace NoteCaddy.Contents.NoteDefinitions
             InitializeComponent();
             SetLongToolTips();
 
-            if (GlobalController.ApplicationMode == ApplicationMode.NoteCaddySuite)
+            if (GlobalController.ApplicationMode == ApplicationMode.Embedded)
             {
                 image13.Visibility = System.Windows.Visibility.Visible;
                 image16.Visibility = System.Windows.Visibility.Visible;

@@ -6,10 +6,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using RennoRio.UI.Business;
 using NoteCaddy.Business;
 using RennoRio.Controls.Dynamic;
-using RennoRio.Business.Controls;
 using RennoRio.Controls;
 using RennoRio.Business;
 using Point = System.Drawing.Point;
@@ -120,7 +118,7 @@ namespace NoteCaddy.Contents.ProgramSettings
                     // At most one Schedule task is queued, and here only in the default
                     // application mode. If one is already pending, neither the notice nor a second
                     // task appears.
-                    if (GlobalVariables.PendingTaskManager.PendingTasks.Where(t => t.TaskType == ProcessTaskTypes.Schedule).Count() == 0 && GlobalController.ApplicationMode == ApplicationMode.Default)
+                    if (GlobalVariables.PendingTaskManager.PendingTasks.Where(t => t.TaskType == ProcessTaskTypes.Schedule).Count() == 0 && GlobalController.ApplicationMode == ApplicationMode.Desktop)
                     {
                         if (!Model.Settings.DontShowPendingTaskAdded)
                         {
