@@ -188,6 +188,7 @@ namespace DevExpress.Xpf.Docking
         public TabbedGroup()
         {
             Content = tabs;
+            Arrange();
         }
 
         internal override void Arrange()

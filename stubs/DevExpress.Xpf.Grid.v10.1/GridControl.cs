@@ -103,6 +103,7 @@ namespace DevExpress.Xpf.Grid
     public class TableView : DataGrid
     {
         bool autoWidth;
+        GridViewNavigationStyle navigationStyle = GridViewNavigationStyle.Row;
 
         public TableView()
         {
@@ -132,10 +133,16 @@ namespace DevExpress.Xpf.Grid
         /// <summary>The grid groups no rows, so there is no group panel to show.</summary>
         public bool ShowGroupPanel { get; set; }
 
+        /// <summary>Cell: cells are selected and edited one by one; Row: whole rows; None: whole rows, and no cell is edited.</summary>
         public GridViewNavigationStyle NavigationStyle
         {
-            get { return SelectionUnit == DataGridSelectionUnit.Cell ? GridViewNavigationStyle.Cell : GridViewNavigationStyle.Row; }
-            set { SelectionUnit = value == GridViewNavigationStyle.Cell ? DataGridSelectionUnit.Cell : DataGridSelectionUnit.FullRow; }
+            get { return navigationStyle; }
+            set
+            {
+                navigationStyle = value;
+                SelectionUnit = value == GridViewNavigationStyle.Cell ? DataGridSelectionUnit.CellOrRowHeader : DataGridSelectionUnit.FullRow;
+                if (value == GridViewNavigationStyle.None) IsReadOnly = true;
+            }
         }
 
         /// <summary>The row of the focused item (its index), or -1.</summary>

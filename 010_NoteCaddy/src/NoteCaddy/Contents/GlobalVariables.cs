@@ -9,13 +9,19 @@ namespace NoteCaddy.Contents
 {
     /// <summary>
     /// What the screens share: the main screen and its model, the pending tasks, the running note
-    /// process and the caddy report's lists.
+    /// process and the caddy report's lists. The screens and report lists are held as objects, so
+    /// that the class (and the jobs that use it) loads where WPF does not, as under Mono.
     /// </summary>
     public static class GlobalVariables
     {
         private static CaddyModel model;
+        private static object mainPage, noteProcessor, caddyReportItems, newHandItems;
 
-        public static CaddyInterface MainPage { get; set; }
+        public static CaddyInterface MainPage
+        {
+            get { return (CaddyInterface)mainPage; }
+            set { mainPage = value; }
+        }
 
         /// <summary>Setting the model passes its notesReset on to notesReset.</summary>
         public static CaddyModel Model
@@ -31,15 +37,27 @@ namespace NoteCaddy.Contents
         public static PendingTaskManager PendingTaskManager { get; set; }
 
         /// <summary>The "Creating Notes" tab of the main note taking, when there is one.</summary>
-        public static pnlNoteProcess NoteProcessor { get; set; }
+        public static pnlNoteProcess NoteProcessor
+        {
+            get { return (pnlNoteProcess)noteProcessor; }
+            set { noteProcessor = value; }
+        }
 
         public static bool IsApplicationShuttingDown { get; set; }
 
         /// <summary>Notes found in the hands the caddy report lists, newest on top.</summary>
-        public static ConcurrentStack<CaddyReportItem> CaddyReportItems { get; set; } = new ConcurrentStack<CaddyReportItem>();
+        public static ConcurrentStack<CaddyReportItem> CaddyReportItems
+        {
+            get { return (ConcurrentStack<CaddyReportItem>)(caddyReportItems = caddyReportItems ?? new ConcurrentStack<CaddyReportItem>()); }
+            set { caddyReportItems = value; }
+        }
 
         /// <summary>The hero's hands the caddy report lists, newest on top.</summary>
-        public static ConcurrentStack<CaddyReportItem> NewHandItems { get; set; } = new ConcurrentStack<CaddyReportItem>();
+        public static ConcurrentStack<CaddyReportItem> NewHandItems
+        {
+            get { return (ConcurrentStack<CaddyReportItem>)(newHandItems = newHandItems ?? new ConcurrentStack<CaddyReportItem>()); }
+            set { newHandItems = value; }
+        }
 
         public static string NoteDefinitionPath
         {

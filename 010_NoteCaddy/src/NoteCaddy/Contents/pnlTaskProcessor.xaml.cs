@@ -341,6 +341,7 @@ namespace NoteCaddy.Contents
                 }
 
                 noteTaker = model.GetTaskNoteTaker(model.ActiveNoteDefinitions.ToList(), currentTask.Directory);
+                noteTaker.noPermissions += processor_noPermissions;
                 noteTaker.Start();
                 tmrAlerts.Tick += new EventHandler(tmrAlerts_Tick);
                 // The interval is 500 ms.
@@ -406,6 +407,7 @@ namespace NoteCaddy.Contents
                 // Progress for this run is not reported through events. tmrAlerts_Tick polls the
                 // note taker every 500 ms and stops itself when PercentComplete reaches 100.
                 noteTaker = model.GetTaskNoteTaker(defs);
+                noteTaker.noPermissions += processor_noPermissions;
                 noteTaker.Start();
                 
                 tmrAlerts.Tick += new EventHandler(tmrAlerts_Tick);
