@@ -75,11 +75,11 @@ namespace RennoRio.Business
                 case ActionStreets.PreFlop:
                     return HoleCards.Count > 0;
                 case ActionStreets.Flop:
-                    return FlopHands.Count > 0 || FlopMinimumStrength > 0 || FlopMaximumStrength < 100;
+                    return IsHandFilter(FlopHands, street) || IsStrengthBound(FlopMinimumStrength, FlopMaximumStrength);
                 case ActionStreets.Turn:
-                    return TurnHands.Count > 0 || TurnMinimumStrength > 0 || TurnMaximumStrength < 100;
+                    return IsHandFilter(TurnHands, street) || IsStrengthBound(TurnMinimumStrength, TurnMaximumStrength);
                 default:
-                    return RiverHands.Count > 0 || RiverMinimumStrength > 0 || RiverMaximumStrength < 100;
+                    return IsHandFilter(RiverHands, street) || IsStrengthBound(RiverMinimumStrength, RiverMaximumStrength);
             }
         }
 
@@ -107,9 +107,10 @@ namespace RennoRio.Business
                 return "pot size";
             if (IsOnlyVersusHero && (ph.EnemyPlayer == null || !ph.EnemyPlayer.IsHero))
                 return "not versus hero";
-            if (IsWonHand && ph.Stats.NetAmount <= 0)
+            // Won and lost both set (as the editor saves neither ticked) is either.
+            if (IsWonHand && !IsLostHand && ph.Stats.NetAmount <= 0)
                 return "did not win";
-            if (IsLostHand && ph.Stats.NetAmount >= 0)
+            if (IsLostHand && !IsWonHand && ph.Stats.NetAmount >= 0)
                 return "did not lose";
             if (IsMustShowdown && ph.Stats.ShowedDown != 1)
                 return "no showdown";
@@ -185,12 +186,28 @@ namespace RennoRio.Business
             if (street == ActionStreets.PreFlop)
                 return HoleCards.Contains(ph.HoleCards) ? null : "hole cards";
             List<HandClassifications> hands = street == ActionStreets.Flop ? FlopHands : street == ActionStreets.Turn ? TurnHands : RiverHands;
-            if (hands.Count > 0 && !hands.Contains(ph.MadeHands[street]))
+            if (IsHandFilter(hands, street) && !hands.Contains(ph.MadeHands[street]))
                 return street + " hand";
             double minimum = street == ActionStreets.Flop ? FlopMinimumStrength : street == ActionStreets.Turn ? TurnMinimumStrength : RiverMinimumStrength;
             double maximum = street == ActionStreets.Flop ? FlopMaximumStrength : street == ActionStreets.Turn ? TurnMaximumStrength : RiverMaximumStrength;
             double strength = ph.Strengths[street];
-            return strength < minimum || strength > maximum ? street + " strength" : null;
+            return InRange(strength, minimum, maximum) ? null : street + " strength";
+        }
+
+        /// <summary>
+        /// Whether a street's hand list filters: not when empty, nor when it holds every class a hand can get there (the
+        /// editor shows an empty list as every box ticked, and saves it so).
+        /// </summary>
+        private static bool IsHandFilter(List<HandClassifications> hands, ActionStreets street)
+        {
+            return hands.Count > 0 && Enum.GetValues(typeof(HandClassifications)).Cast<HandClassifications>()
+                .Where(h => h != HandClassifications.None && (street != ActionStreets.River || h < HandClassifications.LowFlushDraw)).Except(hands).Any();
+        }
+
+        /// <summary>A strength bound of 0 (or a maximum of 100) is none.</summary>
+        private static bool IsStrengthBound(double minimum, double maximum)
+        {
+            return minimum > 0 || (maximum > 0 && maximum < 100);
         }
 
         private string ActionFailure(PlayerHand ph, ActionStreets street)
@@ -262,7 +279,10 @@ namespace RennoRio.Business
                                               && (previous.PlayerClasses.Count == 0 || previous.PlayerClasses.Contains(ColorOf(p, colorDefinitions, databases))));
         }
 
-        /// <summary>The description of the first colour definition the player's figures in the databases meet, or null.</summary>
+        /// <summary>
+        /// The description of the first colour definition the player's figures in the databases meet, or null; in its
+        /// letters and digits only, the form the editors keep the player types in (their check boxes' names).
+        /// </summary>
         private static string ColorOf(TablePlayer player, List<ColorDefinition> colorDefinitions, List<AbstractPostgre> databases)
         {
             if (colorDefinitions == null || databases == null || databases.Count == 0)
@@ -276,7 +296,7 @@ namespace RennoRio.Business
             var records = databases[0].GetAggregateStats(tables);
             string reason;
             ColorDefinition color = colorDefinitions.FirstOrDefault(d => records.Any(r => d.IsStatsMeetCriteria(player.Name, player.Player.Site, r, databases, false, out reason)));
-            return color == null ? null : color.Description;
+            return color == null ? null : color.Description.ToAlphanumeric();
         }
 
         // 1-5, 6-8, 9-12, 13-19, 20-30, 31-45, 46-90, 91-120 and more big blinds, as the editor's boxes say.

@@ -199,13 +199,13 @@ namespace RennoRio.Business
         public string AutoDetectCategory()
         {
             if (AnyEntries(RiverActions, RiverHands, RiverHighCard, RiverBoardPairing, RiverFlushDraws, RiverStraightDraws, PreviousRiverActions)
-                || RiverMinimumStrength != 0.0 || RiverMaximumStrength != 100.0 || IsMustActRiver || IsMustAIRiver || IsPassiveRiver || IsRiverAlpha || RiverImplicitWeakness)
+                || IsStrengthBound(RiverMinimumStrength, RiverMaximumStrength) || IsMustActRiver || IsMustAIRiver || IsPassiveRiver || IsRiverAlpha || RiverImplicitWeakness)
                 return "R";
             if (AnyEntries(TurnActions, TurnHands, TurnHighCard, TurnBoardPairing, TurnFlushDraws, TurnStraightDraws, PreviousTurnActions)
-                || TurnMinimumStrength != 0.0 || TurnMaximumStrength != 100.0 || IsMustActTurn || IsMustAITurn || IsPassiveTurn || IsTurnAlpha || TurnImplicitWeakness)
+                || IsStrengthBound(TurnMinimumStrength, TurnMaximumStrength) || IsMustActTurn || IsMustAITurn || IsPassiveTurn || IsTurnAlpha || TurnImplicitWeakness)
                 return "T";
             if (AnyEntries(FlopActions, FlopHands, FlopHighCard, FlopBoardPairing, FlopFlushDraws, FlopStraightDraws, PreviousFlopActions)
-                || FlopMinimumStrength != 0.0 || FlopMaximumStrength != 100.0 || IsMustActFlop || IsMustAIFlop || IsPassiveFlop || FlopImplicitWeakness)
+                || IsStrengthBound(FlopMinimumStrength, FlopMaximumStrength) || IsMustActFlop || IsMustAIFlop || IsPassiveFlop || FlopImplicitWeakness)
                 return "F";
             if (AnyEntries(Preflopactions, Positions, HoleCards, PreviousPreflopactions) || IsMustAIPF || IsFoldedToPlayerPreflop || IsManualOpenRaise)
                 return "PF";

@@ -92,7 +92,8 @@ namespace RennoRio.Controls
                 maximumPfr.Text = Show(value.MaximumPfr);
                 minimumWinRate.Text = Show(value.MinimumWinRate);
                 maximumWinRate.Text = Show(value.MaximumWinRate);
-                sizes.Selected = value.GameSizes;
+                // No sizes is any size, shown as all of them ticked.
+                sizes.Selected = value.GameSizes.Count > 0 ? value.GameSizes : new List<GameSizes> { GameSizes.HeadsUp, GameSizes.ShortHanded, GameSizes.Multiway };
             }
         }
 

@@ -706,10 +706,9 @@ namespace NoteCaddy.Contents
 
                 if (fd.ShowDialog() == true)
                 {
-                    // Imported color files are copied next to the executable, overwriting any file
-                    // with the same name. The file is first loaded once only to reject XML that is
-                    // not a color definition file.
-                    string appLocation = System.IO.Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+                    // The imported color file replaces the color definition file the model reads
+                    // (ColorDefinitions.xml in the output folder). The file is first loaded once
+                    // only to reject XML that is not a color definition file.
                     try
                     {
                         ColorManager cm = ColorManager.Load(fd.FileName);
@@ -720,7 +719,7 @@ namespace NoteCaddy.Contents
                         return;
                     }
                     FileInfo file = new FileInfo(fd.FileName);
-                    File.Copy(fd.FileName, appLocation + "\\" + file.Name, true);
+                    File.Copy(fd.FileName, model.OutputPath + "\\ColorDefinitions.xml", true);
 
                     model.LoadColorDefinitions();
                     MessageBox.Show("Your color definitions have been imported!");

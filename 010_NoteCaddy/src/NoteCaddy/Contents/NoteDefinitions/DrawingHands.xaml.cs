@@ -17,7 +17,7 @@ namespace NoteCaddy.Contents.NoteDefinitions
         {
             InitializeComponent();
             EditorBoxes.Fill(DrawPanel, Enum.GetValues(typeof(HandClassifications)).Cast<HandClassifications>()
-                .Where(h => h >= HandClassifications.LowFlushDraw), AnyChange);
+                .Where(h => h >= HandClassifications.LowFlushDraw && h != HandClassifications.None), AnyChange);
         }
 
         public List<HandClassifications> SelectedClassifications
