@@ -1,7 +1,8 @@
 // Part of the ReadDescription stand-in: GetReadFromHand, which tests one player's part of a hand against the rule's
 // filters, street by street. A miss on the rule's last action or range, everything before it having matched, is a missed
 // opportunity (implicit weakness). Not tested here: tournament speeds, previous postflop actions, the "alpha" and
-// "exclusive" flags, the implicit-weakness and stronger-than settings, and sample floors and ceilings.
+// "exclusive" flags, the implicit-weakness and stronger-than settings, and sample floors and ceilings; of the note
+// plug-in's editor's filters (ReadDescription.Editor.cs), only game type, no showdown and hero only.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -74,11 +75,11 @@ namespace RennoRio.Business
                 case ActionStreets.PreFlop:
                     return HoleCards.Count > 0;
                 case ActionStreets.Flop:
-                    return FlopHands.Count > 0 || FlopMinimumStrength > 0 || FlopMaximumStrength < 100;
+                    return IsHandFilter(FlopHands, street) || IsStrengthBound(FlopMinimumStrength, FlopMaximumStrength);
                 case ActionStreets.Turn:
-                    return TurnHands.Count > 0 || TurnMinimumStrength > 0 || TurnMaximumStrength < 100;
+                    return IsHandFilter(TurnHands, street) || IsStrengthBound(TurnMinimumStrength, TurnMaximumStrength);
                 default:
-                    return RiverHands.Count > 0 || RiverMinimumStrength > 0 || RiverMaximumStrength < 100;
+                    return IsHandFilter(RiverHands, street) || IsStrengthBound(RiverMinimumStrength, RiverMaximumStrength);
             }
         }
 
@@ -100,18 +101,25 @@ namespace RennoRio.Business
                 return "stack size";
             if (!InRange(ph.StackInBigBlinds, MinimumStackSize, MaximumStackSize))
                 return "stack size";
-            if (Positions.Count > 0 && !Positions.Contains(ph.Position))
+            if (Positions.Count > 0 && !Positions.Contains(ph.ExactPosition))
                 return "position";
-            if (!InRange(hand.TotalPot / bigBlind, MinimumPotSize, MaximumPotSize))
+            if (!InRange(hand.PotSize / bigBlind, MinimumPotSize, MaximumPotSize))
                 return "pot size";
             if (IsOnlyVersusHero && (ph.EnemyPlayer == null || !ph.EnemyPlayer.IsHero))
                 return "not versus hero";
-            if (IsWonHand && ph.Stats.NetAmount <= 0)
+            // Won and lost both set (as the editor saves neither ticked) is either.
+            if (IsWonHand && !IsLostHand && ph.Stats.NetAmount <= 0)
                 return "did not win";
-            if (IsLostHand && ph.Stats.NetAmount >= 0)
+            if (IsLostHand && !IsWonHand && ph.Stats.NetAmount >= 0)
                 return "did not lose";
             if (IsMustShowdown && ph.Stats.ShowedDown != 1)
                 return "no showdown";
+            if (IsMustNotShowdown && ph.Stats.ShowedDown == 1)
+                return "showdown";
+            if (hand.GameType == GameTypes.Holdem ? !IsHoldem : !IsOmaha)
+                return "game type";
+            if (IsOnlyForHero && !ph.TablePlayer.IsHero)
+                return "not hero";
             if (HeroColors.Count > 0 && !HeroColors.Contains(ColorOf(ph.TablePlayer, colorDefinitions, databases)))
                 return "player color";
             if (EnemyColors.Count > 0 && (ph.EnemyPlayer == null || !EnemyColors.Contains(ColorOf(ph.EnemyPlayer, colorDefinitions, databases))))
@@ -151,10 +159,10 @@ namespace RennoRio.Business
                 return street + " multiway";
             BoardTexture texture = ph.Hand.BoardTexture;
             object[] values = street == ActionStreets.Flop
-                ? new object[] { texture.flopHighCard, texture.FlopBoardPairing, texture.flopflushDraw, texture.DetailFlopStraightDraw }
+                ? new object[] { texture.flopHighCard, texture.FlopBoardPairing, texture.flopflushDraw, texture.FlopStraightDraw }
                 : street == ActionStreets.Turn
-                ? new object[] { texture.turnHighCard, texture.DetailTurnBoardPairing, texture.TurnflushDraw, texture.DetailTurnStraightDraw }
-                : new object[] { texture.riverHighCard, texture.DetailRiverBoardPairing, texture.RiverflushDraw, texture.DetailRiverStraightDraw };
+                ? new object[] { texture.turnHighCard, texture.DetailTurnBoardPairing, texture.TurnflushDraw, texture.TurnStraightDraw }
+                : new object[] { texture.riverHighCard, texture.DetailRiverBoardPairing, texture.RiverflushDraw, texture.RiverStraightDraw };
             IList[] filters = BoardFilters(street);
             string[] names = { "high card", "board pairing", "flush draws", "straight draws" };
             for (int i = 0; i < filters.Length; i++)
@@ -178,12 +186,28 @@ namespace RennoRio.Business
             if (street == ActionStreets.PreFlop)
                 return HoleCards.Contains(ph.HoleCards) ? null : "hole cards";
             List<HandClassifications> hands = street == ActionStreets.Flop ? FlopHands : street == ActionStreets.Turn ? TurnHands : RiverHands;
-            if (hands.Count > 0 && !hands.Contains(ph.MadeHands[street]))
+            if (IsHandFilter(hands, street) && !hands.Contains(ph.MadeHands[street]))
                 return street + " hand";
             double minimum = street == ActionStreets.Flop ? FlopMinimumStrength : street == ActionStreets.Turn ? TurnMinimumStrength : RiverMinimumStrength;
             double maximum = street == ActionStreets.Flop ? FlopMaximumStrength : street == ActionStreets.Turn ? TurnMaximumStrength : RiverMaximumStrength;
             double strength = ph.Strengths[street];
-            return strength < minimum || strength > maximum ? street + " strength" : null;
+            return InRange(strength, minimum, maximum) ? null : street + " strength";
+        }
+
+        /// <summary>
+        /// Whether a street's hand list filters: not when empty, nor when it holds every class a hand can get there (the
+        /// editor shows an empty list as every box ticked, and saves it so).
+        /// </summary>
+        private static bool IsHandFilter(List<HandClassifications> hands, ActionStreets street)
+        {
+            return hands.Count > 0 && Enum.GetValues(typeof(HandClassifications)).Cast<HandClassifications>()
+                .Where(h => h != HandClassifications.None && (street != ActionStreets.River || h < HandClassifications.LowFlushDraw)).Except(hands).Any();
+        }
+
+        /// <summary>A strength bound of 0 (or a maximum of 100) is none.</summary>
+        private static bool IsStrengthBound(double minimum, double maximum)
+        {
+            return minimum > 0 || (maximum > 0 && maximum < 100);
         }
 
         private string ActionFailure(PlayerHand ph, ActionStreets street)
@@ -249,13 +273,16 @@ namespace RennoRio.Business
             int mine = preflop.FindIndex(a => a.Player == ph.TablePlayer);
             IEnumerable<TablePlayer> before = preflop.Take(mine < 0 ? preflop.Count : mine).Where(a => a.Kind != HandActionKinds.Fold).Select(a => a.Player).Distinct();
             return before.FirstOrDefault(p => (previous.Preflopactions.Count == 0 || previous.Preflopactions.Contains(p.CurrentHand.PreflopLine))
-                                              && (previous.Positions.Count == 0 || previous.Positions.Contains(p.CurrentHand.Position))
+                                              && (previous.Positions.Count == 0 || previous.Positions.Contains(p.CurrentHand.ExactPosition))
                                               && (previous.StackSizes.Count == 0 || previous.StackSizes.Contains(StackSizeOf(p.CurrentHand.StackInBigBlinds)))
                                               && (!previous.IsVersusHero || p.IsHero)
                                               && (previous.PlayerClasses.Count == 0 || previous.PlayerClasses.Contains(ColorOf(p, colorDefinitions, databases))));
         }
 
-        /// <summary>The description of the first colour definition the player's figures in the databases meet, or null.</summary>
+        /// <summary>
+        /// The description of the first colour definition the player's figures in the databases meet, or null; in its
+        /// letters and digits only, the form the editors keep the player types in (their check boxes' names).
+        /// </summary>
         private static string ColorOf(TablePlayer player, List<ColorDefinition> colorDefinitions, List<AbstractPostgre> databases)
         {
             if (colorDefinitions == null || databases == null || databases.Count == 0)
@@ -269,7 +296,7 @@ namespace RennoRio.Business
             var records = databases[0].GetAggregateStats(tables);
             string reason;
             ColorDefinition color = colorDefinitions.FirstOrDefault(d => records.Any(r => d.IsStatsMeetCriteria(player.Name, player.Player.Site, r, databases, false, out reason)));
-            return color == null ? null : color.Description;
+            return color == null ? null : color.Description.ToAlphanumeric();
         }
 
         // 1-5, 6-8, 9-12, 13-19, 20-30, 31-45, 46-90, 91-120 and more big blinds, as the editor's boxes say.

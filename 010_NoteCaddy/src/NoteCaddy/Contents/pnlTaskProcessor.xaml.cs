@@ -200,7 +200,7 @@ namespace NoteCaddy.Contents
                         break;
                     case ProcessTaskTypes.ExportNotesToText:
                         actionText = ".  Exporting notes to text file";
-                        worker = new NoteExporter(model.Databases, false);
+                        worker = new NoteExporter(model.Databases, task.IsIncludeManualNotes);
                         worker.ProgressChanged += new ProgressChangedEventHandler(colorRemover_ProgressChanged);
                         worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(colorRemover_RunWorkerCompleted);
                         worker.RunWorkerAsync();
@@ -226,7 +226,7 @@ namespace NoteCaddy.Contents
                             case Sites.PokerStars:
                                 directory = model.Settings.StarsNotes;
                                 break;
-                            case Sites.Party:
+                            case Sites.PartyPoker:
                                 directory = model.Settings.PartyNotes;
                                 break;
                             case Sites.OnGame:
@@ -341,6 +341,7 @@ namespace NoteCaddy.Contents
                 }
 
                 noteTaker = model.GetTaskNoteTaker(model.ActiveNoteDefinitions.ToList(), currentTask.Directory);
+                noteTaker.noPermissions += processor_noPermissions;
                 noteTaker.Start();
                 tmrAlerts.Tick += new EventHandler(tmrAlerts_Tick);
                 // The interval is 500 ms.
@@ -406,6 +407,7 @@ namespace NoteCaddy.Contents
                 // Progress for this run is not reported through events. tmrAlerts_Tick polls the
                 // note taker every 500 ms and stops itself when PercentComplete reaches 100.
                 noteTaker = model.GetTaskNoteTaker(defs);
+                noteTaker.noPermissions += processor_noPermissions;
                 noteTaker.Start();
                 
                 tmrAlerts.Tick += new EventHandler(tmrAlerts_Tick);
