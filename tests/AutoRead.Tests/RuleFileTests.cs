@@ -43,6 +43,20 @@ namespace AutoRead.Tests
         }
 
         [Fact]
+        public void SaveNewOfAnInactiveRuleShowsNoError()
+        {
+            using (var session = new ScriptingSession(prepareDefinitions: folder => ScriptingSession.WriteRule(folder, new ReadDescription { Name = "Sleepy", Output = "zzz" })))
+            {
+                session.Select("lvInactiveReads", "Sleepy");
+                session.Type("txtName", "SleepyCopy");
+                session.Click("btnSaveNew", DialogResult.Yes);
+
+                Assert.Single(session.Messages);
+                Assert.Equal("zzz", session.Saved("SleepyCopy").Output);
+            }
+        }
+
+        [Fact]
         public void ImportCopiesSeveralFilesAndAsksBeforeOverwriting()
         {
             using (var session = new ScriptingSession(
@@ -70,6 +84,25 @@ namespace AutoRead.Tests
                 Assert.Equal("new two", session.Saved("Two").Output);
                 Assert.Equal(new[] { "One" }, session.Items("lvReads"));
                 Assert.Equal(new[] { "Two" }, session.Items("lvInactiveReads"));
+            }
+        }
+
+        [Fact]
+        public void SaveAfterAnImportKeepsTheImportedRuleOnScreen()
+        {
+            var imported = new ReadDescription { Name = "Alpha", Output = "new", IsActive = true };
+            imported.PreviousPreflopactions.Add(new PreviousPreflopAction { Description = "own" });
+            using (var session = new ScriptingSession(
+                       prepareOutput: output => ScriptingSession.WriteRule(output, imported),
+                       prepareDefinitions: folder => ScriptingSession.WriteRule(folder, new ReadDescription { Name = "Alpha", Output = "old", IsActive = true })))
+            {
+                session.Get<OpenFileDialog>("ofdImport").InitialDirectory = session.OutputPath;
+                session.ImportFileNames = "\"Alpha.xml\"";
+                session.Click("btnImport", DialogResult.Yes);
+                session.Click("btnSave");
+
+                Assert.Equal("new", session.Saved("Alpha").Output);
+                Assert.Equal("own", session.Saved("Alpha").PreviousPreflopactions.Single().Description);
             }
         }
     }

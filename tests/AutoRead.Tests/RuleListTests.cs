@@ -76,6 +76,19 @@ namespace AutoRead.Tests
         }
 
         [Fact]
+        public void NewWhileTheInactiveTabShowsWritesTheRule()
+        {
+            using (var session = new ScriptingSession(prepareDefinitions: folder => ScriptingSession.WriteRule(folder, new ReadDescription { Name = "Sleepy" })))
+            {
+                session.Select("lvInactiveReads", "Sleepy");
+                session.NewRule("Alpha");
+
+                Assert.Empty(session.Messages);
+                Assert.True(session.Saved("Alpha").IsActive);
+            }
+        }
+
+        [Fact]
         public void SwitchingRulesWithUnsavedChangesAsksFirst()
         {
             using (var session = new ScriptingSession(prepareDefinitions: folder =>

@@ -29,6 +29,22 @@ namespace LeakBuster2.Tests
 		}
 
 		[Fact]
+		public void CloseLeakBusterClosesTheWizard()
+		{
+			var start = new Thread(() => LeakBuster2._5.Program.Main());
+			start.SetApartmentState(ApartmentState.STA);
+			start.Start();
+			WizardForm wizard = null;
+			for (int i = 0; i < 200 && wizard == null; i++)
+			{
+				Thread.Sleep(50);
+				wizard = Application.OpenForms.OfType<WizardForm>().FirstOrDefault(f => f.Visible);
+			}
+			wizard.Invoke(new Action(new Mainf().CloseLeakBuster));
+			Assert.True(start.Join(10000));
+		}
+
+		[Fact]
 		public void StartWorkerResetsProgressAndRunsTheWorker()
 		{
 			using (var form = new ProgressForm())

@@ -6,8 +6,12 @@ namespace LeakBuster2.Core
 
 		private string statusText;
 
+		private LeakBuster2.Analysis.UCStep2Advanced ucStep2Advanced;
+
 		private void InitializeComponent()
 		{
+			this.ucStep2Advanced = new LeakBuster2.Analysis.UCStep2Advanced();
+			this.Controls.Add(this.ucStep2Advanced);
 			this.Name = "WizardForm";
 			this.Text = "LeakBuster2";
 		}

@@ -237,10 +237,9 @@ namespace AutoRead
                 tr.MaximumManualOpenRaise = int.Parse(txtMaximumOpenRaise.Text);
 
             // The previous-action lists are not edited on this form; they are copied from the note
-            // loaded at lastIndex on whichever tab is showing. If that index is out of range for
-            // the list, this throws before anything is saved.
+            // loaded at lastIndex in the list it was taken from, the active one when isActive.
             ReadDescription origReadDesc = null;
-            if (tcDefinitions.SelectedTab.Text == "Active")
+            if (isActive)
                 origReadDesc = (ReadDescription)lvReads.Items[lastIndex].Tag;
             else
                 origReadDesc = (ReadDescription)lvInactiveReads.Items[lastIndex].Tag;
@@ -786,10 +785,10 @@ namespace AutoRead
 
             LoadAllDefinitions();
             lvReads.MultiSelect = false;
-            // If the saved note is not found in the reloaded list, the first item is selected
-            // instead.
+            // If the saved note is not found in the list it was saved to, the first item is
+            // selected instead.
             int selectedIndex = 0;
-            if (tcDefinitions.SelectedTab.Text == "Active")
+            if (isActive)
             {
                 if (lvReads.Items.Find(currentName, false).Length > 0)
                     selectedIndex = lvReads.Items.Find(currentName, false)[0].Index;

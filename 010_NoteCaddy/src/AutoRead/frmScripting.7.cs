@@ -357,9 +357,10 @@ namespace AutoRead
                     currentName = txtName.Text;
                     lvReads.Items.Add(new ListViewItem() { Tag = rd, Text = rd.Name, Name = rd.Name });
                     SaveCurrent(false, tcDefinitions.SelectedTab.Text == "Active");
-                    // Scrolls the list so the selected item appears at the top. SelectedItems[0]
-                    // throws if SaveCurrent left nothing selected, and the catch reports it.
-                    lvReads.TopItem = lvReads.SelectedItems[0];
+                    // Scrolls the list the copy went to so that the copy, which SaveCurrent
+                    // selected, appears at the top.
+                    ListView copies = tcDefinitions.SelectedTab.Text == "Active" ? lvReads : lvInactiveReads;
+                    copies.TopItem = copies.SelectedItems[0];
                 }
             }
             catch (Exception ex)
@@ -426,6 +427,14 @@ namespace AutoRead
                     // The definition list is reloaded once after all copies; it also runs when
                     // every file was skipped.
                     LoadAllDefinitions();
+                    // The rule shown is selected and loaded again by name, as imported files may
+                    // have moved or replaced it.
+                    ListViewItem[] shown = (tcDefinitions.SelectedTab.Text == "Active" ? lvReads : lvInactiveReads).Items.Find(currentName, false);
+                    if (shown.Length > 0)
+                    {
+                        shown[0].Selected = true;
+                        LoadDefinition((ReadDescription)shown[0].Tag);
+                    }
                 }
             }
             catch (Exception ex)
