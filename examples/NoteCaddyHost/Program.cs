@@ -9,8 +9,8 @@ namespace NoteCaddyHost
     /// <summary>
     /// What the host program does with the note plug-in: it builds the model over a definitions folder and an output
     /// folder (embedded, with the host's password), puts the main screen in a window of its own, and terminates the model
-    /// when the window closes. The host's licence answer (SetHoldemPermission, SetOmahaPermission) is not given here, so
-    /// the plug-in stays the limited version.
+    /// when the window closes. The host's sign-in is not here: it answers as a host with no licence does (SetHoldemPermission
+    /// and SetOmahaPermission false), so the plug-in stays the limited version.
     /// </summary>
     public static class Program
     {
@@ -26,6 +26,8 @@ namespace NoteCaddyHost
 
             var application = new Application();
             var model = new CaddyModel(definitionPath, outputPath, true, "PASG");
+            model.SetHoldemPermission(false);
+            model.SetOmahaPermission(false);
             var window = new Window { Title = "NoteCaddy", Width = 1100, Height = 750, Content = new CaddyInterface(model) };
             window.Closed += (sender, e) => model.Terminate();
             application.Run(window);

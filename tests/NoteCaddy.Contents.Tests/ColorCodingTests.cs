@@ -82,5 +82,21 @@ namespace NoteCaddy.Contents.Tests
                 Assert.StartsWith("Your omaha and holdem licenses are expired", Refusal(() => new CreateOnGameColors(model)));
             }
         }
+
+        [Fact]
+        public void ColourJobRefusesOnceTheHostAnswersWithoutALicence()
+        {
+            GameCoordinator.IsAuthenticationComplete = false;
+            using (var host = new CaddyHost())
+            {
+                CaddyModel model = host.Start();
+                model.SetHoldemPermission(false);
+                model.SetOmahaPermission(false);
+                model.Settings.OnGameNotes = Path.Combine(host.OutputPath, "ongame.xml");
+                File.WriteAllText(model.Settings.OnGameNotes, "<Notes></Notes>");
+
+                Assert.StartsWith("Your omaha and holdem licenses are expired", Refusal(() => new CreateOnGameColors(model)));
+            }
+        }
     }
 }

@@ -1456,7 +1456,10 @@ namespace NoteCaddy.Contents
         }
         void PendingTaskManager_pendingTasksUpdated(object sender, EventArgs e)
         {
-            startPage.SetTaskAmount(GlobalVariables.PendingTaskManager.PendingTasks.Count);
+            Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)delegate()
+            {
+                startPage.SetTaskAmount(GlobalVariables.PendingTaskManager.PendingTasks.Count);
+            });
         }
 
         private void lbActiveNoteDefinitions_MouseDoubleClick(object sender, MouseButtonEventArgs e)

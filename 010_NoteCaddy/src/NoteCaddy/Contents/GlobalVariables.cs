@@ -43,7 +43,7 @@ namespace NoteCaddy.Contents
             set { noteProcessor = value; }
         }
 
-        public static bool IsApplicationShuttingDown { get; set; }
+        public static bool IsApplicationShuttingDown { get { return GlobalController.IsApplicationClosing; } }
 
         /// <summary>Notes found in the hands the caddy report lists, newest on top.</summary>
         public static ConcurrentStack<CaddyReportItem> CaddyReportItems

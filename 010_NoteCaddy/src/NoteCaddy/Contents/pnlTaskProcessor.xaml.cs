@@ -55,10 +55,13 @@ namespace NoteCaddy.Contents
         /// </summary>
         private void GlobalVariables_notesReset(object sender, System.EventArgs e)
         {
-            if (btnStartStop.Content.ToString() == "Stop")
+            Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)delegate()
             {
-                btnStartStop_Click(null, null);
-            }
+                if (btnStartStop.Content.ToString() == "Stop")
+                {
+                    btnStartStop_Click(null, null);
+                }
+            });
         }
 
         /// <summary>

@@ -29,12 +29,27 @@ namespace NoteCaddy.Contents
             set
             {
                 model = value;
+                model.noteProcessStarted += (s, e) => model.NoteTaker.noPermissions += noteTaker_noPermissions;
                 if (model.NoteTaker != null && model.NoteTaker.IsRunning)
                 {
+                    model.NoteTaker.noPermissions += noteTaker_noPermissions;
                     btnStartStop.Content = "Stop";
                     tmrStatus.Start();
                 }
             }
+        }
+
+        /// <summary>The licence stopped the note taking: says so and shows it stopped.</summary>
+        private void noteTaker_noPermissions(object sender, EventArgs e)
+        {
+            Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)delegate()
+            {
+                if (btnStartStop.Content.ToString() == "Stop")
+                {
+                    MessageBox.Show("No notes can be created because your Holdem and Omaha licenses have expired");
+                    btnStartStop_Click(null, null);
+                }
+            });
         }
 
         public void btnStartStop_Click(object sender, RoutedEventArgs e)

@@ -30,6 +30,7 @@ namespace NoteCaddy.Contents
             NoteProcessor processor = model.GetSeekProcessor(new List<ReadDescription> { definition });
             processor.notesFound += processor_notesFound;
             processor.handProcessed += processor_handProcessed;
+            processor.noPermissions += processor_noPermissions;
             Processor = processor;
             processor.Start();
         }
@@ -50,6 +51,15 @@ namespace NoteCaddy.Contents
                 pbProgress.Value = Processor.PercentComplete;
                 if (Processor.PercentComplete == 100) Stop();
             }));
+        }
+
+        private void processor_noPermissions(object sender, EventArgs e)
+        {
+            Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)delegate()
+            {
+                MessageBox.Show("No notes can be created because your Holdem and Omaha licenses have expired");
+                Stop();
+            });
         }
 
         private void btnStop_Click(object sender, RoutedEventArgs e)

@@ -75,6 +75,10 @@ namespace NoteCaddy.Contents.ColorCoding
                     Thread.Sleep(100);
                     if (CancellationPending || GlobalVariables.IsApplicationShuttingDown)
                     {
+                        if (System.Windows.Forms.MessageBox.Show("Would you like to save the colors that were already created?", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+                        {
+                            notes.SaveFile(model.Settings.OnGameNotes);
+                        }
                         coder.StopProcessing();
                         return;
                     }
