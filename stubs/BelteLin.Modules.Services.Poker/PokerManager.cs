@@ -53,6 +53,7 @@ namespace BelteLin.Modules.Services.Poker
         private readonly DatabaseContext databaseContext;
         private readonly short site;
         private readonly string playerName;
+        private Dictionary<long, ITournament> selectedPlayerTourneys;
 
         /// <summary>The poker manager with the given player selected.</summary>
         public PokerManager(string databaseFolder, short site, string playerName)
@@ -91,20 +92,20 @@ namespace BelteLin.Modules.Services.Poker
             get { return databaseContext; }
         }
 
+        /// <summary>Read once, so a tag the user assigns to a tournament stays on it.</summary>
         public Dictionary<long, ITournament> SelectedPlayerTourneys
         {
             get
             {
-                string file = databaseContext.GetTournamentFile(site, playerName);
-                var tourneys = File.Exists(file) ? ReadLines(file).Select(line => new Tournament(line)).ToList() : new List<Tournament>();
-                string tagFile = databaseContext.GetTagFile();
-                var tags = File.Exists(tagFile) ? ReadLines(tagFile).Select(line => new TournamentTag(line)).ToDictionary(t => t.Name) : new Dictionary<string, TournamentTag>();
-                foreach (Tournament tourney in tourneys.Where(t => tags.ContainsKey(t.TagName)))
+                if (null == selectedPlayerTourneys)
                 {
-                    tourney.TournamentTag = tags[tourney.TagName];
+                    string file = databaseContext.GetTournamentFile(site, playerName);
+                    string tagFile = databaseContext.GetTagFile();
+                    var tags = File.Exists(tagFile) ? ReadLines(tagFile).Select(line => new TournamentTag(line)).ToDictionary(t => t.Name) : new Dictionary<string, TournamentTag>();
+                    selectedPlayerTourneys = (File.Exists(file) ? ReadLines(file) : new string[0]).Select(line => new Tournament(line, tags))
+                                                                                                   .ToDictionary(t => t.TourneyNumber, t => (ITournament)t);
                 }
-
-                return tourneys.ToDictionary(t => t.TourneyNumber, t => (ITournament)t);
+                return selectedPlayerTourneys;
             }
         }
 

@@ -1,19 +1,27 @@
 // Stand-in for the host program's tournament: one tournament of the selected player, read from one line of the tournament file.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using BelteLin.Infrastructure;
+using BelteLin.Infrastructure.Events.Poker;
 using BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments;
 
 namespace BelteLin.Modules.Services.Poker
 {
     public class Tournament : ITournament
     {
+        private readonly Dictionary<string, TournamentTag> tags;
+        private string userAssignedTournamentTagName;
+
         /// <summary>
         /// Reads one line of seven fields separated by ';' (money in cents):
         /// TourneyNumber;SiteID;BuyInPlusRake;RebuyAmountInCents;yyyy-MM-dd HH:mm:ss;FinishPosition;WinningsInCents
         /// and optionally three more: the tournament tag's name, the starting stack in chips and the number of tables.
+        /// The tag's name picks the tournament's tag among the given tags.
         /// </summary>
-        public Tournament(string line)
+        public Tournament(string line, Dictionary<string, TournamentTag> tags)
         {
+            this.tags = tags;
             string[] f = line.Split(';');
             TourneyNumber = long.Parse(f[0], CultureInfo.InvariantCulture);
             SiteID = short.Parse(f[1], CultureInfo.InvariantCulture);
@@ -35,10 +43,30 @@ namespace BelteLin.Modules.Services.Poker
         public int FinishPosition { get; private set; }
         public int WinningsInCents { get; private set; }
         public string TagName { get; private set; }
-        public ITournamentTag TournamentTag { get; set; }
+
+        /// <summary>The tag the user assigned, else the one the tournament file names; null for a name no tag has.</summary>
+        public ITournamentTag TournamentTag
+        {
+            get
+            {
+                TournamentTag tag;
+                return tags.TryGetValue(userAssignedTournamentTagName ?? TagName, out tag) ? tag : null;
+            }
+        }
+
         public int StartingStackSizeInChips { get; private set; }
         public int TourneyTables { get; private set; }
-        public string UserAssignedTournamentTagName { get; set; }
+
+        /// <summary>Assigning a name tells the listeners of TournamentTagAssignedEvent (the games of this tournament).</summary>
+        public string UserAssignedTournamentTagName
+        {
+            get { return userAssignedTournamentTagName; }
+            set
+            {
+                userAssignedTournamentTagName = value;
+                Singletons.EventAggregator.GetEvent<TournamentTagAssignedEvent>().Publish(new TournamentTagAssignedEventArgs(this, value));
+            }
+        }
 
         public int TableSize
         {

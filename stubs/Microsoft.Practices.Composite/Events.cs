@@ -1,7 +1,9 @@
 // Stand-in for Prism's event aggregator (Microsoft.Practices.Composite.Events / .Presentation.Events).
-// Subscribers are called on the publisher's thread: there is no WPF dispatcher under Mono.
+// A UIThread subscriber is called through the synchronization context of the thread it subscribed from (a WPF UI thread's
+// dispatcher), others on the publisher's thread.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace Microsoft.Practices.Composite.Events
 {
@@ -47,7 +49,7 @@ namespace Microsoft.Practices.Composite.Presentation.Events
 
     public class CompositePresentationEvent<TPayload> : EventBase
     {
-        private readonly List<Action<TPayload>> subscribers = new List<Action<TPayload>>();
+        private readonly List<Tuple<Action<TPayload>, SynchronizationContext>> subscribers = new List<Tuple<Action<TPayload>, SynchronizationContext>>();
 
         public void Subscribe(Action<TPayload> action)
         {
@@ -68,7 +70,7 @@ namespace Microsoft.Practices.Composite.Presentation.Events
         {
             lock (subscribers)
             {
-                subscribers.Add(action);
+                subscribers.Add(Tuple.Create(action, ThreadOption.UIThread == threadOption ? SynchronizationContext.Current : null));
             }
         }
 
@@ -76,20 +78,23 @@ namespace Microsoft.Practices.Composite.Presentation.Events
         {
             lock (subscribers)
             {
-                subscribers.Remove(action);
+                subscribers.Remove(subscribers.Find(s => s.Item1 == action));
             }
         }
 
         public void Publish(TPayload payload)
         {
-            Action<TPayload>[] current;
+            Tuple<Action<TPayload>, SynchronizationContext>[] current;
             lock (subscribers)
             {
                 current = subscribers.ToArray();
             }
-            foreach (Action<TPayload> action in current)
+            foreach (var subscriber in current)
             {
-                action(payload);
+                if (null == subscriber.Item2)
+                    subscriber.Item1(payload);
+                else
+                    subscriber.Item2.Post(state => subscriber.Item1(payload), null);
             }
         }
     }

@@ -330,13 +330,20 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
 
         private void OnCustomHandChanged(HandChangedEventArgs args)
         {
-            // Custom and quiz hands always replace Game. The stored grid is left as it was.
-            Game = HMParser.ParseHandHistory(args.HandHistory);
+            // Custom and quiz hands always replace Game, flagged so the views show them as such.
+            // The stored grid is left as it was.
+            var game = HMParser.ParseHandHistory(args.HandHistory);
+            if (null != game)
+                game.Flags |= GameFlags.CustomGame;
+            Game = game;
         }
 
         private void OnQuizHandChanged(HandChangedEventArgs args)
         {
-            Game = HMParser.ParseHandHistory(args.HandHistory);
+            var game = HMParser.ParseHandHistory(args.HandHistory);
+            if (null != game)
+                game.Flags |= GameFlags.QuizGame;
+            Game = game;
         }
 
         public string TournamentTagName

@@ -458,8 +458,11 @@ namespace BelteLin.Modules.UI.BradeBex.Ribbon
                     view.BradeBexTabControl.SelectedItem = currenthandTab;
                 }
                 // Replaces the current game with the hand parsed from the editor's hand history
-                // text.
-                viewModel.Game = HMParser.ParseHandHistory(window.HandHistory);
+                // text, flagged as a custom hand.
+                IGame game = HMParser.ParseHandHistory(window.HandHistory);
+                if (null != game)
+                    game.Flags |= GameFlags.CustomGame;
+                viewModel.Game = game;
             }
         }
 
