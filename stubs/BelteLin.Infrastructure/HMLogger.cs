@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Microsoft.Practices.Composite.Logging;
 
 namespace BelteLin.Infrastructure
 {
@@ -62,11 +61,6 @@ namespace BelteLin.Infrastructure
         {
             if (timers != null && 0 < timers.Count)
                 Log(string.Format("Timer: {0} ms", timers.Pop().ElapsedMilliseconds), Feature.Optimization);
-        }
-
-        public void Log(string message, Category category, Priority priority)
-        {
-            Log(category + ": " + message);
         }
 
         public void Log(Exception ex)

@@ -196,12 +196,6 @@ namespace DevExpress.Xpf.Grid
             box.SetBinding(TextBox.TextProperty, new Binding(FieldName));
             return box;
         }
-
-        protected override object PrepareCellForEdit(FrameworkElement editingElement, RoutedEventArgs editingEventArgs)
-        {
-            (editingElement as TextBox)?.SelectAll();
-            return null;
-        }
     }
 
     /// <summary>What a cell template binds to: RowData.Row is the row's item.</summary>

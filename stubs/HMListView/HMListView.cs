@@ -93,7 +93,6 @@ namespace BelteLin.HMListView
         public EVisibility FilterVisibility { get; set; }
         public bool CellAdornerIsVisible { get; set; }
         public bool CellEditingIsEnabled { get; set; }
-        public string Theme { get; private set; }
 
         public ScrollBarVisibility VerticalScrollbarVisibility
         {
@@ -115,7 +114,6 @@ namespace BelteLin.HMListView
 
         public void SetTheme(string theme)
         {
-            Theme = theme;
         }
 
         public void RebuildLayout()

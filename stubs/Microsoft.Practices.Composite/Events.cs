@@ -74,14 +74,6 @@ namespace Microsoft.Practices.Composite.Presentation.Events
             }
         }
 
-        public void Unsubscribe(Action<TPayload> action)
-        {
-            lock (subscribers)
-            {
-                subscribers.Remove(subscribers.Find(s => s.Item1 == action));
-            }
-        }
-
         public void Publish(TPayload payload)
         {
             Tuple<Action<TPayload>, SynchronizationContext>[] current;

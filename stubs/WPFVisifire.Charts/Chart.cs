@@ -10,8 +10,7 @@ namespace Visifire.Charts
 {
     public enum RenderAs
     {
-        Point,
-        Line
+        Point
     }
 
     public class Axis

@@ -15,11 +15,6 @@ namespace Xceed.Wpf.DataGrid
 
     public class DataGridItemEventArgs
     {
-        public DataGridItemEventArgs(object item)
-        {
-            Item = item;
-        }
-
         public object Item { get; private set; }
     }
 

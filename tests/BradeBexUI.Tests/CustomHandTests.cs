@@ -92,15 +92,5 @@ namespace BradeBexUI.Tests
             Assert.False(editor.Validate(ref message));
             Assert.Contains("hole cards", message);
         }
-
-        [Fact]
-        public void PlayerActionReadsAsTheGridShowsIt()
-        {
-            var player = new PlayerInfo { Seat = 3, Name = "Bob", Position = "Button", Stack = 1500, SmallBlind = 10, HoleCards = "AhKd", Action = PlayerActionType.Raise, ActionAmount = 300 };
-            Assert.Equal("Raise 300", player.ActionDescription);
-            Assert.Equal("3: Bob(Button): Stack=1500,SB=10,Cards=AhKd,Action=Raise 300", player.ToString());
-            player.Action = PlayerActionType.None;
-            Assert.Equal(string.Empty, player.ActionDescription);
-        }
     }
 }

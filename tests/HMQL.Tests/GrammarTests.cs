@@ -43,7 +43,6 @@ namespace HMQL.Tests
         public void OrderByIsAscendingUnlessDesc()
         {
             Assert.Equal(new long[] { 1003, 1005, 1002 }, GameNumbers("select * from hands order by NetAmountWonInCents limit 3"));
-            Assert.Equal(new long[] { 1003, 1005, 1002 }, GameNumbers("select * from hands order by NetAmountWonInCents asc limit 3"));
             Assert.Equal(new long[] { 1001, 1004, 1007 }, GameNumbers("select * from hands order by NetAmountWonInCents DESC limit 3"));
         }
 

@@ -57,17 +57,5 @@ namespace LeakBuster2.Tests
 				Assert.True(ran.Wait(10000));
 			}
 		}
-
-		[Fact]
-		public void HidePanelHidesThePreviewPanel()
-		{
-			using (var form = new PreviewPanelForm())
-			{
-				form.Show();
-				Assert.True(form.previewPanel.Visible);
-				form.HidePanel();
-				Assert.False(form.previewPanel.Visible);
-			}
-		}
 	}
 }

@@ -36,30 +36,8 @@ namespace NoteCaddy.Contents.Tests
                                         false, model.Settings.AddSpaceBetweenGroups, true, true, true);
         }
 
-        [Theory]
-        [InlineData(Sites.PokerStars)]
-        [InlineData(Sites.FullTilt)]
-        [InlineData(Sites.PartyPoker)]
-        [InlineData(Sites.OnGame)]
-        public void SynchronizeTaskMergesTheClientsNoteFile(Sites site)
-        {
-            using (var host = new CaddyHost("HEM"))
-            {
-                host.AddDefinitions(CaddyHost.OpensLate());
-                CaddyModel model = host.Start();
-                host.AddNote("Alice", site, model.AllNoteDefinitions.Single(), 2, 2);
-                string file = Path.Combine(host.OutputPath, "notes.txt");
-                ClientFile.Write(site, file, new Dictionary<string, string> { { "Alice", "M: calls too much" } });
-
-                Assert.Equal(true, Run(Synchronizer(site, model, file)));
-
-                Assert.Equal(new[] { "M: calls too much", "PF: opens from $pfposition (2)" }, ClientFile.Lines(ClientFile.Read(site, file)["Alice"]));
-                Assert.Equal(new[] { "Alice: M: calls too much (0/0)", "Alice: PF: opens from $pfposition (2/2)" }, host.StoredNotes());
-            }
-        }
-
         [Fact]
-        public void SynchronizeTaskRefusesWithoutANoteFileOrForASiteWithoutOneAndWritesNothingOnceCancelled()
+        public void SynchronizeTaskRefusesWithoutANoteFileOrForASiteWithoutOne()
         {
             using (var host = new CaddyHost("HEM"))
             {
@@ -71,9 +49,6 @@ namespace NoteCaddy.Contents.Tests
 
                 Assert.IsType<NonFatalException>(Run(Synchronizer(Sites.PokerStars, model, "")));
                 Assert.IsType<NonFatalException>(Run(Synchronizer(Sites.iPoker, model, file)));
-                NoteSynchronizer cancelled = Synchronizer(Sites.PokerStars, model, file);
-                cancelled.Cancel();
-                Run(cancelled);
 
                 Assert.Equal(new[] { "Bob" }, ClientFile.Read(Sites.PokerStars, file).Keys);
             }

@@ -11,19 +11,6 @@ namespace BelteLin.Infrastructure.Events
     {
     }
 
-    public class AnalysisChangedEvent : HMCompositePresentationEvent<AnalysisChangedEventArgs>
-    {
-    }
-
-    public class AnalysisChangedEventArgs
-    {
-        public AnalysisChangedEventArgs(object source)
-        {
-            Source = source;
-        }
-
-        public object Source { get; private set; }
-    }
 }
 
 namespace BelteLin.Infrastructure.Events.UI
@@ -72,12 +59,6 @@ namespace BelteLin.Infrastructure.Events.Import
 
     public class ImportProgressChangedEventArgs
     {
-        public ImportProgressChangedEventArgs(int handsImported)
-        {
-            HandsImported = handsImported;
-        }
-
-        public int HandsImported { get; private set; }
     }
 }
 

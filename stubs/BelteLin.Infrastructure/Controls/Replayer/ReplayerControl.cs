@@ -21,7 +21,6 @@ namespace BelteLin.Infrastructure.Controls.Replayer
         public string ReportName { get; set; }
         public IPokerManager PokerManager { get; set; }
         public bool IsSnapShot { get; set; }
-        public DirectoryInfo SkinFolder { get; private set; }
 
         public void Initialize(IUnityContainer container)
         {
@@ -34,7 +33,6 @@ namespace BelteLin.Infrastructure.Controls.Replayer
 
         public void LoadReplayer(DirectoryInfo skinFolder, bool showTable)
         {
-            SkinFolder = skinFolder;
         }
     }
 }
