@@ -310,9 +310,10 @@ namespace IxreTro
                 {
                     before[i] = played[i].StackSize;
                     after[i] = played[i].StackSize + played[i].NetAmountWon;
-                    // Players out of the showdown keep what they did not put in.
+                    // Players out of the showdown keep what they did not put in; a covering caller's
+                    // whole stack goes in, so the last side pot gives him back what he did not put in.
                     stacks[i] = allIn.Contains(i) ? played[i].StackSize : played[i].StackSize - played[i].AmountWagered;
-                    contributed[i] = played[i].AmountWagered;
+                    contributed[i] = allIn.Contains(i) ? played[i].StackSize : played[i].AmountWagered;
                     names[i] = played[i].PlayerName;
                 }
 

@@ -242,6 +242,7 @@ namespace IxreTro {
 				// Either "Dealing Cards" or "Shuffling Deck" starts play. Tourney data is filled
 				// in here because the table and date lines have been read by then.
 				currentState = 2;
+				details.Add(new DetailLine { Action = "DealingDownCards" });
 
 				GetTourneyData();
 			}
@@ -332,6 +333,7 @@ namespace IxreTro {
 			if (Line.StartsWith("Seat ")) {
 			}
 			else if (Line == "Dealing Cards") {
+				details.Add(new DetailLine { Action = "DealingDownCards" });
 			}
 			else if (Line == "No Rake Taken") {
 			}

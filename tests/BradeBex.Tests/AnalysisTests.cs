@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using BelteLin.Infrastructure.Enums.Services.BradeBex;
 using BradeBex.Interfaces.Poker;
+using BradeBex.Poker.Analysis;
 using BradeBex.Poker.Games;
 using BradeBex.Utilities;
 using Xunit;
@@ -102,6 +103,15 @@ namespace BradeBex.Tests
             Assert.False(deep.IsQualified);
             Assert.Equal(GameStatusDefs.Unknown, deep.GetStatus("AA"));
             Assert.Equal(ActionType.Push, Plain(deep.GetRecommendation("AA")));
+        }
+
+        [Fact]
+        public void AStackUpToTheMaximumQualifiedStackOptionIsGraded()
+        {
+            IGame game = Setup.Hand("qualified", 100, 0, "Hero", "AsAd", new[] { "Utg:1500", "Hero:1270", "Sb:1500", "Bb:1500" }, "Utg:Folds", "Hero:Raises:1270", "Sb:Folds", "Bb:Folds");
+            AnalysisOptions.Instance.MaximumQualifiedStack = 15;
+            Assert.Equal(GameStatusDefs.Correct, game.GetStatus("AA"));
+            AnalysisOptions.Instance.MaximumQualifiedStack = 10;
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using BelteLin.Infrastructure.Enums.Services.BradeBex;
 using BelteLin.Infrastructure.Enums.Services.Poker;
 using BradeBex.Interfaces.Poker;
 using BradeBex.Poker.Tournaments;
@@ -55,6 +56,35 @@ Total pot 240";
             Assert.Equal("Hero", game.Hero.Name);
             Assert.Equal(new[] { "Ah", "Kd" }, game.Hero.HoleCards);
             Assert.Equal(new[] { "Alice folds", "Hero raises 990", "Carol folds", "Dave folds" }, game.Actions[(int)Street.PreFlop].Select(a => a.ToString()));
+        }
+
+        [Fact]
+        public void APkrPushIsGradedFromItsPreflopActions()
+        {
+            IGame game = Parse(@"Starting Hand #880012
+Start time of hand: 12 Dec 2012 21:14:09
+Game Type: HOLD'EM
+Limit Type: NO LIMIT
+Table Type: TOURNAMENT
+Table #1 - STT #770123
+Blinds are now 100/200
+Button is at seat 3
+Seat 1: Ada - 5200
+Seat 2: Bruno - 3100
+Seat 3: Cleo - 1500
+Ada posts small blind (100)
+Bruno posts big blind (200)
+Dealing Cards
+Dealing [ As Jh ] to Cleo
+Cleo raises to 1500
+Ada folds
+Bruno folds
+Returning 1300 to Cleo (uncalled)
+Cleo wins 500
+End Of Hand #880012");
+
+            Assert.Contains("Cleo raises 1500", game.Actions[(int)Street.PreFlop].Select(a => a.ToString()));
+            Assert.Equal(GameStatusDefs.Correct, game.GetStatus("AJ"));
         }
 
         [Fact]

@@ -151,5 +151,18 @@ namespace IxreTro.Tests
             Assert.InRange(alice.IcmDollarsWon, -1.5M, -1.2M);
             Assert.Equal(0M, alice.IcmDollarsWon + bob.IcmDollarsWon);
         }
+
+        [Fact]
+        public void ParseHand_SitAndGoIcmLeavesACoveringCallerWhatHeDidNotPutIn()
+        {
+            Hand hand = Parse(Standardized(Seat("Ann", 1, "6000") + Seat("Ben", 2, "4000") + Seat("Cat", 3, "3000") + Seat("Dan", 4, "2000") +
+                Line("Ben", "PostedSB", "100") + Line("Cat", "PostedBB", "200") + Board("DealingDownCards", "") + Line("Dan", "Raises", "2000") +
+                Line("Ann", "Folds") + Line("Ben", "Folds") + Line("Cat", "Calls", "1800") + Board("DealingFlop", "2c5d9s") + Board("DealingTurn", "Jh") +
+                Board("DealingRiver", "Qc") + Line("Cat", "Shows", null, "AsKc") + Line("Dan", "Shows", null, "8h8d") + Line("Dan", "Wins", "4100"),
+                "IsTourney=\"True\" TourneySize=\"10\"", "200").Replace("TourneyBuyin=\"0\"", "TourneyBuyin=\"10\""));
+
+            // Prizes 50/30/20; Cat keeps the 1000 he did not put in, whoever wins.
+            Assert.Equal(new[] { 1.36M, 2.06M, -2.77M, -0.66M }, hand.Players.Player.Select(p => decimal.Round(p.IcmDollarsWon, 2)));
+        }
     }
 }

@@ -1052,7 +1052,7 @@ namespace BradeBex.Poker.Games
         {
             get
             {
-                return Settings.MaximumQualifiedEffectiveStackSizeInBigBlinds >= Hero.EffectiveStackInBigBlinds;
+                return AnalysisOptions.Instance.MaximumQualifiedStack >= Hero.EffectiveStackInBigBlinds;
             }
         }
 
