@@ -422,9 +422,9 @@ namespace IxreTro
 
                         string PlayerName = HandLine.Substring(0, HandLine.IndexOf(": raises to "));
                         // A "raises to" figure is the player's new street total, so what is
-                        // already in this street is taken off and the largest ante is added. For
+                        // already in this street is taken off and, before the flop, the largest ante is added. For
                         // example, raising to 6 after posting 2 with no ante records 4.
-                        decimal AmountRaised = decimal.Parse(CommonFunctions.GetBetween(HandLine, ": raises to ", "", false).Replace("$", "").Replace(",", ".")) - PutInThisStreet[PlayerName] + hd.Ante;
+                        decimal AmountRaised = decimal.Parse(CommonFunctions.GetBetween(HandLine, ": raises to ", "", false).Replace("$", "").Replace(",", ".")) - PutInThisStreet[PlayerName] + (PreFlopDetectionMade ? 0 : hd.Ante);
 
                         // A player who posted big and small blind together gets the small blind
                         // added back on preflop raises.
@@ -595,7 +595,7 @@ namespace IxreTro
                         PutInThisStreet[PlayerName] = PutInThisStreet[PlayerName] + AmountPosted;
                         PutInThisHand[PlayerName] = PutInThisHand[PlayerName] + AmountPosted;
                         PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + EscapeAttribute(PlayerName) + @""" Action=""PostedAnte"" Amount=""" + AmountPosted + @"""/>" + "\n");
-                        // Keeps the largest ante posted. Later "raises to" amounts add it back, so
+                        // Keeps the largest ante posted. Later preflop "raises to" amounts add it back, so
                         // antes must come before the raises they apply to.
                         if (AmountPosted > hd.Ante) hd.Ante = AmountPosted;
                     }

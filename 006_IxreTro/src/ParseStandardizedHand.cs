@@ -1468,10 +1468,12 @@ namespace IxreTro
 					TheHand.StealerName = ThePlayer.PlayerName;
 					if (ThePlayer.SeatPosition == SeatPositionType.SmallBlind) TheHand.StealFromSmallBlind = true;
 				}
+				// Players are walked in seat order, not in turn: only a player who came into an
+				// unopened pot (a limp or another open) spoils the steal, not one acting after it.
 				else if (ThePlayer.SeatPosition != SeatPositionType.BigBlind &&
 					ThePlayer.SeatPosition != SeatPositionType.SmallBlind &&
 					ThePlayer.SeatPosition != SeatPositionType.NotPlaying &&
-					ThePlayer.PreFlopFirstAction != 0)
+					ThePlayer.PreFlopFirstAction != 0 && ThePlayer.PreFlopActionStatus == 0)
 				{
 					TheHand.StealAttempted = false;
 					TheHand.StealFromSmallBlind = false;

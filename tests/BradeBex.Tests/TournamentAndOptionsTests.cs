@@ -139,5 +139,14 @@ namespace BradeBex.Tests
             Assert.Equal(quiz.Hands[0].HandInfo.ToString(), loaded.Hands[0].HandInfo.ToString());
             Assert.Equal(2, new QuizManager(persistence).CreateNewQuiz(Options()).ID);
         }
+
+        [Fact]
+        public void QuizHandsComeUpToTheMaximumPlayerCount()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "quizzes-" + Guid.NewGuid().ToString("N"))).FullName;
+            var manager = new QuizManager(new QuizPersistenceManager { Folder = folder });
+            QuizOptions options = Options();
+            Assert.Contains(7, Enumerable.Range(0, 60).Select(i => manager.CreateNewQuiz(options).Hands[0].HandDetails.Descendants("DetailLine").Count(d => (string)d.Attribute("Action") == "Seat")));
+        }
     }
 }

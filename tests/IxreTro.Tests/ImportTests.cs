@@ -69,6 +69,17 @@ namespace IxreTro.Tests
         }
 
         [Fact]
+        public void Crypto_AddsTheAnteToThePreflopRaiseOnly()
+        {
+            string text = "Game #7002: Hold'em NL (ID8201) (50/100) - 2011/01/02 - 03:04:05 (UTC)\nTable \"STT 8201 1\" Seat 1 is the button.\nSeat 1: Alice (3000)\nSeat 2: Bob (3000)\n" +
+                "Alice: posts the ante 25\nBob: posts the ante 25\nAlice: posts small blind 50\nBob: posts big blind 100\n----- HOLE CARDS -----\nAlice: raises to 200\nBob: calls 100\n" +
+                "----- FLOP ----- [2c 7d Jh]\nBob: bets 400\nAlice: raises to 1200\nBob: folds\nReturned uncalled bets 800 to Alice\nAlice collected 1250 from pot\n----- SUMMARY -----\nTotal pot 1250";
+            Hand hand = Samples.Parse(text);
+            Assert.Contains("Action=\"Raises\" Amount=\"1200\"", hand.StandardizedHandString);
+            Assert.False(hand.ErrorInHand);
+        }
+
+        [Fact]
         public void Entraction_TwoThousandChipStartsGiveTheFieldSizeAndPrize()
         {
             XElement details = XElement.Parse(new Hand(Samples.Read("entraction.txt"), "").StandardizedHandString);

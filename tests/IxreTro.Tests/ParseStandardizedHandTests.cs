@@ -87,6 +87,16 @@ namespace IxreTro.Tests
         }
 
         [Fact]
+        public void ParseHand_AStealThatIsReRaisedIsStillASteal()
+        {
+            Hand hand = Parse(Standardized(Seat("Btn", 1, "100") + Seat("Sb", 2, "100") + Seat("Bb", 3, "100") + Seat("Co", 4, "100") + Line("Sb", "PostedSB", "0.5") +
+                Line("Bb", "PostedBB", "1") + Line("Co", "Raises", "3") + Line("Btn", "Raises", "9") + Line("Sb", "Folds") + Line("Bb", "Folds") + Line("Co", "Folds") +
+                Line("Btn", "Returned", "6") + Line("Btn", "Wins", "7.5")));
+            Assert.True(hand.StealAttempted);
+            Assert.Equal("Co", hand.StealerName);
+        }
+
+        [Fact]
         public void ParseHand_AReusedParserStartsEachHandAfresh()
         {
             ParseStandardizedHand parser = new ParseStandardizedHand();

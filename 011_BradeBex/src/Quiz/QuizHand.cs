@@ -218,7 +218,7 @@ namespace BradeBex.Quiz
 					break;
 				}
 			}
-			int index = random.Next(minimumIndex, maximumIndex);
+			int index = random.Next(minimumIndex, maximumIndex + 1);
 			return blindLevels[index];
 		}
 
@@ -246,7 +246,7 @@ namespace BradeBex.Quiz
 		private int ComputePlayerCount()
 		{
 			IQuizOptions options = this.ParentQuiz.QuizOptions;
-			return random.Next(options.MinimumPlayerCount, options.MaximumPlayerCount);
+			return random.Next(options.MinimumPlayerCount, options.MaximumPlayerCount + 1);
 		}
 
 		/// <summary>
@@ -285,7 +285,7 @@ namespace BradeBex.Quiz
 			// early position give (3 - 4) / 2 = 0. Clamping keeps the range valid.
 			minimumIndex = minimumIndex < 0 ? 0 : minimumIndex;
 			maximumIndex = maximumIndex < minimumIndex ? minimumIndex : maximumIndex;
-			return random.Next(minimumIndex, maximumIndex);
+			return random.Next(minimumIndex, maximumIndex + 1);
 		}
 
 		private int ComputeHeroStack(IBlindLevel blindLevel)
