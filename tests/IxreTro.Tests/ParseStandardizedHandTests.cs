@@ -87,6 +87,16 @@ namespace IxreTro.Tests
         }
 
         [Fact]
+        public void ParseHand_AStealThatIsReRaisedIsStillASteal()
+        {
+            Hand hand = Parse(Standardized(Seat("Btn", 1, "100") + Seat("Sb", 2, "100") + Seat("Bb", 3, "100") + Seat("Co", 4, "100") + Line("Sb", "PostedSB", "0.5") +
+                Line("Bb", "PostedBB", "1") + Line("Co", "Raises", "3") + Line("Btn", "Raises", "9") + Line("Sb", "Folds") + Line("Bb", "Folds") + Line("Co", "Folds") +
+                Line("Btn", "Returned", "6") + Line("Btn", "Wins", "7.5")));
+            Assert.True(hand.StealAttempted);
+            Assert.Equal("Co", hand.StealerName);
+        }
+
+        [Fact]
         public void ParseHand_AReusedParserStartsEachHandAfresh()
         {
             ParseStandardizedHand parser = new ParseStandardizedHand();
@@ -150,6 +160,19 @@ namespace IxreTro.Tests
             // Heads up for a 20 prize: Alice's 43% of the chips is worth 8.6 against 10 before.
             Assert.InRange(alice.IcmDollarsWon, -1.5M, -1.2M);
             Assert.Equal(0M, alice.IcmDollarsWon + bob.IcmDollarsWon);
+        }
+
+        [Fact]
+        public void ParseHand_SitAndGoIcmLeavesACoveringCallerWhatHeDidNotPutIn()
+        {
+            Hand hand = Parse(Standardized(Seat("Ann", 1, "6000") + Seat("Ben", 2, "4000") + Seat("Cat", 3, "3000") + Seat("Dan", 4, "2000") +
+                Line("Ben", "PostedSB", "100") + Line("Cat", "PostedBB", "200") + Board("DealingDownCards", "") + Line("Dan", "Raises", "2000") +
+                Line("Ann", "Folds") + Line("Ben", "Folds") + Line("Cat", "Calls", "1800") + Board("DealingFlop", "2c5d9s") + Board("DealingTurn", "Jh") +
+                Board("DealingRiver", "Qc") + Line("Cat", "Shows", null, "AsKc") + Line("Dan", "Shows", null, "8h8d") + Line("Dan", "Wins", "4100"),
+                "IsTourney=\"True\" TourneySize=\"10\"", "200").Replace("TourneyBuyin=\"0\"", "TourneyBuyin=\"10\""));
+
+            // Prizes 50/30/20; Cat keeps the 1000 he did not put in, whoever wins.
+            Assert.Equal(new[] { 1.36M, 2.06M, -2.77M, -0.66M }, hand.Players.Player.Select(p => decimal.Round(p.IcmDollarsWon, 2)));
         }
     }
 }
