@@ -13,7 +13,7 @@ namespace BelteLin.Modules.Services.HMQL
     {
         public HMQLGrammar() : base(false)
         {
-            var number = new NumberLiteral("number");
+            var number = new NumberLiteral("number", NumberOptions.AllowSign);
             var stringLiteral = new StringLiteral("string", "'", StringOptions.AllowsDoubledQuote);
             var idSimple = new IdentifierTerminal("id_simple");
             var comma = ToTerm(",");

@@ -8,6 +8,9 @@ namespace HandMachine_Main_Tab.Generic
     public static class GlobalItems
     {
         public static AllPlayers AllDBPlayers = new AllPlayers();
+
+        // Without a static constructor the runtime may fill the field before the host has read its configuration.
+        static GlobalItems() { }
     }
 }
 

@@ -624,10 +624,10 @@ namespace HMImport
 
                             ArrayList rulelines = new ArrayList();
 
-                            Int16 icon = Convert.ToInt16(tokens[1]);
-
                             try
                             {
+                                Int16 icon = Convert.ToInt16(tokens[1]);
+
                                 // Each condition takes seven tokens: keyword, stat, test, value,
                                 // "(>=", samples, "samples)". Between adds "and" and a second
                                 // value, two tokens more.

@@ -84,6 +84,7 @@ namespace HMImport.Tests
                 "Icon 6 IF VP$IP ~ 3 (>= 1 samples) \r\n" +
                 "Icon 7 IF VP$IP > 3 (>= 1 samples) XOR PFR > 1 (>= 1 samples) \r\n" +
                 "Icon 8\r\n" +
+                "Icon x IF PFR < 10 (>= 1 samples) \r\n" +
                 "\r\n" +
                 "Icon 3 IF VP$IP Between 20 and 30 (>= 10 samples) OR PFR > 15 (>= 10 samples) \r\n"));
             using (var dialog = new RulesDialog("0,0,0"))

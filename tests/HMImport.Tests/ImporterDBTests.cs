@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using HandMachine_Main_Tab.Generic;
 using HMImport;
 using IxreTro;
 using Npgsql;
@@ -70,6 +71,22 @@ namespace HMImport.Tests
             Assert.Equal(4, database.Value("SELECT Bet FROM PostFlopActions_month WHERE CompiledPlayerResults_ID = @p0 AND StreetActionType_ID = @p1",
                 month, (int)StreetActionTypes.flopoverall));
             Assert.Equal(4, database.Value("SELECT CashHands FROM Players WHERE Player_ID = @p0", alice));
+        }
+
+        static void HostMain()
+        {
+            Configuration.ReadConfigurationFile();
+            AppDomain.CurrentDomain.SetData("players", GlobalItems.AllDBPlayers.Players.Count);
+        }
+
+        [Fact]
+        public void AllDBPlayersIsReadOnFirstUseAfterTheHostReadTheConfiguration()
+        {
+            // A fresh domain, as a host's Main starts with nothing read yet.
+            AppDomain host = AppDomain.CreateDomain("host", null, AppDomain.CurrentDomain.SetupInformation);
+            host.DoCallBack(HostMain);
+            Assert.Equal(4, host.GetData("players"));
+            AppDomain.Unload(host);
         }
 
         [Fact]

@@ -29,6 +29,13 @@ namespace HMQL.Tests
         }
 
         [Fact]
+        public void NumberLiteralsCarryTheirSign()
+        {
+            Assert.Equal(new long[] { 1002, 1003, 1005 }, Sorted("NetBigBlindsWonOrLost-1 < -1"));
+            Assert.Equal(new long[] { 1003 }, Sorted("NetBigBlindsWonOrLost < -5"));
+        }
+
+        [Fact]
         public void StringDateAndBoolLiteralsCompareWithTheirFields()
         {
             Assert.Equal(new long[] { 1001 }, Sorted("HoleCardString = 'AsKd'"));
