@@ -68,8 +68,8 @@ namespace NoteCaddy.Business
 	           		gameType = GameTypes.Omaha;
 	           }
 	           
-	           // 0 players means any size, 7 or more is multiway, and exactly 2 is heads-up. Every
-	           // other count, including 1, stays short-handed.
+	           // 0 players means any size, 7 or more is multiway. Every other count, heads-up too (as
+	           // the note processor files those notes), stays short-handed.
 	           if (numberOfPlayers == 0)
 	           {
 	           		gameSize = GameSizes.Any;
@@ -80,7 +80,7 @@ namespace NoteCaddy.Business
 	           }
 	           else if (numberOfPlayers == 2)
 	           {
-	           		gameSize = GameSizes.HeadsUp;
+	           		gameSize = GameSizes.ShortHanded;
 	           }
 	           
 	           // Any non-empty value, including "-1", marks a tournament. The "-1" case then turns

@@ -46,6 +46,7 @@ namespace RennoRio.Business
         private readonly DirectoryInfo directory;
         private readonly HandFilter filter;
         private readonly List<Thread> threads = new List<Thread>();
+        private readonly object handOut = new object();
         private volatile bool isPaused;
         private int workersLeft;
         private long processedThisRun;
@@ -268,32 +269,49 @@ namespace RennoRio.Business
         {
             try
             {
-                foreach (KeyValuePair<DataHand, Hand> item in queue.GetConsumingEnumerable())
+                KeyValuePair<DataHand, Hand> item;
+                while (true)
                 {
-                    Hand hand = item.Value;
-                    if (isStopped || GlobalController.IsApplicationClosing)
-                        continue;
-                    try
+                    // Hands are handed out in order, none after a stop (nor marked processed). The run's first hand is
+                    // handled alone, so that a stop it brings (without a licence) comes before any other is handed out.
+                    lock (handOut)
                     {
-                        handReady?.Invoke(this, new HandReadyEventArgs(hand));
+                        if (!queue.TryTake(out item, Timeout.Infinite))
+                            break;
+                        if (isStopped || GlobalController.IsApplicationClosing)
+                            continue;
+                        if (processedThisRun == 0)
+                        {
+                            Handle(item);
+                            continue;
+                        }
                     }
-                    catch (Exception ex)
-                    {
-                        FireError(ex, hand.Text);
-                    }
-                    streamer.MarkProcessed(item.Key);
-                    lock (streamer)
-                    {
-                        streamer.TotalProcessed++;
-                        processedThisRun++;
-                        if (processedThisRun % PersistEvery == 0)
-                            requestPersist?.Invoke(this, EventArgs.Empty);
-                    }
+                    Handle(item);
                 }
             }
             finally
             {
                 if (Interlocked.Decrement(ref workersLeft) == 0)
+                    requestPersist?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private void Handle(KeyValuePair<DataHand, Hand> item)
+        {
+            try
+            {
+                handReady?.Invoke(this, new HandReadyEventArgs(item.Value));
+            }
+            catch (Exception ex)
+            {
+                FireError(ex, item.Value.Text);
+            }
+            streamer.MarkProcessed(item.Key);
+            lock (streamer)
+            {
+                streamer.TotalProcessed++;
+                processedThisRun++;
+                if (processedThisRun % PersistEvery == 0)
                     requestPersist?.Invoke(this, EventArgs.Empty);
             }
         }

@@ -113,13 +113,14 @@ namespace RennoRio.Business
             return ToString(ShowPrefix, int.MaxValue);
         }
 
-        /// <summary>The text form with or without the prefix, a range variable showing at most maximumEnumerations values.</summary>
+        /// <summary>The text form with or without the prefix, a range variable showing at most maximumEnumerations values; a
+        /// caddy note always carries its count (a manual note, with none, does not).</summary>
         public string ToString(bool isShowPrefix, int maximumEnumerations)
         {
             string text = (isShowPrefix && Prefix != "" ? Prefix + ": " : "") + Text;
             foreach (var token in (OutputTokens ?? new Dictionary<string, List<string>>()).OrderByDescending(t => t.Key.Length))
                 text = text.Replace(token.Key, "{" + string.Join(", ", token.Value.Take(maximumEnumerations)) + (token.Value.Count > maximumEnumerations ? ", ..." : "") + "}");
-            string count = ShowOpportunities ? Instances + "/" + Opportunities : Instances > 1 ? Instances.ToString() : "";
+            string count = ShowOpportunities ? Instances + "/" + Opportunities : Instances > 0 ? Instances.ToString() : "";
             if (ShowPercentage && ShowOpportunities && Opportunities > 0)
                 count += " " + Instances * 100 / Opportunities + "%";
             return count == "" ? text : text + " (" + count + ")";

@@ -51,10 +51,10 @@ namespace NoteCaddy.Business.Tests
             }
         }
 
-        /// <summary>The note lines of a player's entry (OnGame separates them by a written "\n").</summary>
+        /// <summary>The note lines of a player's entry.</summary>
         public static string[] Lines(string text)
         {
-            return text.Replace("\\n", "\n").Split('\n').Select(l => l.Trim()).Where(l => l != "").ToArray();
+            return text.Split('\n').Select(l => l.Trim()).Where(l => l != "").ToArray();
         }
 
         public static NoteSynchronizer Synchronizer(Sites site, CaddyModel model, string file)

@@ -36,13 +36,34 @@ namespace NoteCaddy.Business.Tests
         }
 
         [Fact]
-        public void NoteTakingOverHandHistoriesStopsAfterTheFirstHandWithoutALicence()
+        public void ModelStartsAndTakesNotesOnATrackerDatabaseWithoutThePlugInsTables()
+        {
+            using (var host = new CaddyHost("HEM"))
+            {
+                host.ImportHands();
+                host.Sql("DROP TABLE caddy_notes, caddy_lasthands, caddy_scatter");
+                host.AddDefinitions(CaddyHost.OpensLate());
+                CaddyModel model = host.Start();
+
+                model.StartMainNoteTaking(false);
+                CaddyHost.WaitUntil(() => model.NoteTaker != null && model.NoteTaker.ProcessedCount == 1 && !model.NoteTaker.IsRunning);
+
+                Assert.NotNull(model.PlayerNotes);
+                Assert.Equal(new[] { "Dave: PF: opens from Cutoff (1/1)" }, host.StoredNotes());
+            }
+        }
+
+        [Theory]
+        [InlineData(4)]
+        [InlineData(1)]
+        public void NoteTakingOverHandHistoriesStopsAfterTheFirstHandWithoutALicence(int threads)
         {
             using (var host = new CaddyHost("HEM"))
             {
                 host.ImportHands();
                 host.AddDefinitions(CaddyHost.OpensLate(), CaddyHost.ContinuationBets());
                 CaddyModel model = host.Start();
+                model.Settings.ThreadCount = threads;
                 NoteTaker taker = model.GetTaskNoteTaker(model.ActiveNoteDefinitions.ToList(), CaddyHost.Hands);
                 bool isRefused = false;
                 taker.noPermissions += (s, e) => isRefused = true;
@@ -53,7 +74,7 @@ namespace NoteCaddy.Business.Tests
                 Assert.True(isRefused);
                 Assert.Equal(1, taker.ProcessedCount);
                 Assert.Equal(new[] { "Dave: F: c-bets the flop (1/1)", "Dave: PF: opens from Cutoff (1/1)" }, host.StoredNotes());
-                Assert.Equal("PF: opens from Cutoff\nF: c-bets the flop (1/1 100%)", host.Query("SELECT note FROM notes").Rows[0][0]);
+                Assert.Equal("PF: opens from Cutoff (1)\nF: c-bets the flop (1/1 100%)", host.Query("SELECT note FROM notes").Rows[0][0]);
             }
         }
 
@@ -127,6 +148,34 @@ namespace NoteCaddy.Business.Tests
         }
 
         [Fact]
+        public void OnGameNotesSurviveTwoSynchronizationsUnchanged()
+        {
+            using (var host = new CaddyHost("HEM"))
+            {
+                host.AddDefinitions(CaddyHost.OpensLate());
+                CaddyModel model = host.Start();
+                host.AddNote("Alice", Sites.OnGame, model.AllNoteDefinitions.Single(), 2, 2);
+                string file = Path.Combine(host.OutputPath, "notes.txt");
+                ClientFile.Write(Sites.OnGame, file, new Dictionary<string, string> { { "Alice", "M: calls too much" } });
+                var files = new List<string>();
+
+                for (int i = 0; i < 2; i++)
+                {
+                    NoteSynchronizer synchronizer = ClientFile.Synchronizer(Sites.OnGame, model, file);
+                    synchronizer.playersFound += (s, e) => { };
+                    synchronizer.playerProcessed += (s, e) => { };
+                    synchronizer.processError += (s, e) => { throw e.Error; };
+                    synchronizer.processingFinished += (s, e) => { };
+                    synchronizer.SynchronizeNotes();
+                    files.Add(File.ReadAllText(file));
+                }
+
+                Assert.Equal(files[0], files[1]);
+                Assert.Equal(new[] { "M: calls too much", "PF: opens from $pfposition (2)" }, ClientFile.Lines(ClientFile.Read(Sites.OnGame, file)["Alice"]));
+            }
+        }
+
+        [Fact]
         public void ColorCodingRatesEveryPlayerAndColoursNoneWithoutALicence()
         {
             using (var host = new CaddyHost("HEM"))
@@ -149,8 +198,10 @@ namespace NoteCaddy.Business.Tests
             }
         }
 
-        [Fact]
-        public void PopupNotesOfAPlayerComeFromTheCacheKeepingOnlyFreeDefinitionsWithoutALicence()
+        [Theory]
+        [InlineData(6)]
+        [InlineData(2)]
+        public void PopupNotesOfAPlayerComeFromTheCacheKeepingOnlyFreeDefinitionsWithoutALicence(int players)
         {
             using (var host = new CaddyHost("HM2"))
             {
@@ -165,9 +216,9 @@ namespace NoteCaddy.Business.Tests
                 bool isLoaded = false;
                 model.PlayerNotes.playerNotesLoaded += (s, e) => isLoaded = e.PlayerID == alice;
 
-                List<NoteDetails> first = model.PlayerNotes.GetCaddyNotes(host.DatabaseName, alice, "Holdem NL", 6, "", false, false, false, false, 0, 9999);
+                List<NoteDetails> first = model.PlayerNotes.GetCaddyNotes(host.DatabaseName, alice, "Holdem NL", players, "", false, false, false, false, 0, 9999);
                 CaddyHost.WaitUntil(() => isLoaded);
-                List<NoteDetails> notes = model.PlayerNotes.GetCaddyNotes(host.DatabaseName, alice, "Holdem NL", 6, "", false, false, false, false, 0, 9999);
+                List<NoteDetails> notes = model.PlayerNotes.GetCaddyNotes(host.DatabaseName, alice, "Holdem NL", players, "", false, false, false, false, 0, 9999);
 
                 Assert.Empty(first);
                 Assert.Equal(new[] { "PF: opens from $pfposition (3)" }, notes.Select(n => n.ToString()));

@@ -61,8 +61,9 @@ namespace RennoRio.Business.Database
 
         /// <summary>
         /// The tracker databases on the server (a database is one when it has the table tracker_info; 'HEM' in it makes
-        /// a HemPostgre, anything else a Hm2Postgre): the one named, or every one when dbName is empty. A database that
-        /// cannot be opened (the server refuses, a wrong password) is left out and, with log set, logged.
+        /// a HemPostgre, anything else a Hm2Postgre): the one named, or every one when dbName is empty, each with the plug-in's
+        /// tables (CheckDatabase), which the model reads at once. A database that cannot be opened (the server refuses, a
+        /// wrong password) is left out and, with log set, logged.
         /// </summary>
         public static List<AbstractPostgre> GetDatabases(string server, int port, string user, string password, string dbName, bool log)
         {
@@ -90,6 +91,7 @@ namespace RennoRio.Business.Database
                             continue;
                         object tracker = new NpgsqlCommand("SELECT name FROM tracker_info LIMIT 1", connection).ExecuteScalar();
                         databases.Add("HEM".Equals(tracker) ? (AbstractPostgre)new HemPostgre(builder.ConnectionString, name) : new Hm2Postgre(builder.ConnectionString, name));
+                        databases.Last().CheckDatabase();
                     }
                 }
             }
