@@ -54,6 +54,7 @@ namespace NoteCaddy.Contents.Tests
                 finally
                 {
                     client.Kill();
+                    client.WaitForExit();
                 }
             }
         }
