@@ -10,10 +10,10 @@ namespace LeakBuster2.Tests
 {
 	public class LeakBuster2Tests
 	{
-		[Fact]
-		public void StartOpensTheWizardAsMainWindow()
+		/// <summary>Runs Program.Main on its own thread and gives its wizard once it shows.</summary>
+		private static WizardForm Start(out Thread start)
 		{
-			var start = new Thread(() => LeakBuster2._5.Program.Main());
+			start = new Thread(() => LeakBuster2._5.Program.Main());
 			start.SetApartmentState(ApartmentState.STA);
 			start.Start();
 			WizardForm wizard = null;
@@ -23,6 +23,14 @@ namespace LeakBuster2.Tests
 				wizard = Application.OpenForms.OfType<WizardForm>().FirstOrDefault(f => f.Visible);
 			}
 			Assert.NotNull(wizard);
+			return wizard;
+		}
+
+		[Fact]
+		public void StartOpensTheWizardAsMainWindow()
+		{
+			Thread start;
+			WizardForm wizard = Start(out start);
 			Assert.Equal("LeakBuster2", wizard.Text);
 			wizard.Invoke(new Action(wizard.CloseApplication));
 			Assert.True(start.Join(10000));
@@ -31,15 +39,8 @@ namespace LeakBuster2.Tests
 		[Fact]
 		public void CloseLeakBusterClosesTheWizard()
 		{
-			var start = new Thread(() => LeakBuster2._5.Program.Main());
-			start.SetApartmentState(ApartmentState.STA);
-			start.Start();
-			WizardForm wizard = null;
-			for (int i = 0; i < 200 && wizard == null; i++)
-			{
-				Thread.Sleep(50);
-				wizard = Application.OpenForms.OfType<WizardForm>().FirstOrDefault(f => f.Visible);
-			}
+			Thread start;
+			WizardForm wizard = Start(out start);
 			wizard.Invoke(new Action(new Mainf().CloseLeakBuster));
 			Assert.True(start.Join(10000));
 		}
