@@ -330,20 +330,22 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
 
         private void OnCustomHandChanged(HandChangedEventArgs args)
         {
-            // Custom and quiz hands always replace Game, flagged so the views show them as such.
-            // The stored grid is left as it was.
-            var game = HMParser.ParseHandHistory(args.HandHistory);
-            if (null != game)
-                game.Flags |= GameFlags.CustomGame;
-            Game = game;
+            // Custom and quiz hands always replace Game. The stored grid is left as it was.
+            Game = ParseFlagged(args.HandHistory, GameFlags.CustomGame);
         }
 
         private void OnQuizHandChanged(HandChangedEventArgs args)
         {
-            var game = HMParser.ParseHandHistory(args.HandHistory);
+            Game = ParseFlagged(args.HandHistory, GameFlags.QuizGame);
+        }
+
+        /// <summary>The parsed hand with the flag that makes the views show it as a custom or quiz hand; null when it does not parse.</summary>
+        internal static IGame ParseFlagged(string handHistory, GameFlags flag)
+        {
+            IGame game = HMParser.ParseHandHistory(handHistory);
             if (null != game)
-                game.Flags |= GameFlags.QuizGame;
-            Game = game;
+                game.Flags |= flag;
+            return game;
         }
 
         public string TournamentTagName

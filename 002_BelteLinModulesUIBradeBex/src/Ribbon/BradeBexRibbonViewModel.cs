@@ -459,10 +459,7 @@ namespace BelteLin.Modules.UI.BradeBex.Ribbon
                 }
                 // Replaces the current game with the hand parsed from the editor's hand history
                 // text, flagged as a custom hand.
-                IGame game = HMParser.ParseHandHistory(window.HandHistory);
-                if (null != game)
-                    game.Flags |= GameFlags.CustomGame;
-                viewModel.Game = game;
+                viewModel.Game = CurrentHand.CurrentHandViewModel.ParseFlagged(window.HandHistory, GameFlags.CustomGame);
             }
         }
 
