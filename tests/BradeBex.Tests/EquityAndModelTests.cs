@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using BelteLin.Infrastructure.Enums.Services.Poker;
 using BradeBex.Interfaces.Poker;
 using BradeBex.Poker.Analysis;
 using BradeBex.Poker.OpponentModel;
@@ -77,15 +78,20 @@ namespace BradeBex.Tests
             var hand = new QuizManager(new QuizPersistenceManager { Folder = folder }).CreateNewQuiz(options).Hands[0];
 
             XElement[] seats = hand.HandDetails.Descendants("DetailLine").Where(l => "Seat" == (string)l.Attribute("Action")).ToArray();
-            Assert.InRange(seats.Length, 4, 6);
+            Assert.InRange(seats.Length, options.MinimumPlayerCount, options.MaximumPlayerCount);
             Assert.Equal("Hero", (string)seats[seats.Length - 3].Attribute("PlayerName"));
             Assert.Equal(options.TournamentTag.TotalPlayers * options.TournamentTag.StartingStackSize, seats.Sum(s => (int)s.Attribute("StackSize")));
-            Assert.Contains((int)hand.HandDetails.Attribute("BigBlindAmount"), new[] { 50, 100 });
+            Assert.InRange((int)hand.HandDetails.Attribute("BigBlindAmount"), options.MinimumBlindLevel.BigBlind, options.MaximumBlindLevel.BigBlind);
 
             IGame game = HMParser.ParseHandHistory(hand.HandDetails.ToString());
             Assert.Equal("Hero", game.Hero.Name);
             Assert.Equal(ActionType.Push, game.GetRecommendation("AA") & ~ActionType.Strong);
             Assert.Equal(ActionType.Push, game.Hero.FirstAction.ActionType);
+
+            options.HeroPosition = PositionType.Cutoff;
+            seats = new QuizManager(new QuizPersistenceManager { Folder = folder }).CreateNewQuiz(options).Hands[0].HandDetails
+                .Descendants("DetailLine").Where(l => "Seat" == (string)l.Attribute("Action")).ToArray();
+            Assert.Equal("Hero", (string)seats[seats.Length - 4].Attribute("PlayerName"));
         }
     }
 

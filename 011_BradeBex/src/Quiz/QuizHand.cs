@@ -274,11 +274,11 @@ namespace BradeBex.Quiz
 					maximumIndex = minimumIndex;
 					break;
 				case PositionType.Cutoff:
-					minimumIndex = maximumIndex - 1;
+					minimumIndex = maximumIndex - 3;
 					maximumIndex = minimumIndex;
 					break;
 				case PositionType.SmallBlind:
-					minimumIndex = maximumIndex;
+					minimumIndex = maximumIndex = maximumIndex - 1;
 					break;
 			}
 			// On small tables the subtractions above can go negative. For example, 4 players in
