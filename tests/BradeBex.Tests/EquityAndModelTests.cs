@@ -75,9 +75,11 @@ namespace BradeBex.Tests
             QuizOptions options = QuizTests.Options();
             string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "quiz-" + System.Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(folder);
-            var hand = new QuizManager(new QuizPersistenceManager { Folder = folder }).CreateNewQuiz(options).Hands[0];
+            var quizzes = new QuizManager(new QuizPersistenceManager { Folder = folder });
+            XElement[] Seats(BradeBex.Interfaces.Quiz.IQuizHand quizHand) => quizHand.HandDetails.Descendants("DetailLine").Where(l => "Seat" == (string)l.Attribute("Action")).ToArray();
+            var hand = quizzes.CreateNewQuiz(options).Hands[0];
 
-            XElement[] seats = hand.HandDetails.Descendants("DetailLine").Where(l => "Seat" == (string)l.Attribute("Action")).ToArray();
+            XElement[] seats = Seats(hand);
             Assert.InRange(seats.Length, options.MinimumPlayerCount, options.MaximumPlayerCount);
             Assert.Equal("Hero", (string)seats[seats.Length - 3].Attribute("PlayerName"));
             Assert.Equal(options.TournamentTag.TotalPlayers * options.TournamentTag.StartingStackSize, seats.Sum(s => (int)s.Attribute("StackSize")));
@@ -89,8 +91,7 @@ namespace BradeBex.Tests
             Assert.Equal(ActionType.Push, game.Hero.FirstAction.ActionType);
 
             options.HeroPosition = PositionType.Cutoff;
-            seats = new QuizManager(new QuizPersistenceManager { Folder = folder }).CreateNewQuiz(options).Hands[0].HandDetails
-                .Descendants("DetailLine").Where(l => "Seat" == (string)l.Attribute("Action")).ToArray();
+            seats = Seats(quizzes.CreateNewQuiz(options).Hands[0]);
             Assert.Equal("Hero", (string)seats[seats.Length - 4].Attribute("PlayerName"));
         }
     }
