@@ -90,9 +90,12 @@ namespace BradeBex.Tests
             Assert.Equal(ActionType.Push, game.GetRecommendation("AA") & ~ActionType.Strong);
             Assert.Equal(ActionType.Push, game.Hero.FirstAction.ActionType);
 
-            options.HeroPosition = PositionType.Cutoff;
-            seats = Seats(quizzes.CreateNewQuiz(options).Hands[0]);
-            Assert.Equal("Hero", (string)seats[seats.Length - 4].Attribute("PlayerName"));
+            foreach (var (position, fromLast) in new[] { (PositionType.Cutoff, 4), (PositionType.SmallBlind, 2) })
+            {
+                options.HeroPosition = position;
+                seats = Seats(quizzes.CreateNewQuiz(options).Hands[0]);
+                Assert.Equal("Hero", (string)seats[seats.Length - fromLast].Attribute("PlayerName"));
+            }
         }
     }
 
