@@ -4,6 +4,11 @@ using BelteLin.Infrastructure;
 using BelteLin.Infrastructure.Interfaces.Services.HMQL;
 using BelteLin.Modules.Services.HMQL;
 using Unity;
+using Xunit;
+
+// Mono 6.8 has crashed (SIGSEGV in its class lookup) when the test classes loaded classes on several threads at
+// once, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace HMQL.Tests
 {
