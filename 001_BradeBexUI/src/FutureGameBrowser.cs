@@ -379,9 +379,9 @@ namespace BradeBex.UI
                 // event returns.
                 _ignoreUpdates = true;
                 Game parentGame = _game.ParentOutcome.ParentGame;
-                // Sets the Solved flag on the parent game before listeners are told about the
-                // change.
-                parentGame.Flags |= Game.GameFlags.Solved;
+                // Clears the Solved flag on the parent game before listeners are told about the
+                // change, so it is solved again.
+                parentGame.Flags &= ~Game.GameFlags.Solved;
 
                 FireFutureGameChanged();
 
