@@ -15,7 +15,8 @@ namespace BradeBex.UI.GameChart.DataModel
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(HeroHandRangeDataModel));
 
         /// <summary>
-        /// Per node path, cached once built by GetChartSeriesDataModels; only ResetData clears it.
+        /// Per node path, cached once built by GetChartSeriesDataModels; ResetData clears it, and a
+        /// path's entry is dropped when that path's sweep restarts.
         /// </summary>
         private Dictionary<string, ISeriesDataModel[]> _seriesDataModels = new Dictionary<string, ISeriesDataModel[]>();
         /// <summary>
@@ -38,6 +39,11 @@ namespace BradeBex.UI.GameChart.DataModel
 		/// chart's X values.
 		/// </summary>
 		private List<double> _handRanges = null; 
+
+		/// <summary>
+		/// Per node path, the opponent include ranges that the stored hero ranges were computed for.
+		/// </summary>
+		private Dictionary<string, List<double>> _handRangesByPath = new Dictionary<string, List<double>>();
 
 		#region Public Properties
 
@@ -94,6 +100,7 @@ namespace BradeBex.UI.GameChart.DataModel
             _heroHandRanges.Clear();
             _heroHandRangeDescriptions.Clear();
         	_seriesDataModels.Clear();
+        	_handRangesByPath.Clear();
         }
 
         /// <summary>
@@ -114,6 +121,9 @@ namespace BradeBex.UI.GameChart.DataModel
             {
                 _currentStep = 0;
                 _currentPath = key;
+                _heroHandRanges.Remove(key);
+                _heroHandRangeDescriptions.Remove(key);
+                _seriesDataModels.Remove(key);
             	_handRanges = null;
             	_copyOfGame = null;
             }
@@ -133,6 +143,7 @@ namespace BradeBex.UI.GameChart.DataModel
         	{
         		InitializeHandRanges(node);
         	}
+        	_handRangesByPath[key] = _handRanges;
 
             List<double> heroHandRanges = null;
             if (!_heroHandRanges.TryGetValue(key, out heroHandRanges))
@@ -160,7 +171,7 @@ namespace BradeBex.UI.GameChart.DataModel
         	// 0.05.
         	if (0 < node.HandRange.ExcludeRange)
         	{
-				handRangeToSet.ExcludeRange *= handRangeToSet.IncludeRange / node.HandRange.IncludeRange;
+				handRangeToSet.ExcludeRange = node.HandRange.ExcludeRange * handRangeToSet.IncludeRange / node.HandRange.IncludeRange;
         	}
 			_copyOfGame.SetUserDefinedHandRange(node.Path, handRangeToSet);
 			_copyOfGame.Flags |= Game.GameFlags.CalculateOutcomes;
@@ -227,12 +238,14 @@ namespace BradeBex.UI.GameChart.DataModel
             	{
             		List<double> heroHandRanges = null;
             		List<string> heroHandRangeDescriptions = null;
+            		List<double> handRanges = null;
             		if (_heroHandRanges.TryGetValue(key, out heroHandRanges) &&
-            			_heroHandRangeDescriptions.TryGetValue(key, out heroHandRangeDescriptions))
+            			_heroHandRangeDescriptions.TryGetValue(key, out heroHandRangeDescriptions) &&
+            			_handRangesByPath.TryGetValue(key, out handRanges))
             		{
             			PlayerActionTreeNode playerActionTreeNode = _copyOfGame.PlayerActionTree.FindNode(key);
             			seriesDataModels = new HeroHandRangeSeriesDataModel[1] { new HeroHandRangeSeriesDataModel(playerActionTreeNode.Label,
-            			                                                                                           _handRanges, heroHandRanges, heroHandRangeDescriptions)};
+            			                                                                                           handRanges, heroHandRanges, heroHandRangeDescriptions)};
             			_seriesDataModels[key] = seriesDataModels;
             		}
             	}
@@ -330,7 +343,7 @@ namespace BradeBex.UI.GameChart.DataModel
         /// </summary>
         public string GetToolTip(double xValue, double[] yValues)
         {
-        	int incrementSize = 100 / (_heroHandRanges.Count - 1);
+        	int incrementSize = 100 / (_handRanges.Count - 1);
         	int xIndex = ((int)(xValue + (0.5 * incrementSize) - 0.01)) / incrementSize;
             return GetToolTip(xIndex, 0);
         }
