@@ -880,6 +880,8 @@ namespace BradeBex.UI
                 MaximumIncludeHandRange = 1.0;
                 ExcludeHandRangeEnabled = true;
             }
+            IncludeHandRange = handRange.IncludeRange;
+            ExcludeHandRange = handRange.ExcludeRange;
         }
 
         #endregion
