@@ -194,6 +194,10 @@ namespace BradeBex.UI
             dest.CheckForUpdates = src.CheckForUpdates;
             dest.CollectStatistics = src.CollectStatistics;
             dest.ConfirmConnectToServer = src.ConfirmConnectToServer;
+            dest.Language = src.Language;
+            dest.AllowTranslating = src.AllowTranslating;
+            dest.GameChartYAxisIndex = src.GameChartYAxisIndex;
+            dest.HandRangeSurveyTutorialStep = src.HandRangeSurveyTutorialStep;
             dest.FormBounds.Clear();
             foreach (string key in src.FormBounds.Keys)
             {
