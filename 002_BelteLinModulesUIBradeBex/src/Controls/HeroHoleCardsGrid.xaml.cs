@@ -95,7 +95,7 @@ namespace BelteLin.Modules.UI.BradeBex.Controls
             currentHandScreenModel.AnalysisChanged+= OnCurrentHandViewModel_AnalysisChanged;
             currentHandScreenModel.HandEquityComputed+= OnCurrentHandViewModel_HandEquityComputed;
             timer= new DispatcherTimer();
-            timer.Interval= new TimeSpan(500);
+            timer.Interval= TimeSpan.FromMilliseconds(500);
             timer.Tick+= timer_Tick;
         }
 
