@@ -176,7 +176,7 @@ namespace BelteLin.Modules.UI.BradeBex.Controls
         }
         protected void UpdateGridCell(int row, int column)
         {
-            // A hidden cell is skipped without marking the grid stale.
+            // A hidden cell is skipped and the grid is marked stale.
             if (this.IsVisible)
             {
                 borders[row, column].Background= GetBackground(row, column);
@@ -186,6 +186,8 @@ namespace BelteLin.Modules.UI.BradeBex.Controls
                 if (CellHasInfoText)
                     infoTextBlocks[row, column].Text= GetCellInfo(row, column);
             }
+            else
+                needsUpdate= true;
         }
         /// <summary>
         /// This must produce the same text as the cell labels built in InitializeGrid, since
