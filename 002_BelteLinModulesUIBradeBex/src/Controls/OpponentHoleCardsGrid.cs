@@ -163,7 +163,7 @@ namespace BelteLin.Modules.UI.BradeBex.Controls
             else if (e.LeftButton == MouseButtonState.Pressed)
             {
                 // dragging start
-                if (UpperValue - 1 == index && UpperEnabled)
+                if (UpperValue - 1 == index && UpperEnabled && !isDraggingLowerValue)
                 {
                     isDraggingUpperValue = true;
                 }
@@ -240,7 +240,7 @@ namespace BelteLin.Modules.UI.BradeBex.Controls
             {
                 return 0;
             }
-            if (ActualWidth < location.X)
+            if (ActualWidth <= location.X)
             {
                 return DeckUtil.RANKS.Length - 1;
             }
@@ -259,7 +259,7 @@ namespace BelteLin.Modules.UI.BradeBex.Controls
             {
                 return 0;
             }
-            if (ActualHeight < location.Y)
+            if (ActualHeight <= location.Y)
             {
                 return DeckUtil.RANKS.Length - 1;
             }
