@@ -59,7 +59,8 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
             // from the view model's HoleCards property.
             if (String.Compare(e.PropertyName, "Game") == 0)
             {
-                HoleCards = DeckUtil.CardArrayToString(Singletons.Container.Resolve<ICurrentHandViewModel>().Game.Hero.HoleCards);
+                var game = Singletons.Container.Resolve<ICurrentHandViewModel>().Game;
+                HoleCards = (game != null && game.Hero != null) ? DeckUtil.CardArrayToString(game.Hero.HoleCards) : string.Empty;
                 this.Refresh();
             }
             else if (String.Compare(e.PropertyName, "HoleCards") == 0)
