@@ -263,6 +263,11 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                     if (null != game)
                     {
                          ShowNoCurrentHandMessage(false);
+                        if (PokerClientWatcher.Instance.RunningPokerClients.Contains(PokerSiteType.PokerStars))
+                        {
+                            this.analyisGrid.Visibility = Visibility.Collapsed;
+                            this.messageTextBlock.Visibility = Visibility.Visible;
+                        }
 
                         // Flags are tested in order: a CustomGame flag wins over QuizGame, and
                         // anything else is treated as a tournament hand.
