@@ -95,6 +95,7 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
         /// </summary>
         private void InitializeFinalTable()
         {
+            var isFinalTable = false;
             if ((null != game.Tournament))
             {
                 var trny = Singletons.PokerManager.SelectedPlayerTourneys.Values.Where(t => t.SiteID == (int) game.Tournament.PokerSiteID && t.TourneyNumber == game.Tournament.Name).FirstOrDefault();
@@ -120,10 +121,11 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                     var reBuyAddOnChips = trny.StartingStackSizeInChips;
                     if (totalPlayerChips > reBuyAddOnChips * trny.TableSize)
                     {
-                        IsFinalTable = totalPlayerChips == (totalPlayerChips/reBuyAddOnChips)*reBuyAddOnChips; // too tricky but only rebuys or addons results in the totalPlayerChips be multiple of initial stack
+                        isFinalTable = totalPlayerChips == (totalPlayerChips/reBuyAddOnChips)*reBuyAddOnChips; // too tricky but only rebuys or addons results in the totalPlayerChips be multiple of initial stack
                     }
                 }
             }
+            IsFinalTable = isFinalTable;
         }
 
         public event EventHandler AnalysisChanged;
