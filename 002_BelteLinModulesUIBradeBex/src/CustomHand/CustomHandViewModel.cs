@@ -170,6 +170,8 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
             {
                 selectedTournamentTagName = value;
                 RaisePropertyChanged("SelectedTournamentTagName");
+                if (!String.IsNullOrEmpty(value) && null != SelectedTournamentTag)
+                    UpdateBlindLevels();
             }
         }
 
@@ -238,8 +240,8 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
                     if (null != initialHandDetails.Attribute("Ante") && 
                         !String.IsNullOrEmpty(initialHandDetails.Attribute("Ante").Value) && 0 < ParseInt(initialHandDetails.Attribute("Ante").Value))
                         {
-                            // BigBlind, SmallBlind and Ante are set only here, from the hand XML,
-                            // while no level is selected yet.
+                            // BigBlind, SmallBlind and Ante are taken here from the hand XML while
+                            // no level is selected yet, and again by the SelectedBlindLevel setter.
                             BigBlind = ParseInt(initialHandDetails.Attribute("BigBlindAmount").Value);
                             SmallBlind = ParseInt(initialHandDetails.Attribute("SmallBlindAmount").Value);
                             Ante = ParseInt(initialHandDetails.Attribute("Ante").Value);
@@ -284,6 +286,14 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
             set
             {
                 selectedBlindLevel = value;
+                if (!String.IsNullOrEmpty(value))
+                {
+                    string[] blinds = value.Split('/');
+                    SmallBlind = ParseInt(blinds[0]);
+                    BigBlind = (1 < blinds.Length) ? ParseInt(blinds[1]) : 0;
+                    Ante = (2 < blinds.Length) ? ParseInt(blinds[2]) : 0;
+                    UpdatePlayerPositions();
+                }
                 RaisePropertyChanged("SelectedBlindLevel");
             }
         }
@@ -410,11 +420,11 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 
         public void AddPlayer()
         {            
-            // With Count players before adding, the new name is "Player Count". The stack defaults
+            // With Count players before adding, the new name is "Player Count+1". The stack defaults
             // to 1500 when the tag has no starting stack.
             PlayerInfo player = new PlayerInfo 
             {
-                Name = "Player " + Players.Count,
+                Name = "Player " + (Players.Count + 1),
                 Stack = (SelectedTournamentTag.StartingStackSize == null) ? 1500 : SelectedTournamentTag.StartingStackSize.Value,
                 HoleCards = "Pick",
             };
@@ -966,6 +976,9 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
                 // Replaces the loaded hand and reinitialises from it. LastOpenedHand changes only
                 // when this succeeds.
                 initialHandDetails = doc.Element("HandDetails");
+                selectedPokerSiteName = null;
+                selectedTournamentTagName = null;
+                selectedBlindLevel = null;
                 InitializeProperties();
                 LastOpenedHand = name;                
                 result = true;
