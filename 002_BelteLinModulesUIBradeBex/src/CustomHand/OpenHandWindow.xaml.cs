@@ -23,6 +23,7 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 			this.viewModel = viewModel;
 			this.InitializeComponent();
 			this.DataContext = this.viewModel;
+			this.Closed += (s, e) => { if (this.timer != null) this.timer.Stop(); };
 		}
 
 		/// <summary>
@@ -85,6 +86,7 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 			// happens after this input event has finished.
 			e.Handled = true;
 			
+			if (timer != null) timer.Stop();
 			timer = new DispatcherTimer();
 			timer.Interval = new TimeSpan(0, 0, 0, 0, 100);
 			timer.Tick += new EventHandler(timer_Tick);
@@ -95,7 +97,7 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 		{
 			// Stopping first makes the timer fire only once. Each double-click creates its own
 			// timer.
-			timer.Stop();
+			((DispatcherTimer)sender).Stop();
 			// Invoke at Background priority waits until queued higher-priority work, such as input
 			// and render, has run before closing.
 			this.Dispatcher.Invoke(DispatcherPriority.Background, new Action(() =>
