@@ -71,7 +71,7 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 						{
 							allowableActions.Add(PlayerActionType.Raise);
 						}
-						if (this.selectedPlayer.Stack > amountToCall)
+						if (this.viewModel.SmallBlind >= amountToCall)
 						{
 							allowableActions.Add(PlayerActionType.Check);
 						}
@@ -89,7 +89,7 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 					{
 						allowableActions.Add(PlayerActionType.Raise);
 					}
-					if (this.selectedPlayer.Stack > amountToCall)
+					if ("BB" == this.selectedPlayer.Position && this.viewModel.BigBlind >= amountToCall)
 					{
 						allowableActions.Add(PlayerActionType.Check);
 					}
