@@ -80,8 +80,9 @@ namespace BelteLin.Modules.UI.BradeBex.OpponentActions
                     RaisePropertyChanged("SelectedAction");
 
                     ICurrentHandViewModel currentHandViewModel = Singletons.Container.Resolve<ICurrentHandViewModel>();
-                    Singletons.EventAggregator.GetEvent<SelectedOpponentActionChangedEvent>().Publish(
-                        new SelectedOpponentActionChangedEventArgs(currentHandViewModel.Game, value.Path));
+                    if (null != value)
+                        Singletons.EventAggregator.GetEvent<SelectedOpponentActionChangedEvent>().Publish(
+                            new SelectedOpponentActionChangedEventArgs(currentHandViewModel.Game, value.Path));
                 }
             }
         }
