@@ -482,7 +482,7 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
 
                 if (maximumPlayerCount > maximumPlayerCounts[maximumPlayerCounts.Count - 1])
                 {
-                    MaximumPlayerCount = -1 * maximumPlayerCounts[maximumPlayerCounts.Count - 1];
+                    MaximumPlayerCount = maximumPlayerCounts[maximumPlayerCounts.Count - 1];
                 }
 
                 return maximumPlayerCounts.ToArray();
