@@ -21,8 +21,8 @@ namespace BelteLin.Modules.UI.BradeBex.ViewModels
 {
     /// <summary>
     /// Keeps the ribbon menu that assigns opponent models: one submenu per non-hero player, listing
-    /// every model name. While the button is disabled, rebuilds are only flagged in needsUpdate and
-    /// run once the current-hand tab is selected again.
+    /// every model name. While the current-hand tab is not selected, rebuilds are only flagged in
+    /// needsUpdate and run once the current-hand tab is selected again.
     /// </summary>
     public class OpponentModelsViewModel
         : INotifyPropertyChanged
@@ -87,8 +87,9 @@ namespace BelteLin.Modules.UI.BradeBex.ViewModels
                 TabItem tabItem = args.AddedItems[0] as TabItem;
                 if (0 == String.Compare(tabItem.Name.ToLower(), "currenthand"))
                 {
-                    // Enable first, because UpdateOpponentModelsMenuItems returns early while the
-                    // button is disabled.
+                    // Record the tab first, because UpdateOpponentModelsMenuItems returns early
+                    // while the current-hand tab is not selected.
+                    currentTab = "currenthand";
                     OpponentModelsButtonEnabled = true;
                     if (needsUpdate)
                         UpdateOpponentModelsMenuItems();
@@ -101,6 +102,7 @@ namespace BelteLin.Modules.UI.BradeBex.ViewModels
                 TabItem tabItem = args.RemovedItems[0] as TabItem;
                 if (0 == String.Compare(tabItem.Name.ToLower(), "currenthand"))
                 {
+                    currentTab = string.Empty;
                     OpponentModelsButtonEnabled = false;
                 }
             }
@@ -108,7 +110,7 @@ namespace BelteLin.Modules.UI.BradeBex.ViewModels
 
         private void UpdateOpponentModelsMenuItems()
         {
-            if (!OpponentModelsButtonEnabled)
+            if (currentTab != "currenthand")
             {
                 needsUpdate = true;
                 return;
@@ -139,9 +141,8 @@ namespace BelteLin.Modules.UI.BradeBex.ViewModels
                                                                   }
                                                               }
                                                               // No game or no opponents leaves the menu empty and
-                                                              // disables the button. Further updates are then only
-                                                              // flagged until the current-hand tab is selected
-                                                              // again.
+                                                              // disables the button until a later update finds
+                                                              // opponents.
                                                               OpponentModelsButtonEnabled = 0 < OpponentModelsMenuItems.Count;
                                                               needsUpdate = false;
                                                               HMLogger.Instance.Log("Duration = " + (DateTime.Now - start).TotalMilliseconds.ToString() + "ms");
