@@ -317,9 +317,9 @@ namespace BelteLin.Modules.UI.BradeBex.ViewModels
                      select t
                          ).FirstOrDefault();
                 HMParser.ParseHandHistory(this.tournamentsCache, td, xdoc);
-                // The lookup runs only if the cache's first tournament has games. Otherwise
-                // tournament stays null and no game is selected.
-                if (0 < this.tournamentsCache.Count && 0 < this.tournamentsCache[0].Games.Count)
+                // The lookup runs once the cache holds any tournament. Otherwise tournament stays
+                // null and no game is selected.
+                if (0 < this.tournamentsCache.Count)
                     tournament =
                         (from t in this.tournamentsCache
                          where t.Name == tournamentNumberText
