@@ -63,7 +63,7 @@ namespace BelteLin.Modules.Services.HMQL
                 }
                 //wait a short time, let the threads all spin up
                 System.Threading.Thread.Sleep(1000);
-                //Loop until all client threads have completed. This effectively counts the number of working threads, each thread finishes by itself once it has completed its query
+                //Loop until cancelled. Each thread finishes by itself once it has completed its query and is then replaced by a new one
                 while (numThreadsActive > 0)
                 {
                     for (int i = 0; i < numThreads; i++)
@@ -73,8 +73,9 @@ namespace BelteLin.Modules.Services.HMQL
                             if (servers[i].Join(250))
                             {
                                 HMLogger.Instance.Log("<IPC> Server thread " + servers[i].ManagedThreadId + " finished.");
-                                servers[i] = null;
-                                numThreadsActive--;
+                                servers[i] = new Thread(ServerThread);
+                                servers[i].IsBackground = true;
+                                servers[i].Start();
                             }
                         }
                     }
@@ -149,7 +150,7 @@ namespace BelteLin.Modules.Services.HMQL
                 sr.WriteString(result.ToString());
                 HMLogger.Instance.Log("<IPC> Sent back API results.");
             }
-            catch (IOException e)
+            catch (Exception e)
             {
                 HMLogger.Instance.Log(e);
             }
