@@ -37,7 +37,7 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                 var expressionTreeBuilder = new ExpressionTreeBuilder<IHM2PlayerHand>();
                 var handParam = Expression.Parameter(typeof(IHM2PlayerHand), "hand");
                 var expressionTree = expressionTreeBuilder.CreateExpression(GetWhereClause(parseTree), handParam);
-                var qry1 = hands.AsParallel();
+                var qry1 = hands.AsParallel().AsOrdered();
                 if (expressionTree != null)
                 {
                     // This cast needs T to be IHM2PlayerHand, because handParam is typed to that
@@ -45,7 +45,7 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                     // returned as a failure result.
                     var predicte = Expression.Lambda<Func<T, bool>>(expressionTree, handParam);
 
-                    qry1 = qry1.AsParallel().Where(predicte.Compile());
+                    qry1 = qry1.AsParallel().AsOrdered().Where(predicte.Compile());
                 }
 
                 var orderByFields = OrderByExpressionBuilder.GetOrderByFields(parseTree);
@@ -73,8 +73,8 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                 long skipped = 0;
                 
                 // Limit and offset are applied while enumerating, so with limit 10 and offset 20
-                // the first 20 matches are skipped and the next 10 kept; an unordered parallel
-                // query gives no stable order to page through.
+                // the first 20 matches are skipped and the next 10 kept; without an order clause
+                // the parallel query keeps the source order to page through.
                 foreach (var hand in qry2)
                 {
                     var hm2playerHand = (IHM2PlayerHand) hand;
