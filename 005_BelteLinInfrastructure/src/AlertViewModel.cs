@@ -222,6 +222,7 @@ namespace BelteLin.Infrastructure
         public void NewAlert(AlertType type, AlertSeverity severity, String title, String desc, String url, int repeatAfterHours)
         {
             AlertModel existing;
+            AlertModel added = null;
 
             lock (_lock)
             {
@@ -246,7 +247,7 @@ namespace BelteLin.Infrastructure
                         // persisted even if the dispatcher call then throws.
                         File.AppendAllText(_filename, alert.ToString() + Environment.NewLine);
 
-                        Dispatcher.Invoke(new Action(() => _alertList.Insert(0, alert)));
+                        added = alert;
 
                         if (_SelectedAlert == null)
                         {
@@ -254,16 +255,29 @@ namespace BelteLin.Infrastructure
                             // replace an existing selection.
                             _SelectedAlert = alert;
                         }
-
-                        OnAlertTriggeredEvent();
-
-                        HMLogger.Instance.Log("Alert: " + type + ", severity=" + severity + "desc=" + desc, Feature.HighPriority);
                     }
                 }
                 catch (Exception ex)
                 {
                     HMLogger.Instance.Log(ex);
                 }
+            }
+
+            if (added == null)
+                return;
+
+            try
+            {
+                // The dispatcher call is made outside the lock so the UI thread can take it meanwhile.
+                Dispatcher.Invoke(new Action(() => _alertList.Insert(0, added)));
+
+                OnAlertTriggeredEvent();
+
+                HMLogger.Instance.Log("Alert: " + type + ", severity=" + severity + "desc=" + desc, Feature.HighPriority);
+            }
+            catch (Exception ex)
+            {
+                HMLogger.Instance.Log(ex);
             }
         }
 
