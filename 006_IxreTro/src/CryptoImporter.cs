@@ -606,6 +606,7 @@ namespace IxreTro
                             if (IsBomb)
                             {
                                 HandLine = HandLine.Replace("+ posts small blind J", "+ posts small blind ");
+                                HandLine = HandLine.Replace(": posts big blind J", ": posts big blind ");
                             }
 
                             string PlayerName = HandLine.Substring(0, HandLine.IndexOf(": posts big blind "));                            
@@ -696,25 +697,25 @@ namespace IxreTro
                         PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyFinished"" Amount=""" + playerFinish.Value + @"""/>" + "\n");
 
                         // On a single nine-player table, the top three are paid 45, 27 and 18
-                        // percent of the buy-in. For example, a buy-in of 10 pays 4.5, 2.7 and
-                        // 1.8.
+                        // percent of ten buy-ins. For example, a buy-in of 10 pays 45, 27 and
+                        // 18.
                         if (hd.TourneyTables == 1 && playerFinish.Value < 4 && hd.TourneySize == 9)
                         {
                             if (playerFinish.Value == 1)
-                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 0.45m) + @"""/>" + "\n");
+                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 10 * 0.45m) + @"""/>" + "\n");
                             else if (playerFinish.Value == 2)
-                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 0.27m) + @"""/>" + "\n");
+                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 10 * 0.27m) + @"""/>" + "\n");
                             else if (playerFinish.Value == 3)
-                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 0.18m) + @"""/>" + "\n");
+                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 10 * 0.18m) + @"""/>" + "\n");
                             else
                                 PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""0""/>" + "\n");
                         }
                         else if (hd.TourneyTables == 1 && playerFinish.Value < 3 && hd.TourneySize == 6)
                         {
                             if (playerFinish.Value == 1)
-                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 0.42m) + @"""/>" + "\n");
+                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 10 * 0.42m) + @"""/>" + "\n");
                             else if (playerFinish.Value == 2)
-                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 0.18m) + @"""/>" + "\n");
+                                PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""" + (hd.TourneyBuyin * 10 * 0.18m) + @"""/>" + "\n");
                             else
                                 PlayerSummaryDetailLine.Append(@"<DetailLine PlayerName=""" + playerFinish.Key.Replace("&", "&amp;").Replace(@"""", "&quot;").Replace("<", "&lt;") + @""" Action=""TourneyWinnings"" Amount=""0""/>" + "\n");
                         }
