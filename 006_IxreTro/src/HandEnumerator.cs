@@ -272,8 +272,8 @@ namespace IxreTro
             {
                 Nums[TestCard.GetCardValue(true)] = true;
             }
-            // Index 0 stands for a low ace, so the wheel can be found by the same run scan.
-            if (Nums[14]) Nums[0] = true;
+            // Index 1 stands for a low ace, so the wheel can be found by the same run scan.
+            if (Nums[14]) Nums[1] = true;
 
             List<int> MissingCardValues = new List<int>();
             List<int> MissingCardPerms = new List<int>();
@@ -498,13 +498,13 @@ namespace IxreTro
         private static int CheckForFullHouse(int[] Nums, List<Card> Cards, int ThreeKindValue)
         {
             int TwoKindValue = 0;
-            // Later iterations overwrite earlier ones, so this ends with the lowest rank from 3
-            // upward that has a pair and is not the trips rank.
-            for (int i = 14; i > 2; i--)
+            // This stops at the highest rank that has a pair and is not the trips rank.
+            for (int i = 14; i > 1; i--)
             {
                 if (Nums[i - 1] >= 2 && i != ThreeKindValue)
                 {
                     TwoKindValue = i;
+                    break;
                 }
             }
 
