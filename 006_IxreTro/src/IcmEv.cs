@@ -167,6 +167,8 @@ namespace IxreTro
 			new int[] { 0, -1, -2, 3}, new int[]{ 0, -1, -3, 2}, new int[]{ 0, -2, -3, 1}, new int[]{ 1, -2, -3, 0},
 			// Order 6
 			new int[] { 0, 1, -2, -3}, new int[]{ 1, 0, -2, -3}, new int[]{ 2, 0, -1, -3}, new int[]{ 3, 0, -1, -2},
+			// Order 8
+			new int[] { 0, -1, 2, -3}, new int[]{ 2, -3, 0, -1}, new int[]{ 0, -2, 1, -3}, new int[]{ 1, -3, 0, -2}, new int[]{ 0, -3, 1, -2}, new int[]{ 1, -2, 0, -3},
 			// Order 7
 			new int[] { 0, -1, -2, -3} } };
 
@@ -175,7 +177,7 @@ namespace IxreTro
 			1,
 			3,
 			13,
-			69
+			75
 		};
 
 		private static int[] GetOrderCounts(ulong[] pocketMasks, ulong boardMask, ulong actualBoard, ulong deadMask, out int boardCount, out int actualIndex)
