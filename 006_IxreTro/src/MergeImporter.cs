@@ -991,6 +991,7 @@ namespace IxreTro
 			{
 				playerPutInThisStreet[keyList[i]] = 0;
 			}
+			LastBetValue = 0;
 		}
 
 		private void IncreaseBet(decimal betValue, string playerName)
