@@ -242,10 +242,11 @@ namespace IxreTro
 					}
 				}
 				// On a duplicate card the parser replaces its working hand with a fresh empty Hand
-				// flagged ErrorInHand, but the object passed in by the caller keeps whatever was
-				// already written to it before the duplicate was seen.
+				// flagged ErrorInHand, and the object passed in by the caller is flagged the same way.
 				if (invalidCards)
 				{
+					HandToParse.IsHandCompleted = false;
+					HandToParse.ErrorInHand = true;
 					TheHand = new IxreTro.Hand();
 					TheHand.IsHandCompleted = false;
 					TheHand.ErrorInHand = true;
@@ -1377,6 +1378,7 @@ namespace IxreTro
 					for (int aa = OrderList.Count - 1; aa >= 0; aa--)
 					{
 						decimal value = OrderList[aa];
+						if (aa < OrderList.Count - 1 && OrderList[aa + 1] == value) continue;
 						NumberOfZeroValue++;
 						AdvanceOverPosition = 0;
 						foreach (KeyValuePair<string, decimal> player in OrderedPlayers)
