@@ -424,11 +424,11 @@ namespace IxreTro
         {
             get
             {
-                // M divides the stack by one orbit's forced cost as summed here: ante plus both
-                // blinds. Example: stack 300, ante 5, blinds 10/20 gives 300 / 35 ≈ 8.57. If all
-                // three are zero the result is 0.
-                if ((thePlayedHand.AnteAmount + thePlayedHand.BigBlindAmount + thePlayedHand.SmallBlindAmount) > 0M)
-                    return stackSize / (thePlayedHand.AnteAmount + thePlayedHand.BigBlindAmount + thePlayedHand.SmallBlindAmount);
+                // M divides the stack by one orbit's forced cost as summed here: ante times the
+                // player count plus both blinds. Example: stack 300, 3 players at ante 5, blinds
+                // 10/20 gives 300 / 45 ≈ 6.67. If all three are zero the result is 0.
+                if ((thePlayedHand.AnteAmount * thePlayedHand.Players.PlayerCount + thePlayedHand.BigBlindAmount + thePlayedHand.SmallBlindAmount) > 0M)
+                    return stackSize / (thePlayedHand.AnteAmount * thePlayedHand.Players.PlayerCount + thePlayedHand.BigBlindAmount + thePlayedHand.SmallBlindAmount);
                 else
                     return 0.00M;
             }
