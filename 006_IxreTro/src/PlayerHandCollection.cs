@@ -52,11 +52,16 @@ namespace IxreTro
         }
 
         /// <summary>
-        /// Adds onto the running totals without resetting them, so calling this twice counts every
-        /// hand twice.
+        /// Resets the running totals and recounts every hand collected so far.
         /// </summary>
         public void GetStats()
         {
+            totalAmountWagered = 0;
+            totalAmountWon = 0;
+            handsPlayed = 0;
+            handsVPIP = 0;
+            handsPFR = 0;
+
             foreach (PlayerHand ph in playerHands)
             {
                 totalAmountWagered += ph.AmountWagered;
