@@ -55,14 +55,14 @@ namespace IxreTro
                 // Missing trailing values default to 0.0; extra values beyond the 21 sites are
                 // ignored. An empty entry such as ",," reaches double.Parse and throws.
                 if (rawvalues.Length > i)
-                    this.Sites.Add(siteIds[i], new SiteTimeAdjustment(siteIds[i], double.Parse(rawvalues[i])));
+                    this.Sites.Add(siteIds[i], new SiteTimeAdjustment(siteIds[i], double.Parse(rawvalues[i], System.Globalization.CultureInfo.InvariantCulture)));
                 else
                     this.Sites.Add(siteIds[i], new SiteTimeAdjustment(siteIds[i], 0.0));
             }
         }
 
         /// <summary>
-        /// Values use the current culture's number format, as does the parse.
+        /// Values use the invariant culture's number format, as does the parse.
         /// </summary>
         public string SerializeSites()
         {
@@ -71,7 +71,7 @@ namespace IxreTro
             // because entries are only added, never removed.
             foreach (KeyValuePair<int, SiteTimeAdjustment> entry in this.Sites)
             {
-                sb.Append(entry.Value.Adjustment.ToString() + ",");
+                sb.Append(entry.Value.Adjustment.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",");
             }
             // Remove trailing comma
             sb = sb.Remove(sb.Length - 1, 1);
