@@ -392,7 +392,8 @@ namespace IxreTro
                                     newSeat.PlayerName = playerName;
                                     newSeat.StackSize = stack;
                                     newSeat.SeatNumber = seatNumber;
-                                    seats.Add(seatNumber, newSeat);
+                                    if (!seats.ContainsKey(seatNumber))
+                                        seats.Add(seatNumber, newSeat);
                                     playerSeats.Add(playerName, newSeat.StackSize);
                                     playerPutInThisStreet.Add(playerName, 0);
                                     playerPutInTotal.Add(playerName, 0);
@@ -414,7 +415,7 @@ namespace IxreTro
                         // The specific names must be tested before the bare "Hold'em" and "Omaha",
                         // which also match them. "Omaha 8" is tested first so the hi-lo game is
                         // not read as plain Omaha.
-                        if ( thisLine.Contains("No Limit Hold'em"))
+                        if ( thisLine.Contains("No Limit Hold'em") || thisLine.Contains("No Limit tournament Hold'em"))
                         {
                             myDetails.ThePokerGame = PokerGame.TexasHoldem;
                             myDetails.ThePokerGameType = PokerGameType.NLHoldem;
@@ -432,7 +433,8 @@ namespace IxreTro
                         else if (thisLine.Contains("Omaha 8"))
                         {
                             myDetails.ThePokerGame = PokerGame.OmahaHiLo;
-                            myDetails.ThePokerGameType = PokerGameType.PLHoldem;
+                            myDetails.ThePokerGameType = thisLine.Contains("Pot Limit Omaha") ? PokerGameType.PLHoldem :
+                                (thisLine.Contains("No Limit Omaha") ? PokerGameType.NLHoldem : PokerGameType.LIMHoldem);
                         }
                         else if (thisLine.Contains("No Limit Omaha"))
                         {
