@@ -19,12 +19,16 @@ namespace NoteCaddy.Business
         public override bool Equals(object obj)
         {
             // The exact type must match, so a subclass instance never equals a Badge.
-            if (obj.GetType() != typeof(Badge))
+            if (obj == null || obj.GetType() != typeof(Badge))
             {
                 return false;
             }
             var i = (Badge)obj;
             return ImageSource == i.ImageSource;
+        }
+        public override int GetHashCode()
+        {
+            return ImageSource == null ? 0 : ImageSource.GetHashCode();
         }
     }
 }
