@@ -632,8 +632,9 @@ namespace NoteCaddy.Business
         /// </summary>
         private void AsynchStop(object o)
         {
-            if ( NoteTaker != null )
-                NoteTaker.Stop();
+            NoteTaker noteTaker = NoteTaker;
+            if ( noteTaker != null )
+                noteTaker.Stop();
 
             NoteTaker = null;
 
@@ -839,7 +840,9 @@ namespace NoteCaddy.Business
         {
             // same as disconnecting so Caddy doesn't keep processing
             Settings.IsNoteCreationManuallyStopped = true;
-            StopAllNoteTaking(false);
+            if ( handProcessingStopped != null )
+                handProcessingStopped(this, new EventArgs());
+            AsynchStop(false);
 
             foreach ( var db in Databases )
             {
