@@ -184,7 +184,7 @@ namespace NoteCaddy.Business
         /// <summary>
         /// Reads CaddySettings.xml from the output path, fills the derived lists and pushes
         /// selected values into GlobalController. Any failure, including a missing file or a bad
-        /// stake or site entry, falls back to defaults and overwrites the file.
+        /// stake or site entry, falls back to defaults, which are written only when no file exists yet.
         /// </summary>
         public static CaddySettings Load()
         {
@@ -290,13 +290,17 @@ namespace NoteCaddy.Business
                 }
                 return settings;
             }
-            catch
+            catch (Exception e)
             {
+                Logger.WriteLog("error attempting to load settings: " + e.Message + "\r\n" + e.StackTrace);
                 GlobalController.MaximumCachedPlayers = 10000;
                 GlobalController.TargetLogPlayer = "";
                 GlobalController.MinimumOpportunitiesForDeviation = 5;
                 var settings = new CaddySettings();
-                settings.Save();
+                if (!File.Exists(GlobalController.OutputPath + "\\CaddySettings.xml"))
+                {
+                    settings.Save();
+                }
                 return settings;
             }
         }
@@ -389,10 +393,7 @@ namespace NoteCaddy.Business
             }
             catch (Exception e)
             {
-                if (EnableLogging)
-                {
-                    Logger.WriteLog("error attempting to save settings: " + e.Message + "\r\n" + e.StackTrace);
-                }
+                Logger.WriteLog("error attempting to save settings: " + e.Message + "\r\n" + e.StackTrace);
             }
         }
     }
