@@ -123,6 +123,9 @@ namespace NoteCaddy.Business.ColorCoding
 
         private object lockObj = new object();
 
+        [ThreadStatic]
+        private static int lastPlayerDatabase;
+
         /// <summary>
         /// Hands out one player name under the lock and refills the queue from the databases when
         /// it is empty. It returns null when nothing is left or processing has been stopped.
@@ -154,18 +157,30 @@ namespace NoteCaddy.Business.ColorCoding
                             CurrentPlayer = 0;
                         }
                         // Players are fetched 1000 at a time starting from CurrentPlayer, and
-                        // names already in processedPlayers are skipped.
+                        // names already in processedPlayers are skipped but still move the offset.
                         var subset = databases[i].GetSitePlayerRange(site, CurrentPlayer, 1000);
-                        if (subset.Rows.Count > 0)
+                        while (subset.Rows.Count > 0 && pendingPlayers.Count == 0)
                         {
                             foreach (DataRow r in subset.Rows)
                             {
                                 var playername = r["playername"].ToString();
                                 if (!processedPlayers.Contains(playername))
                                 {
+                                    processedPlayers.Add(playername);
                                     pendingPlayers.Enqueue(playername);
                                 }
+                                else
+                                {
+                                    CurrentPlayer++;
+                                }
                             }
+                            if (pendingPlayers.Count == 0)
+                            {
+                                subset = databases[i].GetSitePlayerRange(site, CurrentPlayer, 1000);
+                            }
+                        }
+                        if (pendingPlayers.Count > 0)
+                        {
                             CurrentDatabasePlayers = 0;
                             CurrentDatabase = i;
                             break;
@@ -195,6 +210,7 @@ namespace NoteCaddy.Business.ColorCoding
                     // CurrentPlayer counts names handed out and serves as the offset for the next
                     // batch fetch.
                     CurrentPlayer++;
+                    lastPlayerDatabase = CurrentDatabase;
                     return pendingPlayers.Dequeue();
                 }
                 return null;
@@ -237,7 +253,8 @@ namespace NoteCaddy.Business.ColorCoding
                     }
                     // Stats are collected from the current database onward, not from earlier ones,
                     // and then aggregated into per-game records.
-                    for (var x = CurrentDatabase; x < databases.Count; x++)
+                    var playerDatabase = lastPlayerDatabase;
+                    for (var x = playerDatabase; x < databases.Count; x++)
                     {
                         if (isCashPlayers)
                         {
@@ -248,7 +265,7 @@ namespace NoteCaddy.Business.ColorCoding
                             playerData.Add(databases[x].GetPlayerTournamentStats(playerName, minDate, maxDate, site));
                         }
                     }
-                    var playerRecords = databases[CurrentDatabase].GetAggregateStats(playerData);
+                    var playerRecords = databases[playerDatabase].GetAggregateStats(playerData);
                     if (playerName == GlobalController.TargetLogPlayer)
                     {
                         if (playerRecords.Count == 0)
@@ -365,7 +382,7 @@ namespace NoteCaddy.Business.ColorCoding
                                 {
                                     PlayerName = playerName,
                                     ColorCode = d,
-                                    DatabaseName = CurrentDatabaseName,
+                                    DatabaseName = databases[lastPlayerDatabase].DbName,
                                     PlayerID = CurrentPlayer
                                 });
                                 isMatched = true;
@@ -394,7 +411,7 @@ namespace NoteCaddy.Business.ColorCoding
                         {
                             PlayerName = playerName,
                             ColorCode = null,
-                            DatabaseName = CurrentDatabaseName,
+                            DatabaseName = databases[lastPlayerDatabase].DbName,
                             PlayerID = CurrentPlayer
                         });
                     }
