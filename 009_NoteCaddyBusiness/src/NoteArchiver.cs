@@ -115,9 +115,8 @@ namespace NoteCaddy.Business
                     Directory.CreateDirectory(working + "\\safepoints");
                 }
 
-                // Month and day are not zero-padded, so 2024-1-12 and 2024-11-2 both give
-                // "2024112.xml", and a second save on the same day uses the same name.
-                export.FileName = working + "\\safepoints\\" + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day + ".xml";
+                // Date and time are zero-padded, so each save gets its own file name.
+                export.FileName = working + "\\safepoints\\" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml";
                 export.Save();
             }
             if (GlobalController.IsLogging)

@@ -5,6 +5,7 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using NoteCaddy.Business.ColorCoding;
 using NoteCaddy.Business.Synchronization;
 using RennoRio.Business;
@@ -92,18 +93,23 @@ namespace NoteCaddy.Business.Tests
                 Environment.CurrentDirectory = host.OutputPath;
 
                 Run(new NoteExporter(model.Databases, false));
-                string archive = Path.Combine(Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName), "safepoints",
-                                              "" + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day + ".xml");
+                string folder = Path.Combine(Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName), "safepoints");
+                string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
                 Run(new NoteArchiver(model.Databases));
-                string archived = File.ReadAllText(archive);
-                File.Delete(archive);
-                if (!Directory.EnumerateFileSystemEntries(Path.GetDirectoryName(archive)).Any())
-                    Directory.Delete(Path.GetDirectoryName(archive));
+                Thread.Sleep(1000);
+                Run(new NoteArchiver(model.Databases));
+                string[] archives = Directory.GetFiles(folder).Except(before).ToArray();
+                string archived = File.ReadAllText(archives[0]);
+                foreach (string archive in archives)
+                    File.Delete(archive);
+                if (!Directory.EnumerateFileSystemEntries(folder).Any())
+                    Directory.Delete(folder);
                 opens.TotalInstances = 2;
                 Run(new NoteRemover(model, model.Databases, opens, false, false, false));
 
                 Assert.Equal("Alice:\t\t\t\t\tPF: opens from $pfposition (2)\r\nAlice:\t\t\t\t\tF: c-bets the flop (1/3)\r\n",
                              File.ReadAllText(Path.Combine(host.OutputPath, "NOTES_EXPORT.txt")).Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[1]);
+                Assert.Equal(2, archives.Length);
                 Assert.Contains("<Text>PF: opens from $pfposition (2)\nF: c-bets the flop (1/3)</Text>", archived);
                 Assert.Equal(new[] { "Alice: F: c-bets the flop (1/3)" }, host.StoredNotes());
                 Assert.Equal("F: c-bets the flop (1/3)", host.Query("SELECT note FROM notes").Rows[0][0]);
