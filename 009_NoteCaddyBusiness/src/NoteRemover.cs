@@ -50,6 +50,8 @@ namespace NoteCaddy.Business
                 {
                     if (CancellationPending)
                     {
+                        database.ProcessPendingInserts(false);
+                        e.Cancel = true;
                         return;
                     }
                     // Only the first matching note per player is marked. Its instances and
@@ -73,8 +75,8 @@ namespace NoteCaddy.Business
                     progress++;
                 }
                 // Marked notes are written to the database once per database, after all of its
-                // players have been checked. A cancel returns before this call, so that database's
-                // marks are never written.
+                // players have been checked. A cancel writes that database's marks made so far
+                // before returning.
                 database.ProcessPendingInserts(false);
                 x++;
             }
