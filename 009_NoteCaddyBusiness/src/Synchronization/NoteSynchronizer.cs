@@ -198,9 +198,9 @@ namespace NoteCaddy.Business.Synchronization
                                         {
                                             if (data.GetType() == typeof(Hm2Postgre))
                                             {
-                                                if (!playerFile.ManualNotes.Contains(g.Text))
+                                                if (!p.ManualNotes.Contains(g.Text))
                                                 {
-                                                    playerFile.ManualNotes.Add(g.Text);
+                                                    p.ManualNotes.Add(g.Text);
                                                 }
                                             }
                                             else if (data.IsHem || !isFirstDbRead || (isFirstDbRead && !isConsolidatePt3Notes))
@@ -274,7 +274,7 @@ namespace NoteCaddy.Business.Synchronization
                                 }
                                 if (isManualToClient && data.GetType() == typeof(Hm2Postgre))
                                 {
-                                    foreach (string manual in playerFile.ManualNotes)
+                                    foreach (string manual in p.ManualNotes)
                                     {
                                         // Parsed again from text, so the Contains check relies on
                                         // how NoteDetails decides equality.
@@ -284,6 +284,9 @@ namespace NoteCaddy.Business.Synchronization
                                             playerFile.FileNotes.Add(n);
                                         }
                                     }
+                                }
+                                if ((isClientToManual || isManualToClient) && data.GetType() == typeof(Hm2Postgre))
+                                {
                                     // to reverse the replacement of notes earlier
                                     ((Hm2Postgre)data).SetPlayerManualNotes(p.Id, p.ManualNotes);
                                 }
