@@ -62,7 +62,8 @@ namespace NoteCaddy.Business.Synchronization
                     p.ClientNotes = new ClientNotes()
                     {
                         ColorCode = ogp.Class,
-                        Text = ogp.Notes
+                        Text = ogp.Notes,
+                        TimeStamp = ogp.TimeStamp
                     };
                 }
             }
