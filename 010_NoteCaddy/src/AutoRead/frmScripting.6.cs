@@ -778,8 +778,11 @@ namespace AutoRead
             tw.Close();
 
             // On rename the old file is deleted after the new one is written, so a failed write
-            // leaves the old definition in place.
-            if (currentName != "" && currentName != txtName.Text.Trim())
+            // leaves the old definition in place. A rename that changes only the letter case
+            // deletes it only where the new file stands beside it under its own name.
+            if (currentName != "" && currentName != txtName.Text.Trim()
+                && (!string.Equals(currentName, txtName.Text.Trim(), StringComparison.OrdinalIgnoreCase)
+                    || Array.Exists(Directory.GetFiles(Application.StartupPath + "\\Definitions"), f => Path.GetFileName(f) == txtName.Text.Trim() + ".xml")))
                 File.Delete(Application.StartupPath + "\\Definitions\\" + currentName + ".xml");
             currentName = txtName.Text.Trim();
 
