@@ -242,7 +242,7 @@ namespace AutoRead
         {
             if (lvPreviousActions.SelectedItems.Count == 0 && lvPreviousActions.Items.Count > 0)
             {
-                lvPreviousActions.Items[previousActionIndex].Selected = true;
+                lvPreviousActions.Items[Math.Min(previousActionIndex, lvPreviousActions.Items.Count - 1)].Selected = true;
             }
         }
 
@@ -348,9 +348,9 @@ namespace AutoRead
                         throw new NonFatalException("Text for Note must be alphanumeric with no spaces.  You will set the text for the note seperately.");
                     }
                     ReadDescription rd = new ReadDescription();
-                    // The new definition takes txtNew for its name, while the duplicate and
-                    // character checks above and currentName use txtName.
-                    rd.Name = txtNew.Text.Trim();
+                    // The new definition takes txtName for its name, as do the duplicate and
+                    // character checks above and currentName.
+                    rd.Name = txtName.Text.Trim();
                     // A fresh Guid gives the clone its own identity, separate from the definition
                     // it was copied from; SaveCurrent writes currentID.
                     rd.ID = currentID = Guid.NewGuid();
