@@ -13,9 +13,8 @@ namespace NoteCaddy.Contents
     {
       InitializeComponent();
 
-      // Reads the version from the DLL file on disk, and the relative name resolves against the
-      // current working directory.
-      System.Reflection.AssemblyName name = System.Reflection.AssemblyName.GetAssemblyName("NoteCaddy.Contents.dll");
+      // Reads the version from the loaded assembly, wherever the host loaded it from.
+      System.Reflection.AssemblyName name = typeof(AboutNoteCaddy).Assembly.GetName();
       this.txtVersion.Text = "NoteCaddy version " + name.Version.ToString();
     }
 
