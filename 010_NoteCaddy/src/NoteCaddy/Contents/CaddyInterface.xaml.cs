@@ -419,6 +419,7 @@ namespace NoteCaddy.Contents
             {
                 ErrorHandler eh = new ErrorHandler(false, ex, "dockManager1_DockItemClosing");
                 eh.ShowDialog();
+                e.Cancel = true;
             }
             
         }
@@ -1335,6 +1336,8 @@ namespace NoteCaddy.Contents
 
         private void RemoveRedBackground(object param)
         {
+            try
+            {
             // Only HEM databases carry the background, so other database types are skipped.
             foreach (AbstractPostgre ap in model.Databases)
             {
@@ -1344,6 +1347,18 @@ namespace NoteCaddy.Contents
                 }
             } 
             
+            }
+            catch (Exception ex)
+            {
+                Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)delegate()
+                {
+                    this.Cursor = Cursors.Arrow;
+                    ErrorHandler eh = new ErrorHandler(false, ex, "RemoveRedBackground");
+                    eh.ShowDialog();
+                });
+                return;
+            }
+
             Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)delegate()
             {
                 this.Cursor = Cursors.Arrow;
