@@ -152,15 +152,18 @@ namespace NoteCaddy.Contents
       this.notesGrid.View.NavigationStyle = DevExpress.Xpf.Grid.GridViewNavigationStyle.None;
       this.handsGrid.View.NavigationStyle = DevExpress.Xpf.Grid.GridViewNavigationStyle.None;
 
-      this.Height = model.Settings.CaddyReportHeight;
-      this.Width = model.Settings.CaddyReportWidth;
+      if (model != null)
+      {
+        this.Height = model.Settings.CaddyReportHeight;
+        this.Width = model.Settings.CaddyReportWidth;
 
-      this.Left = model.Settings.CaddyReportLeft;
-      this.Top = model.Settings.CaddyReportTop;
+        this.Left = model.Settings.CaddyReportLeft;
+        this.Top = model.Settings.CaddyReportTop;
+      }
 
       // A non-empty list must hold at least four widths; Window_Closing always writes exactly
       // four, all for the notes grid.
-      if (model.Settings.CaddyColumnWidths != null && model.Settings.CaddyColumnWidths.Count > 0)
+      if (model != null && model.Settings.CaddyColumnWidths != null && model.Settings.CaddyColumnWidths.Count > 0)
       {
         this.notesGrid.Columns[0].Width = model.Settings.CaddyColumnWidths[0];
         this.notesGrid.Columns[1].Width = model.Settings.CaddyColumnWidths[1];
