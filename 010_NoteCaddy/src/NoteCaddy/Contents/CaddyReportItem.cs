@@ -56,7 +56,9 @@ namespace NoteCaddy.Contents
     /// </summary>
     public override bool Equals(object obj)
     {
-      CaddyReportItem item = (CaddyReportItem)obj;
+      CaddyReportItem item = obj as CaddyReportItem;
+      if (item == null)
+        return false;
 
       if (this.Hand.ID != item.Hand.ID)
         return false;
