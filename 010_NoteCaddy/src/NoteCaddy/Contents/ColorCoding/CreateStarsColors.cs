@@ -189,7 +189,10 @@ namespace NoteCaddy.Contents.ColorCoding
                             // only written if they answer Yes.
                             if (System.Windows.Forms.MessageBox.Show("Would you like to save the colors that were already created?", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                             {
-                                starsNotes.SaveFile(model.Settings.StarsNotes, false);
+                                lock (lockObj)
+                                {
+                                    starsNotes.SaveFile(model.Settings.StarsNotes, false);
+                                }
                             }
                         }
                         coder.StopProcessing();
@@ -348,12 +351,11 @@ namespace NoteCaddy.Contents.ColorCoding
         }
 
         /// <summary>
-        /// Sets isFinished first so the DoWork loop exits even if clearing the resume point or
-        /// saving the file then fails; such a failure is passed back through exception.
+        /// Sets isFinished last, in a finally block, so the DoWork loop exits even if clearing the
+        /// resume point or saving the file fails; such a failure is passed back through exception.
         /// </summary>
         void cc_processComplete(object sender, EventArgs e)
         {
-            isFinished = true;
             try
             {
                 model.Settings.CurrentDatabaseColorCoding = "";
@@ -383,6 +385,10 @@ namespace NoteCaddy.Contents.ColorCoding
 
 
                 exception = ex;
+            }
+            finally
+            {
+                isFinished = true;
             }
         }
     }
