@@ -143,7 +143,10 @@ namespace NoteCaddy.Contents.ColorCoding
                         {
                             if (System.Windows.Forms.MessageBox.Show("Would you like to save the colors that were already created?", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                             {
-                                tiltNotes.SaveFile(model.Settings.FtpNotes);
+                                lock (lockObj)
+                                {
+                                    tiltNotes.SaveFile(model.Settings.FtpNotes);
+                                }
                             }
                         }
                         coder.StopProcessing();
@@ -172,11 +175,10 @@ namespace NoteCaddy.Contents.ColorCoding
         }
 
         /// <summary>
-        /// isFinished is set before saving so the waiting loop ends even if the save throws.
+        /// isFinished is set after saving, in a finally block, so the waiting loop ends even if the save throws.
         /// </summary>
         void coder_processComplete(object sender, EventArgs e)
         {
-            isFinished = true;
             try
             {
                 model.Settings.CurrentDatabaseColorCoding = "";
@@ -202,6 +204,10 @@ namespace NoteCaddy.Contents.ColorCoding
 
 
                 exception = ex;
+            }
+            finally
+            {
+                isFinished = true;
             }
         }
 
