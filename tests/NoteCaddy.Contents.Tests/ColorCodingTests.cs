@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using NoteCaddy.Business;
+using NoteCaddy.Business.Synchronization;
 using NoteCaddy.Business.Tests;
 using NoteCaddy.Contents.ColorCoding;
 using RennoRio.Business;
@@ -97,6 +100,24 @@ namespace NoteCaddy.Contents.Tests
                 File.WriteAllText(model.Settings.OnGameNotes, "<Notes></Notes>");
 
                 Assert.StartsWith("Your omaha and holdem licenses are expired", Refusal(() => new CreateOnGameColors(model)));
+            }
+        }
+
+        [Fact]
+        public void RemovingFullTiltColoursKeepsAShortUserNoteAndClearsItsColour()
+        {
+            using (var host = new CaddyHost())
+            {
+                CaddyModel model = host.Start();
+                model.Settings.FtpNotes = Path.Combine(host.OutputPath, "tilt.xml");
+                model.Settings.OverwriteUserColors = true;
+                GlobalVariables.Model = model;
+                ClientFile.Write(Sites.FullTilt, model.Settings.FtpNotes, new Dictionary<string, string> { { "Alice", "ok" } });
+
+                Assert.Equal(true, TaskWorkerTests.Run(new RemoveFullTiltColors()));
+
+                FullTiltNotes.NOTE note = FullTiltNotes.LoadFile(model.Settings.FtpNotes).NOTES.Single();
+                Assert.Equal(("Alice", "ok", "-1"), (note.PlayerId, note.Text, note.ColourIx));
             }
         }
     }

@@ -57,11 +57,6 @@ namespace NoteCaddy.Contents.ColorCoding
                         if (GlobalVariables.Model.Settings.OverwriteUserColors == true &&
                             !note.Text.Contains("_"))
                         {
-                            if (note.Text.Length <= 2)
-                            {
-                                continue;
-                            }
-
                             note.ColourIx = "-1";
 
                         }
