@@ -400,6 +400,7 @@ namespace NoteCaddy.Contents.ColorCoding
                     {
                         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(ofd.FileName);
                         if (bitmap.Height > 16 || bitmap.Width > 16) throw new Exception("Badge images can be no larger than 16x16");
+                        if (!string.IsNullOrEmpty(this.BadgeFile)) allBadges.RemoveAt(1);
                         this.BadgeFile = ofd.FileName;
                         allBadges.Insert(1, new Badge { ImageSource = this.BadgeFile, ShowImage = true, ShowText = false, Text = "" });
                         WasBadgeFileSet = true;
