@@ -992,6 +992,8 @@ namespace NoteCaddy.Contents.NoteDefinitions
         #region Preflop Actions
         private void SetPreflopActions(ReadDescription read)
         {
+            PreflopActions.IsManualOpenRaise = read.IsManualOpenRaise;
+            PreflopActions.IsManualReraise = read.IsManualReraise;
             PreflopActions.MinimumManualOpenRaise = read.MinimumManualOpenRaise;
             PreflopActions.MaximumManualOpenRaise = read.MaximumManualOpenRaise;
             PreflopActions.MinimumManualReraise = read.MinimumPreflopRaiseRatio;
@@ -1004,8 +1006,8 @@ namespace NoteCaddy.Contents.NoteDefinitions
         }
 
         /// <summary>
-        /// The manual open-raise and re-raise flags are saved, but SetPreflopActions never restores
-        /// them to the tab.
+        /// The manual open-raise and re-raise flags are saved here and restored to the tab by
+        /// SetPreflopActions.
         /// </summary>
         private void GetPreflopActions()
         {
