@@ -267,7 +267,7 @@ namespace NoteCaddy.Contents
                     mainGrid.Children.Add(tb);
                     Grid.SetRow(tb, mainGrid.RowDefinitions.Count - 1);
 
-                    if (nd.ShowOpportunities && nd.Definition.TotalInstances > 0)
+                    if (nd.ShowOpportunities && nd.Definition.TotalInstances > 0 && nd.Opportunities > 0)
                     {
                         // Positive result means this note's rate is above the aggregate rate for
                         // its definition; for example, an aggregate of 25% and a note at 40% gives
