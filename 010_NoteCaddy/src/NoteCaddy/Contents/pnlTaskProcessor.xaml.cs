@@ -66,7 +66,7 @@ namespace NoteCaddy.Contents
 
         /// <summary>
         /// Queues the tasks so that every non-database task comes before every database task in the
-        /// list, because a database task takes over the whole remaining queue when it starts. A new
+        /// list, because a database task takes over every queued database task when it starts. A new
         /// run starts only when nothing is current; otherwise the tasks wait behind the running
         /// one.
         /// </summary>
@@ -146,8 +146,8 @@ namespace NoteCaddy.Contents
                 switch (task.TaskType)
                 {
                     // The task is put back in the queue so that LaunchDatabaseProcessor, which
-                    // drains the whole queue, includes its definition along with those of the
-                    // other queued tasks.
+                    // takes every queued database task, includes its definition along with those
+                    // of the other queued database tasks.
                     case ProcessTaskTypes.Databases:
                         Tasks.Enqueue(task);
                         LaunchDatabaseProcessor();
@@ -271,13 +271,13 @@ namespace NoteCaddy.Contents
         /// </summary>
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (worker.GetType() == typeof(NoteRemover))
+            if (sender.GetType() == typeof(NoteRemover))
             {                
                 Dispatcher.BeginInvoke(DispatcherPriority.Normal,
                     new Action(() =>
                     {
                         // clear all stats for the read description
-                        ReadDescription rd = ((NoteRemover)(worker)).Definition;
+                        ReadDescription rd = ((NoteRemover)(sender)).Definition;
                         rd.TotalInstances = 0;
                         rd.TotalOpportunities = 0;
                         rd.TotalNetBigBlinds = 0;
@@ -365,10 +365,15 @@ namespace NoteCaddy.Contents
         {
             try
             {
-                // Everything left in the queue, including the database task just put back by
-                // LaunchTask, becomes one note-taker run, and the queue is left empty.
-                List<ProcessTask> currentTasks = Tasks.ToList();
+                // Every database task left in the queue, including the one just put back by
+                // LaunchTask, becomes one note-taker run; other tasks stay queued in order.
+                List<ProcessTask> currentTasks = Tasks.Where(t => t.TaskType == ProcessTaskTypes.Databases).ToList();
+                List<ProcessTask> otherTasks = Tasks.Where(t => t.TaskType != ProcessTaskTypes.Databases).ToList();
                 Tasks.Clear();
+                foreach (ProcessTask other in otherTasks)
+                {
+                    Tasks.Enqueue(other);
+                }
 
                 //  if there is a current read processor creating notes, stop it if running
                 if (GlobalVariables.NoteProcessor != null &&
@@ -593,6 +598,10 @@ namespace NoteCaddy.Contents
         {
             try
             {
+                if (!tmrAlerts.IsEnabled)
+                {
+                    return;
+                }
                 lblStatus.Content = "Processing task 1 of " + (Tasks.Count + 1) + actionText;
                 lblDetails.Content = noteTaker.LongStatus;
                 pbProcess.Value = noteTaker.PercentComplete;
@@ -611,16 +620,25 @@ namespace NoteCaddy.Contents
                         if (model.AllNoteDefinitions.Where(d => d.ID == rd.ID).Count() > 0)
                         {
                             ReadDescription def = model.AllNoteDefinitions.Where(d => d.ID == rd.ID).First();
-                            // The matching entry is not the object whose State is set here. The
-                            // state is set on the current task's definition.
-                            def = currentTask.Definition;
+                            // The matching entry from the model is marked completed.
                             def.State = ReadDescriptionStates.Completed;
                         }
                     }
 
-                    // Stopping the timer ends polling for this run. Nothing here takes the next
-                    // task from the queue.
+                    // Stopping the timer ends polling for this run; the next queued task, if any,
+                    // is then started.
                     tmrAlerts.Stop();
+                    if (Tasks.Count == 0)
+                    {
+                        lblStatus.Content = "Tasks complete";
+                        currentTask = null;
+                    }
+                    else
+                    {
+                        currentTask = Tasks.Dequeue();
+                        LaunchTask(currentTask);
+                        lblStatus.Content = "Processing task 1 of " + (Tasks.Count + 1) + actionText;
+                    }
                 }
             }
             catch (NonFatalException nfe)
