@@ -259,7 +259,7 @@ namespace NoteCaddy.Contents
 						{
 							nextGraphPercentage += percentageStep;
 						}
-						tempProfit = 0; //To show the profit ad the count as 1 and not 0 so this way a line will be seen in the graph
+						tempProfit = players[i].DbNotes.Where(d => d.Value.Definition == read).First().Value.NetBigBlinds; //To show the profit ad the count as 1 and not 0 so this way a line will be seen in the graph
 						count = 1;
 					}
 					else
