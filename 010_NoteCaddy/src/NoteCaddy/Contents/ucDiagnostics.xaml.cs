@@ -145,6 +145,7 @@ namespace NoteCaddy.Contents
         }
 
         HandProcessor hp;
+        private bool noteStageStarted = false;
 
         /// <summary>
         /// Raised from processor threads. Stopping takes effect on the next hand, not right away.
@@ -166,10 +167,11 @@ namespace NoteCaddy.Contents
                         pbStatus.Value = hp.PercentComplete;
                     }));
 
-                // The handlers are removed at 100% so later callbacks do not start the note stage
-                // a second time.
-                if (hp.PercentComplete == 100)
+                // The handlers are removed and a flag is set at 100% so later callbacks do not
+                // start the note stage a second time.
+                if (hp.PercentComplete == 100 && !noteStageStarted)
                 {
+                    noteStageStarted = true;
                     try
                     {
                         hp.handReady -= hp_handReady;
@@ -187,6 +189,7 @@ namespace NoteCaddy.Contents
         }
 
         private NoteProcessor np;
+        private int logWritten = 0;
 
         private void TestNoteCreator()
         {
@@ -228,7 +231,7 @@ namespace NoteCaddy.Contents
             // lock.
             baseStatus = "processing hand: " + np.TotalHandsProcessed + " notes found: " + currentTotal+" hands per second: "+np.HandsPerSecond;
 
-            if (np.PercentComplete == 100)
+            if (np.PercentComplete == 100 && System.Threading.Interlocked.Exchange(ref logWritten, 1) == 0)
             {
                 // The timer is stopped first so the final label text stays fixed while the log is
                 // written and opened.
