@@ -149,8 +149,8 @@ namespace BradeBex.Environment
 
         /// <summary>
         /// With the /application-base-directory: switch, the path is read from the command line.
-        /// Otherwise it is the directory of the command line after all quote characters are
-        /// stripped. The result always ends in a slash or backslash, and "./" is used when nothing
+        /// Otherwise it is the directory of the executable path from the command line. The result
+        /// always ends in a slash or backslash, and "./" is used when nothing
         /// is found.
         /// </summary>
         public static string AppicationFolder
@@ -162,17 +162,20 @@ namespace BradeBex.Environment
                 var s = string.Empty;
                 if(0 <= (ind = sCommand.ToLower().IndexOf(ApplicationBaseDirectoryOption)))
                 {
-                    // The extra 1 skips the opening quote that is expected right after the colon.
-                    // If the value is not followed by another quote, IndexOf returns -1 and
-                    // Substring throws.
-                    sCommand = sCommand.Substring(ind + ApplicationBaseDirectoryOption.Length + 1);
-                    ind = sCommand.IndexOf('"');
-                    s = sCommand.Substring(0, ind);
+                    // A quoted value runs to the closing quote; an unquoted value runs to the
+                    // next space. Without that terminator the rest of the line is used.
+                    sCommand = sCommand.Substring(ind + ApplicationBaseDirectoryOption.Length);
+                    var cEnd = sCommand.StartsWith("\"") ? '"' : ' ';
+                    if(cEnd == '"')
+                        sCommand = sCommand.Substring(1);
+                    ind = sCommand.IndexOf(cEnd);
+                    s = ind < 0 ? sCommand : sCommand.Substring(0, ind);
                 }
                 else
                 {
-                    // Quotes are removed so GetDirectoryName sees a plain path. Arguments after
-                    // the executable path stay in the string.
+                    // Only the executable path is used, so arguments are not part of it. Quotes
+                    // are removed so GetDirectoryName sees a plain path.
+                    sCommand = global::System.Environment.GetCommandLineArgs()[0];
                     while(0 <= (ind = sCommand.IndexOf('"')))
                     {
                         sCommand = sCommand.Remove(ind, 1);
