@@ -20,8 +20,8 @@ namespace BradeBex.Poker.Analysis
     {
         private static AnalysisOpponentOptions _instance;
         private bool _empiricalOpponentModel;
-        private double _opponentLooseness;
-        private string _defaultOpponentModelName;
+        private double _opponentLooseness = 1.0;
+        private string _defaultOpponentModelName = "Average";
         private double _opponentOpenRangeMin = 0.0;
         private double _opponentOpenRangeMax = 1.0;
         private double _opponentCall1RangeMin = 0.0;
@@ -147,8 +147,8 @@ namespace BradeBex.Poker.Analysis
         }
 
         /// <summary>
-        /// The DefaultValue attributes are not applied to the fields: a new instance starts with
-        /// false, 0.0 and null here, and the ranges start at 0 to 1.
+        /// The DefaultValue attribute is not applied to this field: a new instance starts with
+        /// false here, and the ranges start at 0 to 1.
         /// </summary>
         [Category("Options_Category_Opponents")]
         [PropertyOrder(10)]
