@@ -75,7 +75,7 @@ namespace BradeBex.Poker.Analysis
       while (0 < betBalances.Sum())
       {
         // make a single pot of the smallest winning hand
-        int handScorePot = handScoreBalances.Max();
+        int handScorePot = handScoreBalances.Where((score, i) => 0 < betBalances[i]).Max();
 
         // first count the winners
         List<int> winners = new List<int>();
@@ -142,9 +142,12 @@ namespace BradeBex.Poker.Analysis
         //----------------------------------------------------------
         foreach (int winnerIndex in winners)
         {
-          // Lowering winners' scores lets the side pot winners (score 1) reach the top score in
-          // the next pass.
-          handScoreBalances[winnerIndex]--;
+          // Lowering drained winners' scores lets the side pot winners (score 1) reach the top
+          // score in the next pass.
+          if (0 == betBalances[winnerIndex])
+          {
+            handScoreBalances[winnerIndex]--;
+          }
         }
       }
 
