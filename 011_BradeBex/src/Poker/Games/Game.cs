@@ -729,23 +729,25 @@ namespace BradeBex.Poker.Games
                 }
                 else if (Diffs.Borderline == diff)
                 {
-                    // From a Borderline cell, the search walks diagonally outward both ways while
-                    // cells stay Borderline. These probes evaluate each cell, so a wide borderline
+                    // From a Borderline cell, the search walks outward both ways along the span
+                    // while cells stay Borderline. These probes evaluate each cell, so a wide borderline
                     // band costs one equity computation per cell.
-                    actColMinIndex = rowMinIndex - 1;
-                    actRowMinIndex = columnMinIndex - 1;
-                    while (0 <= actColMinIndex && Diffs.Borderline == GetHeroDiffs(actColMinIndex, actRowMinIndex, minEdge, maxEdge))
+                    int rowStep = minRowIndex == maxRowIndex ? 0 : 1;
+                    int colStep = minColumnIndex == maxColumnIndex ? 0 : 1;
+                    actColMinIndex = rowMinIndex - rowStep;
+                    actRowMinIndex = columnMinIndex - colStep;
+                    while (0 <= actColMinIndex && 0 <= actRowMinIndex && Diffs.Borderline == GetHeroDiffs(actColMinIndex, actRowMinIndex, minEdge, maxEdge))
                     {
-                        actColMinIndex--;
-                        actRowMinIndex--;
+                        actColMinIndex -= rowStep;
+                        actRowMinIndex -= colStep;
                     }
 
-                    actColMaxIndex = rowMinIndex + 1;
-                    actRowMaxIndex = columnMinIndex + 1;
-                    while (DeckUtil.RANKS.Length > actColMaxIndex && Diffs.Borderline == GetHeroDiffs(actColMaxIndex, actRowMaxIndex, minEdge, maxEdge))
+                    actColMaxIndex = rowMinIndex + rowStep;
+                    actRowMaxIndex = columnMinIndex + colStep;
+                    while (DeckUtil.RANKS.Length > actColMaxIndex && DeckUtil.RANKS.Length > actRowMaxIndex && Diffs.Borderline == GetHeroDiffs(actColMaxIndex, actRowMaxIndex, minEdge, maxEdge))
                     {
-                        actColMaxIndex++;
-                        actRowMaxIndex++;
+                        actColMaxIndex += rowStep;
+                        actRowMaxIndex += colStep;
                     }
 
                     break;
@@ -2085,24 +2087,24 @@ namespace BradeBex.Poker.Games
             }
             else
             {
-                if (null == Hero.HoleCards[0] || string.Empty == Hero.HoleCards[0])
+                if (null == Hero.HoleCards ||
+                    null == Hero.HoleCards[0] || string.Empty == Hero.HoleCards[0] ||
+                    null == Hero.HoleCards[1] || string.Empty == Hero.HoleCards[1])
                 {
                     exceptions.Add(new PokerException("Hero hole cards are undefined.\n", this));
                 }
-                if (null == Hero.HoleCards[1] || string.Empty == Hero.HoleCards[1])
+                else
                 {
-                    exceptions.Add(new PokerException("Hero hole cards are undefined.\n", this));
-                }
-
-                // A ten written as "10" is normalised to "T", so every card is a two-character
-                // rank-suit string.
-                if (Hero.HoleCards[0].StartsWith("10"))
-                {
-                    Hero.HoleCards[0] = "T" + Hero.HoleCards[0].Substring(2);
-                }
-                if (Hero.HoleCards[1].StartsWith("10"))
-                {
-                    Hero.HoleCards[1] = "T" + Hero.HoleCards[1].Substring(2);
+                    // A ten written as "10" is normalised to "T", so every card is a two-character
+                    // rank-suit string.
+                    if (Hero.HoleCards[0].StartsWith("10"))
+                    {
+                        Hero.HoleCards[0] = "T" + Hero.HoleCards[0].Substring(2);
+                    }
+                    if (Hero.HoleCards[1].StartsWith("10"))
+                    {
+                        Hero.HoleCards[1] = "T" + Hero.HoleCards[1].Substring(2);
+                    }
                 }
             }
 
@@ -2418,7 +2420,7 @@ namespace BradeBex.Poker.Games
             //
             if (null != SmallBlindPlayer && SmallBlindPlayer == player)
             {
-                amountToCall = SmallBlind > BigBlind ? BigBlind - SmallBlind : 0;
+                amountToCall = BigBlind > SmallBlind ? BigBlind : SmallBlind;
             }
             else
             {
@@ -3161,12 +3163,12 @@ namespace BradeBex.Poker.Games
             if (heroRemove)
             {
                 // After removal, the player who slid into the deleted index takes over the role.
-                // If the last player was removed, that index is out of range.
-                Hero = (index == 0) ? Players[0] : Players[index];
+                // If the last player was removed, the new last player takes over.
+                Hero = (index == Players.Count) ? Players[index - 1] : Players[index];
             }
             if (heroButton)
             {
-                ButtonPlayer = (index == 0) ? Players[0] : Players[index];
+                ButtonPlayer = (index == Players.Count) ? Players[index - 1] : Players[index];
             }
             else if (heroSmallBlind)
             {
