@@ -15,8 +15,8 @@ namespace BradeBex.Poker.Games
             var gameX = x as Game;
             var gameY = y as Game;
 
-            // A zero-tick start time counts as unset, so such games fall through to the name
-            // comparison.
+            // A zero-tick start time counts as unset, so such games sort after those with one
+            // and are ordered among themselves by name.
             if (0 < gameX.StartTime.Ticks &&
                 0 < gameY.StartTime.Ticks)
             {
@@ -25,16 +25,21 @@ namespace BradeBex.Poker.Games
                 else if (gameX.StartTime.Ticks > gameY.StartTime.Ticks)
                     return 1;
             }
+            else if (0 < gameX.StartTime.Ticks != 0 < gameY.StartTime.Ticks)
+                return 0 < gameX.StartTime.Ticks ? -1 : 1;
 
             int nameX = 0, nameY = 0;
-            if (int.TryParse(gameX.Name, out nameX) &&
-                int.TryParse(gameY.Name, out nameY))
+            bool numX = int.TryParse(gameX.Name, out nameX);
+            bool numY = int.TryParse(gameY.Name, out nameY);
+            if (numX && numY)
             {
                 if (nameX < nameY)
                     return -1;
                 else if (nameX > nameY)
                     return 1;
             }
+            else if (numX != numY)
+                return numX ? -1 : 1;
 
             return gameX.Name.CompareTo(gameY.Name);
         }
