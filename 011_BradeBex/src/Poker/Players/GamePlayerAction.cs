@@ -297,10 +297,10 @@ namespace BradeBex.Poker.Players
 					ActionType = ActionType.Check;
 					if (this.Amount + this.StartingStack > maxPrevPlayerActionAmount)
 					{
-						this.Amount = maxPrevPlayerActionAmount - this.StartingStack;
+						this.Amount = 0;
 					}
 					else
-						this.Amount = this.StartingStack;
+						this.Amount = 0;
 				}
 				else if ( this.Amount < maxPrevPlayerActionAmount )
 				{
