@@ -186,13 +186,13 @@ namespace BradeBex.Poker.Players
                         // The exclude bound is set before the include bound. If the parsed exclude
                         // is higher than the old include, it first pulls include up, and the
                         // parsed include then overwrites it.
-                        this.ExcludeRange = exclude;
+                        this.ExcludeRange = exclude / 100.0;
                     }
 
                     double include = this.IncludeRange;
                     if (Double.TryParse(pieces[1], NumberStyles.Any, culture, out include))
                     {
-                        this.IncludeRange = include;
+                        this.IncludeRange = include / 100.0;
                     }
                 }
                 else
@@ -200,7 +200,7 @@ namespace BradeBex.Poker.Players
                     double include = this.IncludeRange;
                     if (Double.TryParse(value, NumberStyles.Any, culture, out include))
                     {
-                        this.IncludeRange = include;
+                        this.IncludeRange = include / 100.0;
                     }
                 }
             }
@@ -425,7 +425,7 @@ namespace BradeBex.Poker.Players
             // recounting.
             if (String.Empty == missingCards)
             {
-                return IncludeRange;
+                return IncludeRange - ExcludeRange;
             }
 
             int handCount = 0;
@@ -693,7 +693,7 @@ namespace BradeBex.Poker.Players
                         // Checks whether the unsuited text matches the suited text character for
                         // character once each 's' is skipped, as "A9+" does against "A9s+". If it
                         // matches, only the unsuited text is appended.
-                        bool same = true;
+                        bool same = unsuited.Length == suited.Replace("s", String.Empty).Length;
                         int j = 0;
                         for (int k = 0; k < unsuited.Length; k++)
                         {
@@ -826,7 +826,7 @@ namespace BradeBex.Poker.Players
                         string unsuited = GetUnsuitedDescription(handEquities, isFinalTable, rowIndex);
                         if (0 < unsuited.Length)
                         {
-                            bool same = true;
+                            bool same = unsuited.Length == suited.Replace("s", String.Empty).Length;
                             int j = 0;
                             for (int k = 0; k < unsuited.Length; k++)
                             {
@@ -1080,7 +1080,7 @@ namespace BradeBex.Poker.Players
                     string unsuited = GetUnsuitedDescription(diffs, rowIndex);
                     if (0 < unsuited.Length)
                     {
-                        bool same = true;
+                        bool same = unsuited.Length == suited.Replace("s", String.Empty).Length;
                         int j = 0;
                         for (int k = 0; k < unsuited.Length; k++)
                         {
