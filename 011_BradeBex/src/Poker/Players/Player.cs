@@ -196,6 +196,11 @@ namespace BradeBex.Poker.Players
                 for (int index = 0; index < Game.Players.Count; index++)
                 {
                     var player = (Player)Game.Players[index];
+                    if (player.Index == playerIndex)
+                    {
+                        continue;
+                    }
+
                     if (player.Index < heroIndex)
                     {
                         if (ActionType.Fold < player.FirstAction.ActionType && maxStack < player.Stack)
@@ -837,8 +842,8 @@ namespace BradeBex.Poker.Players
 
                 var check = ActionType.Check == (ActionType.Check & actions);
                 var push = ActionType.Push == (ActionType.Push & actions);
-                // Tests RaiseTo, not the Raise flag that AllowableActions sets.
-                var raise = ActionType.RaiseTo == (ActionType.RaiseTo & actions);
+                // Tests the Raise flag that AllowableActions sets.
+                var raise = ActionType.Raise == (ActionType.Raise & actions);
                 var call = ActionType.Call == (ActionType.Call & actions);
 
                 var count = 1;
