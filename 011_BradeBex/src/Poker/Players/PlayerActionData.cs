@@ -53,6 +53,7 @@ namespace BradeBex.Poker.Players
 		protected List<IOutcome> outcomes;
 		private bool outcomesInitializing;
 		private bool outcomesInitialized;
+		private readonly object outcomesLock = new object();
 		private bool _initialized;
 		private IHandRange _handRange;
 		private double _includeHandRangeCache;
@@ -1110,7 +1111,6 @@ namespace BradeBex.Poker.Players
 						PlayerActionData pad = new PlayerActionData(player, ActionType.Push, player.Stack);
 
 						Node.Nodes.Add(new DTreeNode<IActionData>(pad));
-						pad.Initialize();
 						pad.InitializeHeroPush();
 					}
 				}
@@ -1472,7 +1472,14 @@ namespace BradeBex.Poker.Players
 		/// </summary>
 		private void InitializePreciseOutcomes(object threadContext)
 		{
-			if (outcomesInitializing)
+			bool alreadyInitializing;
+			lock (outcomesLock)
+			{
+				alreadyInitializing = outcomesInitializing;
+				outcomesInitializing = true;
+			}
+
+			if (alreadyInitializing)
 			{
 				while (!outcomesInitialized)
 				{
@@ -1482,7 +1489,6 @@ namespace BradeBex.Poker.Players
 				return;
 			}
 
-			outcomesInitializing = true;
 			if (outcomes != null)
 			{
 				outcomesInitialized = true;
