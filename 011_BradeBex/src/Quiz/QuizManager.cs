@@ -43,8 +43,9 @@ namespace BradeBex.Quiz
 		public IQuiz CreateNewQuiz(IQuizOptions quizOptions)
 		{
 			IQuiz quiz = new Quiz(quizOptions);
+			ObservableCollection<IQuiz> list = Quizzes;
 			persistenceManager.Save(quiz);
-			Quizzes.Add(quiz);
+			list.Add(quiz);
 			return quiz;
 		}
 	}
