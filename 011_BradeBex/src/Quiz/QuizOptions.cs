@@ -468,13 +468,13 @@ namespace BradeBex.Quiz
                                                new object[]
                                                {   
                                                    new XElement("PokerSite", PokerSite.ToString()),
-                                                   new XElement("TournamentTag", TournamentTag.Name),
+                                                   new XElement("TournamentTag", TournamentTag != null ? TournamentTag.Name : string.Empty),
                                                    new XElement("ActiveTableCount", ActiveTableCount.ToString()),
                                                    new XElement("StackRoundOff", StackRoundOff.ToString()),
                                                    new XElement("MinimumPlayerCount", MinimumPlayerCount.ToString()),
                                                    new XElement("MaximumPlayerCount", MaximumPlayerCount.ToString()),
-                                                   new XElement("MinimumBlindLevel", MinimumBlindLevel.ToString()),
-                                                   new XElement("MaximumBlindLevel", MaximumBlindLevel.ToString())
+                                                   new XElement("MinimumBlindLevel", MinimumBlindLevel != null ? MinimumBlindLevel.ToString() : string.Empty),
+                                                   new XElement("MaximumBlindLevel", MaximumBlindLevel != null ? MaximumBlindLevel.ToString() : string.Empty)
                                                }),
                                   new XElement("Hero",
                                                new object[]
@@ -487,7 +487,7 @@ namespace BradeBex.Quiz
                                   new XElement("Opponents",
                                                new object[]
                                                {   
-                                                   new XElement("DefaultOpponentModel", DefaultOpponentModel.Name),
+                                                   new XElement("DefaultOpponentModel", DefaultOpponentModel != null ? DefaultOpponentModel.Name : string.Empty),
                                                    new XElement("OpponentPreviousAction", OpponentPreviousAction.ToString()),
                                                    new XElement("MinimumOpponentStackInBigBlinds", MinimumOpponentStackInBigBlinds.ToString()),
                                                    new XElement("MaximumOpponentStackInBigBlinds", MaximumOpponentStackInBigBlinds.ToString()),
