@@ -120,7 +120,7 @@ namespace BradeBex.Utilities
 			double lowestScoreIfOk = evaluator.Invoke(predefinedHands[(predefinedHands.Count - 1)]);
 			count++;
 			if (lowestScoreIfOk > 0.0)
-				return 1;
+				return predefinedHands.Count;
 			for (int index = 0; index < predefinedHands.Count; index++)
 			{
 				Console.WriteLine("{0:000}: {1:0.000}", index, 100*evaluator.Invoke(predefinedHands[index]));
