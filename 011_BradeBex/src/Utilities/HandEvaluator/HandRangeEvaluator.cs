@@ -452,6 +452,16 @@ namespace BradeBex.Utilities.HandEvaluator
                         pockets[1] = handRangeValue[0] + "d" + handRangeValue[1] + "h";
                         multiplier += this.Evaluate(pockets, wins, ties, 6);
                     }
+                    else if (handRangeValue[1] == rank1)
+                    {
+                        //this case the value shares the second card of the hero's hand in second position
+                        //eg. hero:ATs vs KTo
+                        pockets[1] = handRangeValue[0] + "c" + handRangeValue[1] + "d";
+                        multiplier += this.Evaluate(pockets, wins, ties, 3);
+
+                        pockets[1] = handRangeValue[0] + "d" + handRangeValue[1] + "h";
+                        multiplier += this.Evaluate(pockets, wins, ties, 6);
+                    }
                     else if ( handRangeValue[0] == rank1 )
                     {
                         //this case the value shares the second card of the hero's hand (but does not share the suits)
