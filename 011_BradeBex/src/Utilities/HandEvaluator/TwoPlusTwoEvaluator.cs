@@ -36,11 +36,12 @@ namespace BradeBex.Utilities.HandEvaluator
 
                     using (var handRanksFile = new BinaryReader(File.Open(handRanksFileName, FileMode.Open)))
                     {
-                        lut = new int[maxSize];
+                        var table = new int[maxSize];
                         // ReadBytes returns fewer bytes on a short file, and BlockCopy then throws
                         // rather than leaving the table partly filled.
                         var fileBytes = handRanksFile.ReadBytes(maxSize*sizeof (int));
-                        Buffer.BlockCopy(fileBytes, 0, lut, 0, maxSize*sizeof (int));
+                        Buffer.BlockCopy(fileBytes, 0, table, 0, maxSize*sizeof (int));
+                        lut = table;
                     }
                 }
             }
