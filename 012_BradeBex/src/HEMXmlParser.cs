@@ -95,7 +95,8 @@ namespace BradeBex
                                             GameNumber = hd.Attribute("GameNumber"),
                                             BigBlindAmount = hd.Attribute("BigBlindAmount"), 
                                             SmallBlindAmount = hd.Attribute("SmallBlindAmount"), 
-                                            Ante = hd.Attribute("Ante")
+                                            Ante = hd.Attribute("Ante"),
+                                            Hand = hd
                                         };
 
                 foreach (var handDetailInfo in handDetails)
@@ -119,8 +120,8 @@ namespace BradeBex
                         game.Ante = int.Parse(handDetailInfo.Ante.Value);
                     }
 
-                    // A deferred query, so each foreach below runs it again over the document.
-                    var detailLines = from d in hamPokerDoc.Descendants("DetailLine")
+                    // A deferred query, so each foreach below runs it again over this hand.
+                    var detailLines = from d in handDetailInfo.Hand.Descendants("DetailLine")
                                     select new 
                                     {
                                         PlayerName = d.Attribute("PlayerName"),
