@@ -866,11 +866,12 @@ namespace Alnonix.SftTreeNET {
         // CalcWidth
         internal int CalcWidth(Graphics g, ItemClass item, int MaxScan, bool VisibleOnly) {
             int Width = 0;
+            bool Limited = (MaxScan != 0);
             while (item != null) {
                 // A MaxScan of 0 means no limit. Otherwise exactly MaxScan items are measured.
                 // Example: with MaxScan 2, the post-decrement lets two items through and stops at
                 // the third.
-                if (MaxScan != 0) {
+                if (Limited) {
                     if (MaxScan-- <= 0) {
                         break;
                     }
