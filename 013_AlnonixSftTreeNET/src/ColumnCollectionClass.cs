@@ -199,10 +199,9 @@ namespace Alnonix.SftTreeNET {
 				if (value < 1) throw (new ArgumentOutOfRangeException());
 				if (List.Count == value) return;
 				while (List.Count > value) {
-					// Surplus columns are taken from the end and released from the control before
-					// removal.
-					this[List.Count - 1].UpdateOwner(null);
-					List.RemoveAt(List.Count - 1);
+					// Surplus columns are taken from the end and released from the control as they
+					// are removed.
+					RemoveAt(List.Count - 1, true);
 				}
 				while (List.Count < value) {
 					ColumnClass col = new ColumnClass(OwningControl);
