@@ -125,8 +125,8 @@ namespace Alnonix.SftTreeNET
         /// <summary>
         /// Does nothing while the owner is initializing, so batched changes (including those made
         /// inside Update) cause no repaint. The left header pane is always invalidated. The right
-        /// pane is only invalidated when fResize is true, so colour-only changes (false) repaint
-        /// only the left pane here.
+        /// pane is invalidated when fResize is true or the splitter is visible, so colour-only
+        /// changes (false) also repaint a shown right pane.
         /// </summary>
         internal void MarkInvalidInsideOut(bool fResize)
         {
@@ -135,7 +135,7 @@ namespace Alnonix.SftTreeNET
                 return;
             }
             OwningControl.m_HeaderLeft.MarkInvalidInsideOut(fResize);
-            if (fResize)
+            if (fResize || OwningControl.Splitter.Visible)
             {
                 OwningControl.m_HeaderRight.MarkInvalidInsideOut(fResize);
             }
