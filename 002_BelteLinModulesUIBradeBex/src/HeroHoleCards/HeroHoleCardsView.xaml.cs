@@ -37,14 +37,16 @@ namespace BelteLin.Modules.UI.BradeBex.HeroHoleCards
 			if ("Game" == e.PropertyName)
 			{
 				var viewModel = Singletons.Container.Resolve<ICurrentHandViewModel>();
-				this.heroHoleCardsGrid.Edge = Edge.Instance.ComputeEdge(viewModel.Game.Hero, viewModel.IsFinalTable);
+				if (null != viewModel.Game)
+					this.heroHoleCardsGrid.Edge = Edge.Instance.ComputeEdge(viewModel.Game.Hero, viewModel.IsFinalTable);
 				this.heroHoleCardsGrid.Refresh();
 			}
 			else if ("IsFinalTable" == e.PropertyName)
 			{
 				var viewModel = Singletons.Container.Resolve<ICurrentHandViewModel>();
 				this.heroHoleCardsGrid.IsFinalTable = viewModel.IsFinalTable;
-				this.heroHoleCardsGrid.Edge = Edge.Instance.ComputeEdge(viewModel.Game.Hero, viewModel.IsFinalTable);
+				if (null != viewModel.Game)
+					this.heroHoleCardsGrid.Edge = Edge.Instance.ComputeEdge(viewModel.Game.Hero, viewModel.IsFinalTable);
 			}
 		}
 

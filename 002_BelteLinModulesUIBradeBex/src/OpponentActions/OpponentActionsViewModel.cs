@@ -122,9 +122,10 @@ namespace BelteLin.Modules.UI.BradeBex.OpponentActions
                     // The selection is captured before the lists are replaced and then restored.
                     // If nothing was selected, the getter supplies the default hero action.
                     IUIAction tmpSelectedAction = SelectedAction;
-                    PreflopActions = currentHandViewModel.Game.PreflopActions;
-                    HeroPushActions = currentHandViewModel.Game.GetHeroPushActions(ShowOvercalls); 
-                    HeroFoldActions = currentHandViewModel.Game.GetHeroFoldActions(ShowOvercalls); 
+                    var game = currentHandViewModel.Game;
+                    PreflopActions = (null != game) ? game.PreflopActions : null;
+                    HeroPushActions = (null != game) ? game.GetHeroPushActions(ShowOvercalls) : null; 
+                    HeroFoldActions = (null != game) ? game.GetHeroFoldActions(ShowOvercalls) : null; 
                     SelectedAction = tmpSelectedAction;
                     // The flag is cleared only once all assignments succeed, so after an exception
                     // the next trigger retries.
