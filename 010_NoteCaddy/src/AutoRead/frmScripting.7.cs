@@ -520,10 +520,10 @@ namespace AutoRead
         private void lvFlopPreviousActions_MouseUp(object sender, MouseEventArgs e)
         {
                         // Keeps a row selected after a click on empty space, using the tracked
-                        // index, which is assumed to be within the rebuilt list.
+                        // index, kept within the rebuilt list.
                         if (lvFlopPreviousActions.SelectedItems.Count == 0 && lvFlopPreviousActions.Items.Count > 0)
             {
-                lvFlopPreviousActions.Items[previousFlopActionIndex].Selected = true;
+                lvFlopPreviousActions.Items[Math.Min(previousFlopActionIndex, lvFlopPreviousActions.Items.Count - 1)].Selected = true;
             }
         }
 
@@ -531,7 +531,7 @@ namespace AutoRead
         {
             if (lvTurnPreviousActions.SelectedItems.Count == 0 && lvTurnPreviousActions.Items.Count > 0)
             {
-                lvTurnPreviousActions.Items[previousTurnActionIndex].Selected = true;
+                lvTurnPreviousActions.Items[Math.Min(previousTurnActionIndex, lvTurnPreviousActions.Items.Count - 1)].Selected = true;
             }
         }
 
@@ -539,7 +539,7 @@ namespace AutoRead
         {
             if (lvRiverPreviousActions.SelectedItems.Count == 0 && lvRiverPreviousActions.Items.Count > 0)
             {
-                lvRiverPreviousActions.Items[previousRiverActionIndex].Selected = true;
+                lvRiverPreviousActions.Items[Math.Min(previousRiverActionIndex, lvRiverPreviousActions.Items.Count - 1)].Selected = true;
             }
         }
 
