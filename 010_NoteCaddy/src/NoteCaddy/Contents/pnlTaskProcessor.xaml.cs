@@ -271,7 +271,7 @@ namespace NoteCaddy.Contents
         /// </summary>
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (sender.GetType() == typeof(NoteRemover))
+            if (sender.GetType() == typeof(NoteRemover) && !e.Cancelled)
             {                
                 Dispatcher.BeginInvoke(DispatcherPriority.Normal,
                     new Action(() =>
