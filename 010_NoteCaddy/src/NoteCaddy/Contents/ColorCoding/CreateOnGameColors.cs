@@ -77,7 +77,10 @@ namespace NoteCaddy.Contents.ColorCoding
                     {
                         if (System.Windows.Forms.MessageBox.Show("Would you like to save the colors that were already created?", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                         {
-                            notes.SaveFile(model.Settings.OnGameNotes);
+                            lock (lockObj)
+                            {
+                                notes.SaveFile(model.Settings.OnGameNotes);
+                            }
                         }
                         coder.StopProcessing();
                         return;
