@@ -54,11 +54,6 @@ namespace NoteCaddy.Contents.ColorCoding
                         if (GlobalVariables.Model.Settings.OverwriteUserColors == true &&
                             !note.Note.Contains("_"))
                         {
-                            if (note.Note.Length <= 2)
-                            {
-                                continue;
-                            }
-
                             note.label = "0";
 
                         }
