@@ -19,7 +19,7 @@ namespace BradeBex.Poker.Analysis
     public class AnalysisOpponentOptions : IOptions
     {
         private static AnalysisOpponentOptions _instance;
-        private bool _empiricalOpponentModel;
+        private bool _empiricalOpponentModel = true;
         private double _opponentLooseness = 1.0;
         private string _defaultOpponentModelName = "Average";
         private double _opponentOpenRangeMin = 0.0;
@@ -147,8 +147,8 @@ namespace BradeBex.Poker.Analysis
         }
 
         /// <summary>
-        /// The DefaultValue attribute is not applied to this field: a new instance starts with
-        /// false here, and the ranges start at 0 to 1.
+        /// The fields start at the DefaultValue attributes' values, as XmlSerializer leaves a
+        /// value equal to its DefaultValue out of the file; the ranges start at 0 to 1.
         /// </summary>
         [Category("Options_Category_Opponents")]
         [PropertyOrder(10)]
