@@ -37,5 +37,17 @@ namespace IxreTro.Tests
             Assert.Contains("SNG EV analysis", text);
             Assert.Null(IcmEv.GetSngAllInEv(new string[5], "", "", new int[5], new decimal[5], new decimal[5], new decimal[] { 1 }, 0, new string[5], ref text, 0, false));
         }
+
+        [Fact]
+        public void GetSngAllInEv_TwoTiesOfTwoSplitTheirPots()
+        {
+            string text = "";
+            decimal[,] evs = IcmEv.GetSngAllInEv(new[] { "AcQd", "AsQh", "QcJd", "QsJh" }, "KhKd7c7s2h", "KhKd7c7s2h", new[] { 0, 1, 2, 3 }, new decimal[] { 1000, 1000, 1000, 1000 },
+                new decimal[] { 1000, 1000, 1000, 1000 }, new decimal[] { 50, 30, 20 }, 0, new[] { "A", "B", "C", "D" }, ref text, 0, false);
+
+            // Result stacks: the two tied winners share the 4000 chips.
+            Assert.Equal(2000M, evs[0, 1]);
+            Assert.Equal(2000M, evs[1, 1]);
+        }
     }
 }

@@ -80,6 +80,36 @@ namespace IxreTro.Tests
         }
 
         [Fact]
+        public void Crypto_PaysThirdPlaceOfANinePlayerTourneyTenBuyIns()
+        {
+            string text = "Game #7003: Hold'em NL (ID8201) $10+$1 - (50/100) - 2011/01/02 - 03:04:05 (UTC)\nTable \"STT 8201 1\" Seat 1 is the button.\n" +
+                "Seat 1: Alice (6000)\nSeat 2: Bob (4500)\nSeat 3: Carol (3000)\nBob: posts small blind 50\nCarol: posts big blind 100\n----- HOLE CARDS -----\n" +
+                "Alice: raises to 3000\nBob: folds\nCarol: calls 2900 and is all-in\nAlice collected 6050 from pot\n----- SUMMARY -----\nTotal pot 6050";
+            XElement details = XElement.Parse(new Hand(text, "").StandardizedHandString);
+            XElement winnings = details.Descendants("DetailLine").Single(d => (string)d.Attribute("Action") == "TourneyWinnings");
+            Assert.Equal("Carol", (string)winnings.Attribute("PlayerName"));
+            Assert.Equal("18.00", (string)winnings.Attribute("Amount"));
+        }
+
+        [Fact]
+        public void Crypto_ReadsABombPotBigAndSmallBlindTogether()
+        {
+            string text = Samples.Read("crypto.txt").Replace("($0.25/$0.50)", "(J0.25/J0.50)")
+                .Replace("Carol: posts big blind $0.50", "Carol: posts big blind J0.50 + posts small blind J0.25");
+            Assert.Contains("PlayerName=\"Carol\" Action=\"PostedBB\" Amount=\"0.75\"", new Hand(text, "").StandardizedHandString);
+        }
+
+        [Fact]
+        public void UltimateBet_ImportsTwoOutOfTurnPostersWithoutSeats()
+        {
+            string text = Samples.Read("ultimatebet.txt").Replace("(Pot Limit Omaha)", "(No Limit tournament Hold'em)")
+                .Replace("Carol posts the big blind of $0.50.", "Carol posts the big blind of $0.50.\nDave posts out of turn for $0.50.\nErin posts out of turn for $0.50.");
+            string standardized = new Hand(text, "").StandardizedHandString;
+            Assert.Contains("PlayerName=\"Erin\" Action=\"PostedBB\" Amount=\"0.50\"", standardized);
+            Assert.Contains("PokerGameType=\"NLHoldem\"", standardized);
+        }
+
+        [Fact]
         public void Entraction_TwoThousandChipStartsGiveTheFieldSizeAndPrize()
         {
             XElement details = XElement.Parse(new Hand(Samples.Read("entraction.txt"), "").StandardizedHandString);

@@ -134,6 +134,7 @@ namespace IxreTro.Tests
             parser.ParseHand(hand);
             Assert.True(parser.InvalidCards);
             Assert.False(hand.IsHandCompleted);
+            Assert.True(hand.ErrorInHand);
         }
 
         [Fact]
