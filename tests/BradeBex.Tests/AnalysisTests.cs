@@ -142,5 +142,28 @@ namespace BradeBex.Tests
             Assert.Equal((int)GameWarningFlags.TooManyActiveOpponents, ((Game)game).AnalysisWarningFlags);
             Assert.False(((Game)game).CanAnalyze);
         }
+
+        [Fact]
+        public void AWinnerCoveredBySidePotsWinsThemAndTheRestGoesToTheNextScores()
+        {
+            Assert.Equal(new[] { 300, 200, 200 }, PotDistributor.DistributePot(new[] { 100, 300, 300 }, new[] { 2, 0, 0 }));
+            Assert.Equal(new[] { 200, 800, 0, 0 }, PotDistributor.DistributePot(new[] { 100, 300, 300, 300 }, new[] { 2, 2, 1, 0 }));
+        }
+
+        [Fact]
+        public void AMissingSmallBlindActionAfterAllFoldIsAFold()
+        {
+            IGame game = Setup.Hand("sbmissing", 100, 0, "Hero", "AsAd", new[] { "Alice:1500", "Bob:1500", "Hero:1500" }, "Alice:Folds");
+            Assert.True(game.Validate());
+            Assert.Equal(ActionType.Fold, game.SmallBlindPlayer.FirstAction.ActionType);
+        }
+
+        [Fact]
+        public void DeletingAHeroSeatedLastMakesTheNewLastPlayerTheHero()
+        {
+            IGame game = Setup.Hand("herolast", 100, 0, "Hero", "AsAd", new[] { "Alice:1500", "Bob:1500", "Hero:1500" }, "Alice:Folds", "Bob:Folds");
+            ((Game)game).DeletePlayer(game.Hero);
+            Assert.Equal("Bob", game.Hero.Name);
+        }
     }
 }

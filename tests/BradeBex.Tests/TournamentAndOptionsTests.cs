@@ -97,6 +97,17 @@ namespace BradeBex.Tests
             Assert.Equal(8, read.MaximumHeroStackInBigBlinds);
             Assert.Equal("Tight", read.DefaultOpponentModel.Name);
         }
+
+        [Fact]
+        public void DefaultQuizOptionsWithoutTagLevelsOrModelAreSavedAndClearThemOnReading()
+        {
+            QuizOptions read = QuizTests.Options();
+            read.FromElement(new QuizOptions().ToElement());
+
+            Assert.Null(read.TournamentTag);
+            Assert.Null(read.DefaultOpponentModel);
+            Assert.Equal(10, read.MaximumPlayerCount);
+        }
     }
 
     public class QuizTests

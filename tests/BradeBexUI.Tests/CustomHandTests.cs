@@ -67,6 +67,17 @@ namespace BradeBexUI.Tests
         }
 
         [Fact]
+        public void SelectingABlindLevelSetsTheBlindsAndAntes()
+        {
+            CustomHandViewModel editor = NewEditor();
+            editor.SelectedBlindLevel = "25/50/5";
+            Assert.Equal(50, editor.BigBlind);
+            Assert.Equal(50, editor.Players.Last().BigBlind);
+            Assert.Equal(25, editor.Players[editor.Players.Count - 2].SmallBlind);
+            Assert.All(editor.Players, p => Assert.Equal(5, p.Ante));
+        }
+
+        [Fact]
         public void EditedHandIsAGameForTheAnalysis()
         {
             CustomHandViewModel editor = NewEditor();
