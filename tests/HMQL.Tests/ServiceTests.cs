@@ -31,26 +31,32 @@ namespace HMQL.Tests
             try
             {
                 Singletons.Container.Resolve<IHMQLServer>().Start();
-                string answer;
-                using (var client = new NamedPipeClientStream(".", "HM2API", PipeDirection.InOut))
+                // Three queries, a fresh client each: the server keeps answering after its two threads have served one each.
+                for (int n = 0; n < 3; n++)
                 {
-                    client.Connect(10000);
-                    // 2-byte big-endian length, then the query in UTF-16; the answer comes back the same way.
-                    byte[] query = Encoding.Unicode.GetBytes("select * from hands where GameNumber = 1001");
-                    client.Write(new[] { (byte)(query.Length >> 8), (byte)query.Length }, 0, 2);
-                    client.Write(query, 0, query.Length);
-                    client.Flush();
-                    int length = client.ReadByte() * 256 + client.ReadByte();
-                    var reply = new byte[length];
-                    for (int read = 0; read < length;)
+                    // A moment between clients, as the server replaces a finished thread on its next round.
+                    Thread.Sleep(n == 0 ? 0 : 1000);
+                    string answer;
+                    using (var client = new NamedPipeClientStream(".", "HM2API", PipeDirection.InOut))
                     {
-                        read += client.Read(reply, read, length - read);
+                        client.Connect(n == 0 ? 10000 : 3000);
+                        // 2-byte big-endian length, then the query in UTF-16; the answer comes back the same way.
+                        byte[] query = Encoding.Unicode.GetBytes("select * from hands where GameNumber = 1001");
+                        client.Write(new[] { (byte)(query.Length >> 8), (byte)query.Length }, 0, 2);
+                        client.Write(query, 0, query.Length);
+                        client.Flush();
+                        int length = client.ReadByte() * 256 + client.ReadByte();
+                        var reply = new byte[length];
+                        for (int read = 0; read < length;)
+                        {
+                            read += client.Read(reply, read, length - read);
+                        }
+                        answer = Encoding.Unicode.GetString(reply);
                     }
-                    answer = Encoding.Unicode.GetString(reply);
+                    var json = JObject.Parse(answer);
+                    Assert.Equal("Hands", (string)json["ResultType"]);
+                    Assert.Equal(1001, (int)json["Results"].Single()["GameNumber"]);
                 }
-                var json = JObject.Parse(answer);
-                Assert.Equal("Hands", (string)json["ResultType"]);
-                Assert.Equal(1001, (int)json["Results"].Single()["GameNumber"]);
 
                 Singletons.EventAggregator.GetEvent<ApplicationClosingEvent>().Publish(new CancelEventArgs());
                 for (int i = 0; i < 100 && !log.ToString().Contains("Received closing event"); i++)

@@ -191,7 +191,7 @@ namespace NoteCaddy.Business.Tests
                 var processed = new List<ColorCodeArgs>();
                 bool isComplete = false;
                 var coder = new ColorCoder(model.ColorManager.Definitions.OrderByDescending(d => d.Priority).ToList(), new DateTime(2000, 1, 1), DateTime.MaxValue,
-                                           model.Databases, Sites.PokerStars, true, true, "", 0, new List<string>(), new List<string>(), 0, 0, 1, false, false);
+                                           model.Databases.Concat(model.Databases).ToList(), Sites.PokerStars, true, true, "", 0, new List<string>(), new List<string>(), 0, 0, 1, false, false);
                 coder.playerProcessed += (s, e) => { lock (processed) processed.Add(e); };
                 coder.processComplete += (s, e) => isComplete = true;
 

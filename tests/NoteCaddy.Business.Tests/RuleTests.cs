@@ -36,12 +36,14 @@ namespace NoteCaddy.Business.Tests
                 string file = Path.Combine(host.OutputPath, "CaddySettings.xml");
                 new CaddySettings { SiteList = "PokerStars;Nowhere", ThreadCount = 3 }.Save();
                 CaddySettings unknownSite = CaddySettings.Load();
+                string kept = File.ReadAllText(file);
                 new CaddySettings { SiteList = "pokerstars" }.Save();
                 File.WriteAllText(file, File.ReadAllText(file).Replace("<Groupings>M;PF;F;T;R</Groupings>", "<Groupings>PF;F</Groupings>"));
                 CaddySettings noManual = CaddySettings.Load();
 
                 Assert.Equal(1, unknownSite.ThreadCount);
                 Assert.Empty(unknownSite.AllowedSites);
+                Assert.Contains("<ThreadCount>3</ThreadCount>", kept);
                 Assert.Equal(Sites.PokerStars, noManual.AllowedSites.Single());
                 Assert.Equal(new[] { "M", "PF", "F" }, GlobalController.OrderedPrefixes.OrderBy(p => p.Value).Select(p => p.Key));
                 Assert.Contains("<Groupings>M;PF;F</Groupings>", File.ReadAllText(file));
