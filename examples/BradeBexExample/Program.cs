@@ -1,4 +1,4 @@
-// The start of 011 (BradeBex), a library: the host's module reads a hand history, standardizes it with IxreTro and
+// The start of BradeBex, a library: the host's module reads a hand history, standardizes it with IxreTro and
 // parses it with HMParser before it analyses the game; this example does the same for a file named on its command line
 // and prints the game and its analysis.
 using System;

@@ -1,4 +1,4 @@
-// The host's part for 002 (the BradeBex module): what the host program does at its start, with the host stand-ins: the container
+// The host's part for the BradeBex module: what the host program does at its start, with the host stand-ins: the container
 // with the host's services, the Singletons, the module created and initialized, its ribbon tab in the host's ribbon and its layout
 // in the host's window. WPF: this compiles here and runs on Windows only.
 using System;

@@ -1,4 +1,4 @@
-// The host's part for 003 (HMQL): the host program would register the engine and its services in its container at
+// The host's part for HMQL: the host program would register the engine and its services in its container at
 // start; this example does the same with the host stand-ins, then runs one query or serves the API pipe.
 using System;
 using System.ComponentModel;

@@ -8,10 +8,10 @@ namespace BelteLin.Infrastructure
 {
     public interface IConfigurationService
     {
-        // Called by 003 (HMQL report view): the columns of the hands grid.
+        // Called by the HMQL report view: the columns of the hands grid.
         List<string> HandsViewColumns { get; }
 
-        // Called by 002 (the BradeBex module).
+        // Called by the BradeBex module.
         Window MainWindow { get; }
         /// <summary>The deepest effective stack, in big blinds, that the analysis grades.</summary>
         int MaximumQualifiedStackSize { get; }

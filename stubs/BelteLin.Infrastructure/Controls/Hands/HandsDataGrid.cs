@@ -40,7 +40,7 @@ namespace BelteLin.Infrastructure.Controls.Hands
             }
         }
 
-        // Called by 002 (the BradeBex module): the grid's list, the selected hands and selecting one hand.
+        // Called by the BradeBex module: the grid's list, the selected hands and selecting one hand.
         public DataGrid ListView
         {
             get { return this; }

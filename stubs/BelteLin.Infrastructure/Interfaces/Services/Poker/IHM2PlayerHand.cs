@@ -22,7 +22,7 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker
         int EVDifferenceInCents { get; }
         int NetBigBlindsWonOrLost { get; }
 
-        // Called by 002 (the BradeBex module).
+        // Called by the BradeBex module.
         bool IsTourney { get; }
         ITournament TourneyData { get; }
         PokerSiteType PokerSiteType { get; }

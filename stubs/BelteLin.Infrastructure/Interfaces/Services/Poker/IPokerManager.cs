@@ -8,12 +8,12 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker
 {
     public interface IPokerManager
     {
-        // Called by 003 (HMQL).
+        // Called by HMQL.
         IDatabaseContext DatabaseContext { get; }
         Dictionary<long, ITournament> SelectedPlayerTourneys { get; }
         IEnumerable<IHM2PlayerHand> GetSelectedPlayerHandEnumerator(DateTime startDate, DateTime endDate);
 
-        // Called by 002 (the BradeBex module).
+        // Called by the BradeBex module.
         IPlayer CurrentPlayer { get; }
         List<IPlayer> Players { get; }
         IReport CurrentReport { get; }

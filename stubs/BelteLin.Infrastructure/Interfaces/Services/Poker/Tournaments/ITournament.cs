@@ -12,13 +12,13 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments
         int FinishPosition { get; }
         int WinningsInCents { get; }
 
-        // Called by 011 (BradeBex).
+        // Called by BradeBex.
         string TourneyNumber { get; }
         ITournamentTag TournamentTag { get; }
         int StartingStackSizeInChips { get; }
         int TourneyTables { get; }
 
-        // Called by 002 (the BradeBex module).
+        // Called by the BradeBex module.
         int TableSize { get; }
         /// <summary>The tag the user chose for this tournament; it names the tournament's TournamentTag.</summary>
         string UserAssignedTournamentTagName { get; set; }

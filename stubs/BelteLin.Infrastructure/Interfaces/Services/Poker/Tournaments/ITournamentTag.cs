@@ -26,7 +26,7 @@ namespace BelteLin.Infrastructure.Interfaces.Services.Poker.Tournaments
         int? StartingStackSize { get; }
         List<double> Payouts { get; }
 
-        // Called by 002 (the BradeBex module).
+        // Called by the BradeBex module.
         /// <summary>The sites the tag is for; empty for every site.</summary>
         List<PokerSiteType> PokerSites { get; }
         int MinimumTableSize { get; }

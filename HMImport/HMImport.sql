@@ -1,4 +1,4 @@
--- The tables of the importer's PostgreSQL database that 004_HMImport reads and writes: the plainest form of what
+-- The tables of the importer's PostgreSQL database that HMImport reads and writes: the plainest form of what
 -- the SQL in its code implies. ImporterDB.OpenConnection prepares the statements that SaveAllCompiledStats executes;
 -- those take their arguments in the order of these tables' columns (the ..._month tables below).
 
