@@ -50,10 +50,10 @@ namespace BradeBex.Poker
                 double s = 0.0;
                 for (int i = 0; i < stacks.Length; i++)
                 {
-                    s += (double)stacks[i];
+                    s += stacks[i];
                 }
 
-                double w = (double)stacks[player] / s;
+                double w = stacks[player] / s;
                 return w;
             }
             else
@@ -82,8 +82,8 @@ namespace BradeBex.Poker
                             }
                         }
 
-                        double wi = (double)(ComputeNthPlaceEquity(stacks, i, 1));
-                        double wj = (double)(ComputeNthPlaceEquity(new_stacks, new_index, nth_place - 1));
+                        double wi = ComputeNthPlaceEquity(stacks, i, 1);
+                        double wj = ComputeNthPlaceEquity(new_stacks, new_index, nth_place - 1);
                         double twi = wi * wj;
                         w += twi;
                     }
@@ -196,8 +196,8 @@ namespace BradeBex.Poker
                             }
                         }
 
-                        double wi = (double)(ComputeNthPlaceEquityI(stacks, i, 1));
-                        double wj = (double)(ComputeNthPlaceEquityI(new_stacks, new_index, nth_place - 1));
+                        double wi = ComputeNthPlaceEquityI(stacks, i, 1);
+                        double wj = ComputeNthPlaceEquityI(new_stacks, new_index, nth_place - 1);
                         double twi = wi * wj;
                         w += twi;
                     }
@@ -241,8 +241,8 @@ namespace BradeBex.Poker
             for (int n = 0; n < stacks.Length && n < Payouts.GetLength(0); n++)
             {
                 double npw = ComputeNthPlaceEquityI(stacks, playerIndex, n + 1);
-                double asdf = Payouts[n];
-                double nwp = asdf * npw;
+                double payout = Payouts[n];
+                double nwp = payout * npw;
                 w += nwp;
             }
 

@@ -36,7 +36,7 @@ namespace BradeBex.Quiz
 					{
 						return String.Empty;
 					}
-					return ((PlayerActionType)Action).ToString()
+					return Action.ToString()
 						+ (PlayerActionType.Raise == Action && 0 < ActionAmount ? " " + ActionAmount.ToString() : "");
 				}
 			}
@@ -106,7 +106,7 @@ namespace BradeBex.Quiz
 		private XElement CreateHandDetails()
 		{
 			XElement handDetails = new XElement("HandDetails");
-			handDetails.SetAttributeValue("SiteName", ((PokerSiteType)ParentQuiz.QuizOptions.PokerSite).ToString());
+			handDetails.SetAttributeValue("SiteName", ParentQuiz.QuizOptions.PokerSite.ToString());
 			handDetails.SetAttributeValue("GameNumber", "1");
 			handDetails.SetAttributeValue("PokerGame", "TexasHoldem");
 			handDetails.SetAttributeValue("PokerGameType", "NLHoldem");

@@ -60,10 +60,10 @@ namespace BradeBex.Utilities
 			// Scoring the weakest hand of the current ranking first lets a full chart return after
 			// a single evaluation. This assumes the ranking list is ordered strongest to weakest
 			// and is not empty.
-			double notEmpty = evaluator.Invoke(predefinedHands[(predefinedHands.Count - 1)]);
+			double weakestHandScore = evaluator.Invoke(predefinedHands[(predefinedHands.Count - 1)]);
             
             // if the weakest hand scores over zero, the whole chart should be full
-			if (notEmpty > 0.0)
+			if (weakestHandScore > 0.0)
 			{
 				for (int currentRow = 0; currentRow < RANKS.Length; currentRow++)
 				{
@@ -109,7 +109,7 @@ namespace BradeBex.Utilities
 			Console.WriteLine("_counter={0}", _counter);
 			// Weights are combos per cell: offsuit 12, suited 4, pair 6, out of 1326 two-card
 			// hands. Example: only AA and AKs marked gives (4 + 6) / 1326, about 0.75%.
-			return (12 * unsuitedCount + 4 * suitedCount + 6 * pairCount) / 1326.0;
+			return (12 * unsuitedCount + 4 * suitedCount + 6 * pairCount) / (double)TOTAL_HAND_COUNT;
 		}
 
 		// Return approximate value 1..169, or 0 when no hand is playable

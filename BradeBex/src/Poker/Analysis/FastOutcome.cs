@@ -193,14 +193,14 @@ namespace BradeBex.Poker.Analysis
             // If two or more players end with zero chips, the one who started with most is given
             // one chip so they rank ahead of the others. Example: two busted players with 1500 and
             // 900 starting chips give the 1500 player a stack of 1.
-            int leftChips = 0;
+            int bustedCount = 0;
             int maxStack = 0;
             int winnerCandidate = -1;
             for (int i = 0; i < this.stacks.Length; i++)
             {
                 if (0 == this.stacks[i])
                 {
-                    leftChips++;
+                    bustedCount++;
                     IPlayer player = game.Players[i];
                     if (maxStack < player.Stack)
                     {
@@ -209,7 +209,7 @@ namespace BradeBex.Poker.Analysis
                     }
                 }
             }
-            if (1 < leftChips)
+            if (1 < bustedCount)
             {
                 this.stacks[winnerCandidate] = 1;
             }

@@ -596,7 +596,7 @@ namespace BradeBex.Poker.Games
             // Builds and stores an equity on demand when the slot is missing or still null.
             if (!HandEquities.TryGetValue(key, out h) || h == null)
             {
-                var g = new Game(Tournament, (IGame)this);
+                var g = new Game(Tournament, this);
                 h = new HandEquity(g, hand, isFinalTable);
                 HandEquities[key] = h;
                 RaiseHandEquityComputed(DeckUtil.NormalizeHand(hand), isFinalTable, h);
@@ -658,10 +658,9 @@ namespace BradeBex.Poker.Games
                 // Payouts and blind levels are replaced wholesale rather than merged, then cached
                 // equities are cleared because they depend on both.
                 Tournament.Payouts.Clear();
-                foreach (double i in args.Tournament.TournamentTag.Payouts)
+                foreach (double payout in args.Tournament.TournamentTag.Payouts)
                 {
-                    double d = i;
-                    Tournament.Payouts.Add(d);
+                    Tournament.Payouts.Add(payout);
                 }
 
                 Tournament.BlindLevels.Clear();

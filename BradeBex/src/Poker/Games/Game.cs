@@ -27,7 +27,7 @@ namespace BradeBex.Poker.Games
     /// </summary>
     public class Game : AbstractGame, IComparable<IGame>
     {
-        private const int RecommendationConfidentFlag = 32;
+        private const int RecommendationConfidentFlag = (int)ActionType.Strong;
 
         int _index;
         int _maxPlayerCount;
@@ -581,11 +581,11 @@ namespace BradeBex.Poker.Games
                         double maxEdge = heroEdge < 0 ? 0 : heroEdge;
                         // Let's try to track down a quick end-point. If this palys out almost all of the hands
                         // short-circuit the rest
-                        Diffs diffs = GetHeroDiffs(12, 11, minEdge, maxEdge);
-                        Diffs diffs2 = GetHeroDiffs(12, 7, minEdge, maxEdge);
+                        Diffs diffs32 = GetHeroDiffs(12, 11, minEdge, maxEdge);
+                        Diffs diffs72 = GetHeroDiffs(12, 7, minEdge, maxEdge);
                         // If both sampled offsuit hands in row 12 play, every cell not yet
                         // evaluated is marked Play without computing it.
-                        if (Diffs.Play == diffs && Diffs.Play == diffs2)
+                        if (Diffs.Play == diffs32 && Diffs.Play == diffs72)
                         {
                             FillUnknownDiffs(0, DeckUtil.RANKS.Length - 1, 0, DeckUtil.RANKS.Length - 1, Diffs.Play);
                             RaisePropertyChanged("HeroDiffs");
@@ -598,9 +598,9 @@ namespace BradeBex.Poker.Games
                             return;
                         }
 
-                        Diffs diffs3 = GetHeroDiffs(0, 0, minEdge, maxEdge);
+                        Diffs diffsAA = GetHeroDiffs(0, 0, minEdge, maxEdge);
                         // If the 0,0 pair folds, every remaining Unknown cell is marked Fold.
-                        if (Diffs.Fold == diffs3)
+                        if (Diffs.Fold == diffsAA)
                         {
                             FillUnknownDiffs(0, DeckUtil.RANKS.Length - 1, 0, DeckUtil.RANKS.Length - 1, Diffs.Fold);
                             RaisePropertyChanged("HeroDiffs");
@@ -1384,7 +1384,7 @@ namespace BradeBex.Poker.Games
 
                 // Streets are scanned from index 3 down, so the result is the latest street that
                 // has any action, or 0 when none has.
-                for (int i = 3; 0 <= i; i--)
+                for (int i = (int)Street.River; 0 <= i; i--)
                 {
                     if (0 < Actions[i].Count)
                     {
@@ -1493,9 +1493,9 @@ namespace BradeBex.Poker.Games
                 minHandRange = node.HandRange.ExcludeRange;
             }
 
-            if (minHandRange < 0.004524886877828055)
+            if (minHandRange < DeckUtil.MIN_HAND_RANGE)
             {
-                minHandRange = 0.004524886877828055;
+                minHandRange = DeckUtil.MIN_HAND_RANGE;
             }
 
             return minHandRange;
@@ -1508,11 +1508,11 @@ namespace BradeBex.Poker.Games
         public double GetMaximumJitterHandRange(PlayerActionData node)
         {
             double maxHandRange = MathUtil.RoundToNearestStep(node.HandRange.IncludeRange + GetMaxJitter(node), JitterStep);
-            DTreeNode<IActionData> nextNonLimperNode = node.OpenNode;
+            DTreeNode<IActionData> openNode = node.OpenNode;
 
-            if (null != nextNonLimperNode && maxHandRange > nextNonLimperNode.Value.HandRange.IncludeRange)
+            if (null != openNode && maxHandRange > openNode.Value.HandRange.IncludeRange)
             {
-                maxHandRange = nextNonLimperNode.Value.HandRange.IncludeRange;
+                maxHandRange = openNode.Value.HandRange.IncludeRange;
             }
 
             if (maxHandRange > 1)
@@ -1823,19 +1823,19 @@ namespace BradeBex.Poker.Games
         {
             get
             {
-                bool bOnlyLimpers = false;
+                bool foundNonLimper = false;
                 DTreeNode<IActionData> currentNode = _heroPushActionNode.Parent;
                 while (PlayerActionRoot != currentNode)
                 {
                     if (ActionType.Call < currentNode.Value.ActionType)
                     {
-                        bOnlyLimpers = true;
+                        foundNonLimper = true;
                         break;
                     }
                     currentNode = currentNode.Parent;
                 }
 
-                return !bOnlyLimpers;
+                return !foundNonLimper;
             }
         }
 
@@ -1930,12 +1930,12 @@ namespace BradeBex.Poker.Games
                     return GameError.HeroNodePruned;
                 }
 
-                if (0 < ((int)AnalysisWarningFlags & (int)GameWarningFlags.SignificantBranchesPruned))
+                if (0 < (AnalysisWarningFlags & (int)GameWarningFlags.SignificantBranchesPruned))
                 {
                     return GameError.SignificantBranchesPruned;
                 }
 
-                if (0 < ((int)AnalysisWarningFlags & (int)GameWarningFlags.TooManyActiveOpponents))
+                if (0 < (AnalysisWarningFlags & (int)GameWarningFlags.TooManyActiveOpponents))
                 {
                     return GameError.TooManyActiveOpponents;
                 }
@@ -3565,7 +3565,7 @@ namespace BradeBex.Poker.Games
             IPlayerAction playerAction = null;
             // Searches streets from index 3 down to preflop and returns the latest bet-type action
             // by the player.
-            for (int i = (int)Street.PreFlop + 3; (int)Street.PreFlop <= i && null == playerAction; playerAction = GetLastPlayerAction(player, i), i--)
+            for (int i = (int)Street.River; (int)Street.PreFlop <= i && null == playerAction; playerAction = GetLastPlayerAction(player, i), i--)
             {
             }
 
@@ -3584,14 +3584,14 @@ namespace BradeBex.Poker.Games
                     ActionGroup actionGroup = action as ActionGroup;
                     for (int j = actionGroup.Items.Count - 1; 0 <= j; j--)
                     {
-                        IAction action1 = actionGroup.Items[j];
+                        IAction groupItem = actionGroup.Items[j];
                         if (
-                            ActionType.Bet == (ActionType.Bet & action1.ActionType) &&
-                            action1 is IPlayerAction &&
-                            ((IPlayerAction)action1).Player.Name == player.Name
+                            ActionType.Bet == (ActionType.Bet & groupItem.ActionType) &&
+                            groupItem is IPlayerAction &&
+                            ((IPlayerAction)groupItem).Player.Name == player.Name
                           )
                         {
-                            playerAction = (IPlayerAction)action1;
+                            playerAction = (IPlayerAction)groupItem;
                             break;
                         }
                     }
@@ -3612,25 +3612,25 @@ namespace BradeBex.Poker.Games
 
         public IPlayerAction GetPreviousPlayerAction(IPlayer player)
         {
-            IPlayerAction action1 = null;
+            IPlayerAction foundAction = null;
 
-            for (int i = (int)Street.PreFlop + 3; (int)Street.PreFlop <= i && null == action1; i--)
+            for (int i = (int)Street.River; (int)Street.PreFlop <= i && null == foundAction; i--)
             {
                 List<IAction> actions = Actions[i];
-                for (int j = actions.Count - 1; 0 <= j && null == action1; j--)
+                for (int j = actions.Count - 1; 0 <= j && null == foundAction; j--)
                 {
                     IAction action = actions[j];
                     if (action is ActionGroup)
                     {
                         ActionGroup actionGroup = action as ActionGroup;
-                        foreach (IAction action2 in actionGroup.Items)
+                        foreach (IAction groupItem in actionGroup.Items)
                         {
-                            if (action2 is IPlayerAction)
+                            if (groupItem is IPlayerAction)
                             {
-                                IPlayerAction playerAction = action2 as IPlayerAction;
+                                IPlayerAction playerAction = groupItem as IPlayerAction;
                                 if (playerAction.Player.Name == player.Name)
                                 {
-                                    action1 = playerAction;
+                                    foundAction = playerAction;
                                     break;
                                 }
                             }
@@ -3641,14 +3641,14 @@ namespace BradeBex.Poker.Games
                         IPlayerAction playerAction = action as IPlayerAction;
                         if (playerAction.Player.Name == player.Name)
                         {
-                            action1 = playerAction;
+                            foundAction = playerAction;
                             break;
                         }
                     }
                 }
             }
 
-            return action1;
+            return foundAction;
         }
 
         /// <summary>

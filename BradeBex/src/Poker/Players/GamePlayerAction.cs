@@ -184,8 +184,7 @@ namespace BradeBex.Poker.Players
         {
             get
             {
-                int toCall = 0;
-                return toCall;
+                return 0;
             }
         }
 

@@ -238,7 +238,7 @@ namespace BradeBex.Poker.Players
                 }
                 else if (1.0 <= IncludeRange)
                 {
-                    return 169;
+                    return DeckUtil.UNIQUE_HAND_COUNT;
                 }
                 else
                 {
@@ -263,7 +263,7 @@ namespace BradeBex.Poker.Players
                 }
                 else if (1.0 <= ExcludeRange)
                 {
-                    return 169;
+                    return DeckUtil.UNIQUE_HAND_COUNT;
                 }
                 else
                 {
@@ -341,7 +341,7 @@ namespace BradeBex.Poker.Players
         {
             // Divides by the 1326 combinations in a full deck and rounds to three decimals. For
             // example, 6 combinations give 6 / 1326 = 0.0045, which rounds to 0.005.
-            return Math.Round((double)handCount / 1326.0, 3);
+            return Math.Round((double)handCount / DeckUtil.TOTAL_HAND_COUNT, 3);
         }
 
         public static double HandRankToRange(int handRank)
@@ -373,7 +373,7 @@ namespace BradeBex.Poker.Players
                     // Slots below ceiling are filled with the current rank. For example, once 6
                     // combinations are counted, the ceiling is 1000 * 6 / 1326 = 4, so slots 0 to
                     // 3 are filled.
-                    int ceiling = (int)(1000.0 * handCount / 1326.0);
+                    int ceiling = (int)(1000.0 * handCount / DeckUtil.TOTAL_HAND_COUNT);
                     while (rangeIndex < ceiling && rangeIndex < s_rangeToHandRank.Length)
                     {
                         // Rank 0 is stored as 1, so that any positive fraction maps to at least
@@ -751,7 +751,7 @@ namespace BradeBex.Poker.Players
         {
             try
             {
-                int count = 0;
+                int pairs = 0;
                 int suited = 0;
                 int unsuited = 0;
                 for (int rowIndex = 0; rowIndex < DeckUtil.RANKS.Length; rowIndex++)
@@ -760,11 +760,11 @@ namespace BradeBex.Poker.Players
                     {
                         // Keys have the form "AKs|True" or "AK|False". The flag text comes from
                         // bool.ToString, so it is capitalized.
-                        string type = (rowIndex < columnIndex) ?
+                        string hand = (rowIndex < columnIndex) ?
                             new string(new char[] { DeckUtil.RANKS[rowIndex], DeckUtil.RANKS[columnIndex], 's' })
                             :
                             new string(new char[] { DeckUtil.RANKS[columnIndex], DeckUtil.RANKS[rowIndex] });
-                        string key = type + "|" + isFinalTable.ToString();
+                        string key = hand + "|" + isFinalTable.ToString();
                         if (0 < handEquities[key].Diff)
                         {
                             if (rowIndex > columnIndex)
@@ -777,12 +777,12 @@ namespace BradeBex.Poker.Players
                             }
                             else
                             {
-                                count++;
+                                pairs++;
                             }
                         }
                     }
                 }
-                return (12 * unsuited + 4 * suited + 6 * count) / 1326.0;
+                return (12 * unsuited + 4 * suited + 6 * pairs) / 1326.0;
             }
             catch
             { }

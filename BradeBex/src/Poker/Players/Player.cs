@@ -61,7 +61,7 @@ namespace BradeBex.Poker.Players
         /// <summary>
         /// Bit mask; an action counts as a bet only when both bits are set in its type.
         /// </summary>
-        private const int MakesABet = 24;
+        private const int MakesABet = (int)ActionType.PlayerBet;
 
         public int FirstPlayerBetActionIndex
         {
@@ -263,9 +263,8 @@ namespace BradeBex.Poker.Players
                 if (retVal == null)
                 {
                     // the player never acted
-                    var type = ActionType.None;
                     // Never null: a player with no bet-type action gets a None action of 0.
-                    retVal = new GamePlayerAction(this, type, 0, Street.PreFlop);
+                    retVal = new GamePlayerAction(this, ActionType.None, 0, Street.PreFlop);
                 }
 
                 return retVal;
@@ -593,7 +592,7 @@ namespace BradeBex.Poker.Players
         private char GetQuickPlayerAnalysisAttributeSlice(int rangeIndex, double maxRange, IGame game, PlayerActionData node)
         {
             char retVal = '0';
-            double includeRange = (rangeIndex == 0) ? 0.004524886877828055 : rangeIndex / 4.0;
+            double includeRange = (rangeIndex == 0) ? DeckUtil.MIN_HAND_RANGE : rangeIndex / 4.0;
             if (includeRange <= maxRange)
             {
                 game.OverriddenHandRanges[node.Node.Path] = new HandRange(includeRange);
@@ -894,26 +893,26 @@ namespace BradeBex.Poker.Players
                 if (0 == stacks[index])
                 {
                     // look for another opponent that busts at the same time
-                    int nonBustIndex = -1;
+                    int otherBustIndex = -1;
                     // Only the first other busting player is considered; a third simultaneous bust
                     // is ignored.
                     for (int i = 0; i < Game.Players.Count; i++)
                     {
                         if (i != index && 0 == stacks[i])
                         {
-                            nonBustIndex = i;
+                            otherBustIndex = i;
                             break;
                         }
                     }
 
                     double[] payouts = ICM.Payouts;
 
-                    if (0 <= nonBustIndex)
+                    if (0 <= otherBustIndex)
                     {
                         if (stacks.Length <= payouts.Length)
                         {
                             // the bigger starting stack finishes higher, equal stacks split the two places
-                            Player opponent = (Player)(Game.Players[nonBustIndex]);
+                            Player opponent = (Player)(Game.Players[otherBustIndex]);
                             if (this.Stack == opponent.Stack)
                             {
                                 // Both bust places are paid: with 4 stacks and 4 payouts, equal
@@ -922,11 +921,11 @@ namespace BradeBex.Poker.Players
                             }
                             else if (this.Stack > opponent.Stack)
                             {
-                                retVal = (double)payouts[stacks.Length - 2];
+                                retVal = payouts[stacks.Length - 2];
                             }
                             else
                             {
-                                retVal = (double)payouts[stacks.Length - 1];
+                                retVal = payouts[stacks.Length - 1];
                             }
                         }
                         else if (stacks.Length - 1 == payouts.Length)
@@ -934,7 +933,7 @@ namespace BradeBex.Poker.Players
                             // If we are shorter than the other player, then we bust - that means we get zero.
                             // If we are even, we split the last two payouts
                             // If we are bigger, we get the second to the last payout
-                            Player opponent = (Player)(Game.Players[nonBustIndex]);
+                            Player opponent = (Player)(Game.Players[otherBustIndex]);
 
                             if (this.Stack == opponent.Stack)
                             {
@@ -944,7 +943,7 @@ namespace BradeBex.Poker.Players
                             }
                             else if (this.Stack > opponent.Stack)
                             {
-                                retVal = (double)payouts[stacks.Length - 2];
+                                retVal = payouts[stacks.Length - 2];
                             }
                             else
                             {
@@ -961,7 +960,7 @@ namespace BradeBex.Poker.Players
                         // we are the only player busting
                         if (stacks.Length <= payouts.Length)
                         {
-                            retVal = (double)payouts[stacks.Length - 1];
+                            retVal = payouts[stacks.Length - 1];
                         }
                         else
                         {

@@ -1389,11 +1389,11 @@ namespace BradeBex.Poker.Players
 		{
 			get
 			{
-				List<IActionData> players = new List<IActionData>();
+				List<IActionData> actions = new List<IActionData>();
 
 				if (Node.Root.RootNode == Node || ContributionToPot < Player.Stack)
 				{
-					return players;
+					return actions;
 				}
 
 				for (DTreeNode<IActionData> tn = Node.Parent; Node.Root.RootNode != tn; tn = tn.Parent)
@@ -1402,7 +1402,7 @@ namespace BradeBex.Poker.Players
 					{
 						if (tn.Value.ContributionToPot >= tn.Value.Player.Stack)
 						{
-							players.Insert(0, tn.Value);
+							actions.Insert(0, tn.Value);
 						}
 						else
 						{
@@ -1421,12 +1421,12 @@ namespace BradeBex.Poker.Players
 
 							if (tn.Value.ContributionToPot >= maxContribution)
 							{
-								players.Insert(0, tn.Value);
+								actions.Insert(0, tn.Value);
 							}
 						}
 					}
 				}
-				return players;
+				return actions;
 			}
 		}
 
@@ -2160,7 +2160,7 @@ namespace BradeBex.Poker.Players
 				return 0.01 * AnalysisOpponentOptions.Instance.OpponentCall1RangeMax;
 
 			if (0 >= HandRankingManager.Instance.CurrentHandRanking.ToHandRank(range))
-				range = 0.004524886877828055;
+				range = DeckUtil.MIN_HAND_RANGE;
 
 			return NormalizeRange(range);
 		}
@@ -2249,7 +2249,7 @@ namespace BradeBex.Poker.Players
 					}
 					else
 					{
-						returns = 0.004524886877828055;
+						returns = DeckUtil.MIN_HAND_RANGE;
 					}
 				}
 			}

@@ -245,16 +245,16 @@ namespace BradeBex.Poker.Tournaments
                     BelteLin.Infrastructure.Singletons.PokerManager.SelectedPlayerTourneys.Count == 0)
                     return string.Empty;
 
-                var ITournament = BelteLin.Infrastructure.Singletons.PokerManager.SelectedPlayerTourneys.Values.Where(t =>
+                var tourney = BelteLin.Infrastructure.Singletons.PokerManager.SelectedPlayerTourneys.Values.Where(t =>
                                 ((short)PokerSiteID == t.SiteID) && (Name == t.TourneyNumber)).FirstOrDefault();
 
-                if (ITournament == null || ITournament.TournamentTag == null)
+                if (tourney == null || tourney.TournamentTag == null)
                 {
                     return string.Empty;
                 }
                 else
                 {
-                    return ITournament.TournamentTag.Name;
+                    return tourney.TournamentTag.Name;
                 }
             }
         }
@@ -299,8 +299,7 @@ namespace BradeBex.Poker.Tournaments
             Payouts.Clear();
             foreach (double pay in src.Payouts)
             {
-                double p = pay;
-                Payouts.Add(p);
+                Payouts.Add(pay);
             }
 
             BlindLevels.Clear();

@@ -95,8 +95,7 @@ namespace BradeBex.Poker.Tournaments
 							{
 								foreach (var res in possibleTournament.TournamentTag.Payouts)
 								{
-									double resDouble = (double)res;
-									tourney.Payouts.Add(resDouble);
+									tourney.Payouts.Add(res);
 								}
 							}
 							if (possibleTournament.TournamentTag.BlindStructure != null && possibleTournament.TournamentTag.BlindStructure.BlindLevels != null)

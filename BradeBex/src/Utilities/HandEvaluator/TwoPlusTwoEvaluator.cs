@@ -562,11 +562,11 @@ namespace BradeBex.Utilities.HandEvaluator
 
             // Inverse of ToCard: 35 gives rank index (34)/4 = 8, 'T', and suit 35 - 32 - 1 = 2,
             // 'h'.
-            var cardIndex = (card - 1)/4;
-            var suitIndex = card - 4*cardIndex - 1;
+            var rankIndex = (card - 1)/4;
+            var suitIndex = card - 4*rankIndex - 1;
             var chars = new char[2];
             // Convert rank to string
-            switch (cardIndex)
+            switch (rankIndex)
             {
                 case 0:
                     chars[0] = '2';
