@@ -33,7 +33,7 @@ namespace BelteLin.Modules.UI.BradeBex.Controls
             LowerMinimum = 0;
             LowerMaximum = 50;
             UpperMinimum = 1;
-            UpperMaximum = 169;
+            UpperMaximum = DeckUtil.UNIQUE_HAND_COUNT;
 
             this.Loaded += new RoutedEventHandler(OnLoaded);
         }
@@ -98,7 +98,7 @@ namespace BelteLin.Modules.UI.BradeBex.Controls
             set { SetValue(UpperMinimumProperty, value); if (UpperValue < value) UpperValue = value; }
         }
 
-        public static readonly DependencyProperty UpperMaximumProperty = DependencyProperty.Register("UpperMaximum", typeof(int), typeof(OpponentHoleCardsGrid), new UIPropertyMetadata(169));
+        public static readonly DependencyProperty UpperMaximumProperty = DependencyProperty.Register("UpperMaximum", typeof(int), typeof(OpponentHoleCardsGrid), new UIPropertyMetadata(DeckUtil.UNIQUE_HAND_COUNT));
         public int UpperMaximum
         {
             get { return (int)GetValue(UpperMaximumProperty); }

@@ -303,19 +303,19 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                     return string.Empty;
                 }
 
-                // The masks are tested in order: old, then new, then safe. A value matching
+                // The masks are tested in order: push, then call, then fold. A value matching
                 // several is labelled by the first match, and one matching none stays "Check".
                 ActionType recommendation = currentHandViewModel.Game.GetRecommendation(this.HoleCards);
                 string result = "Check";
-                const int oldMask = 67108888; // +OldMask
-                const int newMask = 4194328; // +NewMask
-                const int safeMask = 1048600; // +SafeMask
-                const int allInMask = 32;
-                // All bits of the mask must be set, not just any one of them. The allInMask bit
+                const int pushMask = (int)ActionType.Push;
+                const int callMask = (int)ActionType.Call;
+                const int foldMask = (int)ActionType.Fold;
+                const int strongMask = (int)ActionType.Strong;
+                // All bits of the mask must be set, not just any one of them. The strongMask bit
                 // then separates the strong label from the weak one.
-                if (oldMask == (oldMask & (int)recommendation))
+                if (pushMask == (pushMask & (int)recommendation))
                 {
-                    if (allInMask == (allInMask & (int)recommendation))
+                    if (strongMask == (strongMask & (int)recommendation))
                     {
                         result = "Push";
                     }
@@ -324,9 +324,9 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                         result = "Weak push";
                     }
                 }
-                else if (newMask == (newMask & (int)recommendation))
+                else if (callMask == (callMask & (int)recommendation))
                 {
-                    if (allInMask == (allInMask & (int)recommendation))
+                    if (strongMask == (strongMask & (int)recommendation))
                     {
                         result = "Call";
                     }
@@ -335,7 +335,7 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                         result = "Weak call";
                     }
                 }
-                else if (safeMask == (safeMask & (int)recommendation))
+                else if (foldMask == (foldMask & (int)recommendation))
                 {
                     result = "Fold";
                 }

@@ -118,10 +118,10 @@ namespace BelteLin.Modules.UI.BradeBex.CurrentHand
                     // seats the limit is 13500: 15000 chips (10 × 1500) marks a final table, and
                     // 14000 is not a multiple.
                     var totalPlayerChips = game.Players.Select(p => p.Stack).Sum();
-                    var reBuyAddOnChips = trny.StartingStackSizeInChips;
-                    if (totalPlayerChips > reBuyAddOnChips * trny.TableSize)
+                    var startingStack = trny.StartingStackSizeInChips;
+                    if (totalPlayerChips > startingStack * trny.TableSize)
                     {
-                        isFinalTable = totalPlayerChips == (totalPlayerChips/reBuyAddOnChips)*reBuyAddOnChips; // too tricky but only rebuys or addons results in the totalPlayerChips be multiple of initial stack
+                        isFinalTable = totalPlayerChips == (totalPlayerChips/startingStack)*startingStack; // too tricky but only rebuys or addons results in the totalPlayerChips be multiple of initial stack
                     }
                 }
             }

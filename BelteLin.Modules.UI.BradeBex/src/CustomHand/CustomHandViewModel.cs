@@ -754,8 +754,8 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 
             // If nobody posted a small blind, the hand is treated as having the small blind
             // eliminated. The setter then reruns positions and blinds.
-            PlayerInfo player1 = players.Where(p => p.SmallBlind > 0).FirstOrDefault();
-            if (player1 == null)
+            PlayerInfo smallBlindPlayer = players.Where(p => p.SmallBlind > 0).FirstOrDefault();
+            if (smallBlindPlayer == null)
                 SmallBlindEliminated = true;
             UpdatePlayerPositions();            
         }
@@ -881,7 +881,7 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
         /// </summary>
         public void OnEditCommitted(object sender, DataGridItemEventArgs e)
         {
-            DataRow row = ((System.Data.DataRowView)(object)e.Item).Row;
+            DataRow row = ((System.Data.DataRowView)e.Item).Row;
 
             int seat = (int)row["seat"];
             PlayerInfo playerInfo = players.Where(p => p.Seat == seat).FirstOrDefault();            

@@ -218,7 +218,7 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 			get
 			{
 				int lastBetAmount = this.viewModel.BigBlind;
-				int amountToCall = 0;
+				int lastRaiseSize = 0;
 				foreach (PlayerInfo player in this.viewModel.Players)
 				{
 					if (player.Name == this.selectedPlayer.Name)
@@ -227,11 +227,11 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 					}
 					if (lastBetAmount < player.ActionAmount)
 					{
-						amountToCall = player.ActionAmount - lastBetAmount;
+						lastRaiseSize = player.ActionAmount - lastBetAmount;
 						lastBetAmount = player.ActionAmount;
 					}
 				}
-				return amountToCall;
+				return lastRaiseSize;
 			}
 		}
 

@@ -96,9 +96,9 @@ namespace BelteLin.Modules.UI.BradeBex.Graphs
 			{
 				// Falls back to the generic label when Path is empty or its node has no value.
 				if (string.IsNullOrEmpty(this.path)) return "Opponent Hand Range";
-				var @base = this.game.PlayerActionRoot.FindNodeByPath(this.path).Value;
-				if (@base == null) return "Opponent Hand Range";
-				return @base.Player.Name + " " + @base.ActionDescription + " Hand Range";
+				var action = this.game.PlayerActionRoot.FindNodeByPath(this.path).Value;
+				if (action == null) return "Opponent Hand Range";
+				return action.Player.Name + " " + action.ActionDescription + " Hand Range";
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace BelteLin.Modules.UI.BradeBex.Graphs
 			// Game itself.
 			var tempGame = new Game(this.Game.Tournament, this.game);
 			tempGame.ResetAnalysis();
-			var dataSeries1 = new DataSeries
+			var dataSeries = new DataSeries
 			{
 				ShowInLegend = false,
 				LineThickness = 2.0,
@@ -199,11 +199,11 @@ namespace BelteLin.Modules.UI.BradeBex.Graphs
 					XValue = Math.Round(100.0 * (index / (double)this.StepCount), 0),
 					YValue = Math.Round(100 * handRange, 1),
 				};
-				dataSeries1.DataPoints.Add(dataPoint);
+				dataSeries.DataPoints.Add(dataPoint);
 			}
 			return new List<DataSeries>(new DataSeries[1]
 			{
-				dataSeries1
+				dataSeries
 			}).ToArray();
 		}
 

@@ -431,9 +431,8 @@ namespace BelteLin.Modules.UI.BradeBex.Ribbon
         private static void CustomizeExecuted()
         {
             ICurrentHandViewModel viewModel = Singletons.Container.Resolve<ICurrentHandViewModel>();
-            // Passes null when no hand is loaded. Otherwise passes the loaded hand's HandDetails
-            // cast to XElement, and that cast throws if HandDetails is not an XElement.
-            XElement originalHand = viewModel.Game != null ? (XElement)viewModel.Game.HandDetails : null;
+            // Passes null when no hand is loaded. Otherwise passes the loaded hand's HandDetails.
+            XElement originalHand = viewModel.Game != null ? viewModel.Game.HandDetails : null;
 
             CustomHandWindow window = new CustomHandWindow(originalHand);
             // The owner comes from the first window in the application's Windows collection.

@@ -31,7 +31,7 @@ namespace BelteLin.Modules.UI.BradeBex.Windows {
             global::BradeBex.Interfaces.Poker.IActionData openActionData = actionData.FindOpenAction();
 
             handRangeSlider.SliderMinimum = 0;
-            handRangeSlider.SliderMaximum = 169;
+            handRangeSlider.SliderMaximum = global::BradeBex.Utilities.DeckUtil.UNIQUE_HAND_COUNT;
             // When an open action exists, the lower thumb is pinned to the opener's exclude rank
             // and disabled. The upper thumb is capped at the opener's include rank. The grid gets
             // the same limits so both controls agree.
@@ -48,7 +48,7 @@ namespace BelteLin.Modules.UI.BradeBex.Windows {
                 handRangeSlider.LowerMinimum = 0;
                 handRangeSlider.LowerMaximum = 30;
                 handRangeSlider.UpperMinimum = 1;
-                handRangeSlider.UpperMaximum = 169;
+                handRangeSlider.UpperMaximum = global::BradeBex.Utilities.DeckUtil.UNIQUE_HAND_COUNT;
             }
             handRangeSlider.DataContext = viewModel;
             holeCardsGrid.DataContext = viewModel;
@@ -68,9 +68,9 @@ namespace BelteLin.Modules.UI.BradeBex.Windows {
                 // if the include rank maps to a range of 0.40, then d = 0.10, and the lower
                 // maximum becomes the rank that covers 10%.
                 double d = 0.25 * global::BradeBex.Utilities.HandRankingManager.Instance.CurrentHandRanking.ToHandRange(System.Convert.ToInt32(viewModel.IncludeHandRank));
-                int e2 = global::BradeBex.Utilities.HandRankingManager.Instance.CurrentHandRanking.ToHandRank(d);
-                handRangeSlider.LowerMaximum = e2;
-                holeCardsGrid.LowerMaximum = e2;
+                int lowerMaximumRank = global::BradeBex.Utilities.HandRankingManager.Instance.CurrentHandRanking.ToHandRank(d);
+                handRangeSlider.LowerMaximum = lowerMaximumRank;
+                holeCardsGrid.LowerMaximum = lowerMaximumRank;
             }
             else if ( "ExcludeHandRank" == e.PropertyName ) {
                 holeCardsGrid.LowerValue = System.Convert.ToInt32(viewModel.ExcludeHandRank);
@@ -177,7 +177,7 @@ namespace BelteLin.Modules.UI.BradeBex.Windows {
         private bool inIncludeHandRank;
         private int minimumIncludeHandRank = 1;
         private bool inMinimumIncludeHandRank;
-        private int maximumIncludeHandRank = 169;
+        private int maximumIncludeHandRank = global::BradeBex.Utilities.DeckUtil.UNIQUE_HAND_COUNT;
         private bool inMaximumIncludeHandRank;
         private decimal excludeHandRangePercent;
         private bool inExcludeHandRangePercent;

@@ -257,23 +257,23 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
         private void UpdateTournamentTagNames()
         {
             var tournamentTagNames = new List<string>();
-            PokerSiteType t = PokerSite;
-            foreach (ITournamentTag tt in TournamentManager.TournamentTags)
+            PokerSiteType currentSiteType = PokerSite;
+            foreach (ITournamentTag tournamentTag in TournamentManager.TournamentTags)
             {
-                if (0 < tt.PokerSites.Count)
+                if (0 < tournamentTag.PokerSites.Count)
                 {
-                    foreach (PokerSiteType pst in tt.PokerSites)
+                    foreach (PokerSiteType pokerSite in tournamentTag.PokerSites)
                     {
-                        if (t == pst || PokerSiteType.Any == pst)
+                        if (currentSiteType == pokerSite || PokerSiteType.Any == pokerSite)
                         {
-                            tournamentTagNames.Add(tt.Name);
+                            tournamentTagNames.Add(tournamentTag.Name);
                             break;
                         }
                     }
                 }
                 else
                 {
-                    tournamentTagNames.Add(tt.Name);
+                    tournamentTagNames.Add(tournamentTag.Name);
                 }
             }
             TournamentTagNames = tournamentTagNames.ToArray();
@@ -548,9 +548,9 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
                     minimumBlindLevelList.Add(b);
                 }
                 // The current selection is carried over when the list is rebuilt for another tag.
-                var b1 = minimumBlindLevel;
+                var selectedLevel = minimumBlindLevel;
                 minimumBlindLevels = minimumBlindLevelList.ToArray();
-                MinimumBlindLevel = b1;
+                MinimumBlindLevel = selectedLevel;
             }
         }
 
@@ -608,9 +608,9 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
                 {
                     maximumBlindLevelList.Add(b);
                 }
-                var b1 = maximumBlindLevel;
+                var selectedLevel = maximumBlindLevel;
                 maximumBlindLevels = maximumBlindLevelList.ToArray();
-                MaximumBlindLevel = b1;
+                MaximumBlindLevel = selectedLevel;
             }
         }
 
@@ -681,12 +681,12 @@ namespace BelteLin.Modules.UI.BradeBex.Quiz.Settings
             get
             {
                 var converter = new EnumDisplayer(typeof(HeroActionType));
-                var positionNames = new List<string>();
+                var heroActionNames = new List<string>();
                 foreach (HeroActionType h in Enum.GetValues(typeof(HeroActionType)))
                 {
-                    positionNames.Add(((string)converter.Convert(h, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
+                    heroActionNames.Add(((string)converter.Convert(h, typeof(string), null, System.Globalization.CultureInfo.CurrentCulture)).ToString());
                 }
-                return positionNames.ToArray();
+                return heroActionNames.ToArray();
             }
         }
 
