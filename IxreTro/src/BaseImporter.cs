@@ -42,9 +42,7 @@ namespace IxreTro
         
         public override string ToString()
         {
-            string aString;
-            aString = Result;
-            return aString;
+            return Result;
             
         }
         /// <summary>

@@ -432,7 +432,7 @@ namespace IxreTro
                 int StillAliveCount = 0;
 
                 //work out number of players still alive
-                Dictionary<string, decimal> StillAlive = new Dictionary<string, decimal>();
+                Dictionary<string, decimal> Busted = new Dictionary<string, decimal>();
                 foreach (KeyValuePair<string, decimal> kvp in Stacks)
                 {
                     decimal PlayerWagered = 0, PlayerWon = 0;
@@ -443,20 +443,20 @@ namespace IxreTro
                     if (Won.ContainsKey(kvp.Key))
                         PlayerWon = Won[kvp.Key];
 
-                    // Despite its name, the StillAlive dictionary collects the players who end
+                    // The Busted dictionary collects the players who end
                     // with zero, keyed to their starting stack. StillAliveCount counts those who
                     // end with chips left.
                     if (kvp.Value - PlayerWagered + PlayerWon != 0)
                         StillAliveCount++;
                     else
-                        StillAlive.Add(kvp.Key, kvp.Value);
+                        Busted.Add(kvp.Key, kvp.Value);
                 }
                 //if only 1 player didn't get eliminated assume he won the tournament
                 if (StillAliveCount == 1)
                 {
                     foreach (KeyValuePair<string, decimal> kvp in Stacks)
                     {
-                        if (!StillAlive.ContainsKey(kvp.Key))
+                        if (!Busted.ContainsKey(kvp.Key))
                         {
                             PlayerFinishes.Add(kvp.Key, 1);
                             break;
@@ -464,21 +464,21 @@ namespace IxreTro
                     }
                 }
 
-                if (StillAlive.Count == 1)
+                if (Busted.Count == 1)
                 {
-                    foreach (KeyValuePair<string, decimal> kvp in StillAlive)
+                    foreach (KeyValuePair<string, decimal> kvp in Busted)
                     {
                         // A single busted player finishes just behind everyone who kept chips. For
                         // example, with 3 players left he gets place 4.
                         PlayerFinishes.Add(kvp.Key, StillAliveCount + 1);
                     }
                 }
-                else if (StillAlive.Count > 1)
+                else if (Busted.Count > 1)
                 {
                     // Busted players are placed by starting stack, largest first, so a bigger
                     // stack outlasts a smaller one.
                     List<decimal> StackSizes = new List<decimal>();
-                    foreach (KeyValuePair<string, decimal> kvp in StillAlive)
+                    foreach (KeyValuePair<string, decimal> kvp in Busted)
                     {
                         StackSizes.Add(kvp.Value);
                     }
@@ -498,7 +498,7 @@ namespace IxreTro
                         FinishID++;
                         AdditionalPlayers = 0;
 
-                        foreach (KeyValuePair<string, decimal> kvp in StillAlive)
+                        foreach (KeyValuePair<string, decimal> kvp in Busted)
                         {
                             if (kvp.Value == StackSize)
                             {

@@ -25,20 +25,20 @@ namespace IxreTro
 
             for (int i = 0; i < H.HandCount; i++)
             {
-                Hand L = H[i];
+                Hand hand = H[i];
 
-                if (!L.ExistsInDB)
+                if (!hand.ExistsInDB)
                 {
-                    foreach (PlayerHand PH in L.Players.Player)
+                    foreach (PlayerHand PH in hand.Players.Player)
                     {
                         CompiledStatsIdentifier CSI = new CompiledStatsIdentifier();
                         CSI.PlayerName = PH.PlayerName;
-                        CSI.NumberOfPlayers = L.NumberOfPlayers;
-                        CSI.HandGameType = L.GameType;
+                        CSI.NumberOfPlayers = hand.NumberOfPlayers;
+                        CSI.HandGameType = hand.GameType;
                         // Year and month packed as one number. For example, July 2013 gives
                         // 2013*100+7 = 201307.
-                        CSI.GameDate = L.StartDate.Year * 100 + L.StartDate.Month;
-                        CSI.BBGroup_ID = CommonFunctions.GetBBGroupID(PH.EffectiveStackSize, L.BigBlindAmount, L.IsTourney);
+                        CSI.GameDate = hand.StartDate.Year * 100 + hand.StartDate.Month;
+                        CSI.BBGroup_ID = CommonFunctions.GetBBGroupID(PH.EffectiveStackSize, hand.BigBlindAmount, hand.IsTourney);
 
                         if (Stats.ContainsKey(CSI))
                         {

@@ -52,17 +52,17 @@ namespace IxreTro
             StringBuilder PlayerSummaryDetailLine = new StringBuilder();
             HandDetails hd = new HandDetails();
             hd.SiteName = "Crypto";
-            bool EuroImport = false;
+            bool PoundImport = false;
             bool PPImport = false;
             bool HoleCardsDealt = false;
             bool CollectSummary = false;
             bool PreFlopDetectionMade = false;
             bool IsBomb = false;
-            decimal PokerGBP = 0;
+            decimal TotalStartingChips = 0;
             Dictionary<int, PlayerSeat> SeatDictionary = new Dictionary<int, PlayerSeat>();
             Dictionary<string, decimal> PutInThisStreet = new Dictionary<string, decimal>();
             Dictionary<string, decimal> PutInThisHand = new Dictionary<string, decimal>();
-            Dictionary<string, decimal> PutInThisPreFlop = new Dictionary<string, decimal>();
+            Dictionary<string, decimal> StartingStacks = new Dictionary<string, decimal>();
             Dictionary<string, decimal> CollectedFromPot = new Dictionary<string, decimal>();
             List<string> PlayerPaidBlind = new List<string>();
 
@@ -92,9 +92,9 @@ namespace IxreTro
             for (int HandLineIndex = 0; HandLineIndex < theHand.Length; HandLineIndex++)
             {
                 string HandLine = theHand[HandLineIndex];
-                // EuroImport and PPImport are only set once the header line is seen. Lines before
+                // PoundImport and PPImport are only set once the header line is seen. Lines before
                 // it keep their original currency sign.
-                if (EuroImport)
+                if (PoundImport)
                 {
                     HandLine = HandLine.Replace("Â£", "$");
                     HandLine = HandLine.Replace("£", "$");
@@ -158,10 +158,10 @@ namespace IxreTro
                         // error.
                         HandLine = HandLine.Substring(0, HandLine.LastIndexOf("("));                        
 
-                        // Sterling headers switch on EuroImport, which rewrites "£" to "$" on
+                        // Sterling headers switch on PoundImport, which rewrites "£" to "$" on
                         // every later line. The rest of the parser then only has to strip "$".
                         if (HandLine.Contains("(£") || HandLine.Contains("(Â£") || HandLine.Contains(") £")) {
-                            EuroImport = true;
+                            PoundImport = true;
                             HandLine = HandLine.Replace("Â£", "$");
                             HandLine = HandLine.Replace("£", "$");
                         }
@@ -227,14 +227,14 @@ namespace IxreTro
 
                             try
                             {
-                                string dummy = TourneyStrings.Replace(",", ".");
-                                hd.TourneyBuyin = decimal.Parse(dummy.Split('+')[0]);
+                                string buyinAndFee = TourneyStrings.Replace(",", ".");
+                                hd.TourneyBuyin = decimal.Parse(buyinAndFee.Split('+')[0]);
                             }
                             catch { }
                             try
                             {
-                                string dummy = TourneyStrings.Replace(",", ".");                                
-                                hd.TourneyEntryFee = decimal.Parse(dummy.Split('+')[1]);
+                                string buyinAndFee = TourneyStrings.Replace(",", ".");                                
+                                hd.TourneyEntryFee = decimal.Parse(buyinAndFee.Split('+')[1]);
                             }
                             catch { }
                         }
@@ -303,12 +303,12 @@ namespace IxreTro
                         SeatDictionary.Add(SeatNumber, ps);
                         // Holds the starting stack, not an amount put in. GetCalculatedFinishes
                         // reads it as each player's stack before the hand.
-                        PutInThisPreFlop.Add(PlayerName, ps.StackSize);
+                        StartingStacks.Add(PlayerName, ps.StackSize);
                         PutInThisStreet.Add(PlayerName, 0);
                         PutInThisHand.Add(PlayerName, 0);
                         // Sums all starting stacks so that the tourney size can be estimated after
                         // the loop.
-                        PokerGBP += PlayerStack;
+                        TotalStartingChips += PlayerStack;
                     }
                     catch
                     {
@@ -319,16 +319,16 @@ namespace IxreTro
                     try
                     {
                         string PlayerName = HandLine.Substring(0, HandLine.IndexOf(" joins the table"));
-                        bool CheckAge = false;
+                        bool NameInSummary = false;
                         try {
                             // A joining player is seated only if the name appears after the
                             // summary header. With no summary, IndexOf returns -1, Substring
                             // throws, and the player is left out.
                             string after = Hand.Substring(Hand.IndexOf("----- SUMMARY -----"));
-                            CheckAge = after.Contains(PlayerName);
+                            NameInSummary = after.Contains(PlayerName);
                         } catch { }
 
-                        if (CheckAge)
+                        if (NameInSummary)
                         {
                             int SeatNumber = int.Parse(CommonFunctions.GetBetween(HandLine, "at seat #", "", true));                            
                             // A joining player gets the same assumed 100 big blind stack as one
@@ -342,10 +342,10 @@ namespace IxreTro
                             ps.StackSize = PlayerStack;
                             ps.SeatNumber = SeatNumber;
                             SeatDictionary.Add(SeatNumber, ps);
-                            PutInThisPreFlop.Add(PlayerName, ps.StackSize);
+                            StartingStacks.Add(PlayerName, ps.StackSize);
                             PutInThisStreet.Add(PlayerName, 0);
                             PutInThisHand.Add(PlayerName, 0);
-                            PokerGBP += PlayerStack;
+                            TotalStartingChips += PlayerStack;
                         }
                     }
                     catch
@@ -681,15 +681,15 @@ namespace IxreTro
                 // 1500-chip starting stacks. Convert.ToInt16 rounds to the nearest whole number,
                 // and ties go to the even one. For example, 13500 chips gives 9 players. The
                 // estimate only ever raises TourneySize.
-                if (Convert.ToInt16(PokerGBP / 1500) > hd.TourneySize)
+                if (Convert.ToInt16(TotalStartingChips / 1500) > hd.TourneySize)
                 {
-                    hd.TourneySize = Convert.ToInt16(PokerGBP / 1500);
+                    hd.TourneySize = Convert.ToInt16(TotalStartingChips / 1500);
                     if (hd.TourneySize > 20) hd.TourneyTables = 3;
                     else if (hd.TourneySize > 10) hd.TourneyTables = 2;
                 }
                 // Finishes are worked out from starting stacks, amounts put in and amounts
                 // collected. An empty result writes no finish lines.
-                Dictionary<string, int> thePlayerFinishes = CommonFunctions.GetCalculatedFinishes(PutInThisPreFlop, PutInThisHand, CollectedFromPot);
+                Dictionary<string, int> thePlayerFinishes = CommonFunctions.GetCalculatedFinishes(StartingStacks, PutInThisHand, CollectedFromPot);
                 if (thePlayerFinishes.Count > 0)
                 {
                     foreach (KeyValuePair<string, int> playerFinish in thePlayerFinishes)
@@ -791,9 +791,9 @@ namespace IxreTro
         /// </summary>
         private static DateTime GetStartDateFromCryptoString(string DateString)
         {
-            string[] SplitAtSpace = DateString.Split('-');
-            string[] SplitDate = SplitAtSpace[0].Split('/');
-            string[] SplitTime = SplitAtSpace[1].Split(':');
+            string[] SplitAtDash = DateString.Split('-');
+            string[] SplitDate = SplitAtDash[0].Split('/');
+            string[] SplitTime = SplitAtDash[1].Split(':');
 
             return new DateTime(int.Parse(SplitDate[0]), int.Parse(SplitDate[1]), int.Parse(SplitDate[2]),
                 int.Parse(SplitTime[0]), int.Parse(SplitTime[1]), int.Parse(SplitTime[2]));

@@ -687,41 +687,41 @@ namespace IxreTro
             StringBuilder sb = new StringBuilder();
             // Header values go through the writer's attribute escaping. Detail lines were escaped
             // by hand and are written raw.
-            XmlWriter xRead = XmlTextWriter.Create(sb);
-            xRead.WriteStartDocument();
-            xRead.WriteStartElement("HandDetails");
-            xRead.WriteAttributeString("SiteName", TheHandDetails.SiteName);
-            xRead.WriteAttributeString("GameNumber", TheHandDetails.GameNumber);
-            xRead.WriteAttributeString("PokerGame", CommonFunctions.GetPokerGameString(TheHandDetails.ThePokerGame));
-            xRead.WriteAttributeString("PokerGameType", CommonFunctions.GetPokerGameTypeString(TheHandDetails.ThePokerGameType));
-            xRead.WriteAttributeString("BigBlindAmount", TheHandDetails.BigBlindAmount.ToString());
-            xRead.WriteAttributeString("SmallBlindAmount", TheHandDetails.SmallBlindAmount.ToString());
-            xRead.WriteAttributeString("Ante", TheHandDetails.Ante.ToString());
+            XmlWriter writer = XmlTextWriter.Create(sb);
+            writer.WriteStartDocument();
+            writer.WriteStartElement("HandDetails");
+            writer.WriteAttributeString("SiteName", TheHandDetails.SiteName);
+            writer.WriteAttributeString("GameNumber", TheHandDetails.GameNumber);
+            writer.WriteAttributeString("PokerGame", CommonFunctions.GetPokerGameString(TheHandDetails.ThePokerGame));
+            writer.WriteAttributeString("PokerGameType", CommonFunctions.GetPokerGameTypeString(TheHandDetails.ThePokerGameType));
+            writer.WriteAttributeString("BigBlindAmount", TheHandDetails.BigBlindAmount.ToString());
+            writer.WriteAttributeString("SmallBlindAmount", TheHandDetails.SmallBlindAmount.ToString());
+            writer.WriteAttributeString("Ante", TheHandDetails.Ante.ToString());
             // The date is written in a fixed pattern. Month names come from the en-US culture set
             // at the top.
-            xRead.WriteAttributeString("HandDate", TheHandDetails.HandDate.ToString("MMM dd,yyyy HH:mm:ss"));
-            xRead.WriteAttributeString("TableName", TheHandDetails.TableName);
-            xRead.WriteAttributeString("RealMoney", TheHandDetails.IsRealMoney.ToString());
-            xRead.WriteAttributeString("IsTourney", TheHandDetails.IsTourney.ToString());
-            xRead.WriteAttributeString("TourneyBuyin", TheHandDetails.TourneyBuyin.ToString());
-            xRead.WriteAttributeString("TourneyEntryFee", TheHandDetails.TourneyEntryFee.ToString());
-            xRead.WriteAttributeString("TourneyNumber", TheHandDetails.TourneyNumber);
-            xRead.WriteAttributeString("TourneyType", TheHandDetails.TourneyType);
-            xRead.WriteAttributeString("TourneyTables", TheHandDetails.TourneyTables.ToString());
-            xRead.WriteAttributeString("TourneySize", TheHandDetails.TourneySize.ToString());
-            xRead.WriteAttributeString("TourneySpeed", TheHandDetails.TourneySpeed.ToString());
-            xRead.WriteAttributeString("ButtonSeat", TheHandDetails.ButtonSeat.ToString());
-            xRead.WriteAttributeString("MaxSeats", TheHandDetails.MaxTableSeats.ToString());
-            xRead.WriteAttributeString("Currency", CommonFunctions.GetCurrencyString(TheHandDetails.Currency));
-            xRead.WriteRaw("\n<DetailLines>\n");
+            writer.WriteAttributeString("HandDate", TheHandDetails.HandDate.ToString("MMM dd,yyyy HH:mm:ss"));
+            writer.WriteAttributeString("TableName", TheHandDetails.TableName);
+            writer.WriteAttributeString("RealMoney", TheHandDetails.IsRealMoney.ToString());
+            writer.WriteAttributeString("IsTourney", TheHandDetails.IsTourney.ToString());
+            writer.WriteAttributeString("TourneyBuyin", TheHandDetails.TourneyBuyin.ToString());
+            writer.WriteAttributeString("TourneyEntryFee", TheHandDetails.TourneyEntryFee.ToString());
+            writer.WriteAttributeString("TourneyNumber", TheHandDetails.TourneyNumber);
+            writer.WriteAttributeString("TourneyType", TheHandDetails.TourneyType);
+            writer.WriteAttributeString("TourneyTables", TheHandDetails.TourneyTables.ToString());
+            writer.WriteAttributeString("TourneySize", TheHandDetails.TourneySize.ToString());
+            writer.WriteAttributeString("TourneySpeed", TheHandDetails.TourneySpeed.ToString());
+            writer.WriteAttributeString("ButtonSeat", TheHandDetails.ButtonSeat.ToString());
+            writer.WriteAttributeString("MaxSeats", TheHandDetails.MaxTableSeats.ToString());
+            writer.WriteAttributeString("Currency", CommonFunctions.GetCurrencyString(TheHandDetails.Currency));
+            writer.WriteRaw("\n<DetailLines>\n");
             // Backspace characters are not allowed in XML 1.0, so they are turned into spaces
             // before the raw write.
-            xRead.WriteRaw(DetailLines.Replace("\b"," ").ToString());
-            xRead.WriteRaw("</DetailLines>");
-            xRead.WriteEndElement();
-            xRead.WriteEndDocument();
-            xRead.Flush();
-            xRead.Close();
+            writer.WriteRaw(DetailLines.Replace("\b"," ").ToString());
+            writer.WriteRaw("</DetailLines>");
+            writer.WriteEndElement();
+            writer.WriteEndDocument();
+            writer.Flush();
+            writer.Close();
             return sb.ToString();
         }
         #endregion ProcessHand

@@ -10,10 +10,10 @@ namespace IxreTro
         {
             ulong PlayerHole, BoardCombo;
             PokerHandValue OmahaPokerValue = new PokerHandValue();
-            int NumPlayers = 0;
+            int CardCount = 0;
 
-            BoardCombo = HandEquity.ExtractInfoFromHand(BoardCards, ref NumPlayers);
-            PlayerHole = HandEquity.ExtractInfoFromHand(HoleCards, ref NumPlayers);
+            BoardCombo = HandEquity.ExtractInfoFromHand(BoardCards, ref CardCount);
+            PlayerHole = HandEquity.ExtractInfoFromHand(HoleCards, ref CardCount);
 
             ulong BestHole = PlayerHole;
             ulong BestBoard = BoardCombo;
@@ -367,21 +367,21 @@ namespace IxreTro
         {
             for (int i = 0; i < 4; i++)
             {
-                int FlushHearts = 0;
-                int d1 = 0;
+                int HoleCardsOfSuit = 0;
+                int HighestHoleCardOfSuit = 0;
                 bool[] Nums = new bool[15];
 
                 if ((int)Cards[0].SuitType() == i)
                 {
-                    FlushHearts++;
-                    if (Cards[0].GetCardValue(true) > d1)
-                        d1 = Cards[0].GetCardValue(true);
+                    HoleCardsOfSuit++;
+                    if (Cards[0].GetCardValue(true) > HighestHoleCardOfSuit)
+                        HighestHoleCardOfSuit = Cards[0].GetCardValue(true);
                 }
                 if ((int)Cards[1].SuitType() == i)
                 {
-                    FlushHearts++;
-                    if (Cards[1].GetCardValue(true) > d1)
-                        d1 = Cards[1].GetCardValue(true);
+                    HoleCardsOfSuit++;
+                    if (Cards[1].GetCardValue(true) > HighestHoleCardOfSuit)
+                        HighestHoleCardOfSuit = Cards[1].GetCardValue(true);
                 }
                 for (int j = 2; j < Cards.Count; j++)
                 {
@@ -390,10 +390,10 @@ namespace IxreTro
                 }
                 int MissingCount = 0;
                 int HighestMissing = 0;
-                int SecondHighestMissing = 0;
+                int ThirdHighestMissing = 0;
                 // This finds the highest rank of the suit that is not on the board, and the third
-                // such rank, which is stored as SecondHighestMissing. A hole card at the highest
-                // missing rank draws to the best possible flush.
+                // highest such rank. A hole card at the highest missing rank draws to the best
+                // possible flush.
                 for (int j = 14; j > 0; j--)
                 {
                     if (!Nums[j])
@@ -403,7 +403,7 @@ namespace IxreTro
                             HighestMissing = j;
                         else if (MissingCount == 3)
                         {
-                            SecondHighestMissing = j;
+                            ThirdHighestMissing = j;
                             break;
                         }
                     }
@@ -411,26 +411,26 @@ namespace IxreTro
                 // Suits counts all cards, hole and board, of this suit.
                 if (Suits[i] == 4)
                 {
-                    if (FlushHearts == 2)
+                    if (HoleCardsOfSuit == 2)
                     {
-                        if (d1 == HighestMissing)
+                        if (HighestHoleCardOfSuit == HighestMissing)
                         {
                             return 1;
                         }
-                        else if (d1 >= SecondHighestMissing)
+                        else if (HighestHoleCardOfSuit >= ThirdHighestMissing)
                         {
                             return 2;
                         }
                         else
                             return 3;
                     }
-                    else if (FlushHearts == 1)
+                    else if (HoleCardsOfSuit == 1)
                     {
-                        if (d1 == HighestMissing)
+                        if (HighestHoleCardOfSuit == HighestMissing)
                         {
                             return 4;
                         }
-                        else if (d1 >= SecondHighestMissing)
+                        else if (HighestHoleCardOfSuit >= ThirdHighestMissing)
                         {
                             return 5;
                         }
@@ -444,18 +444,18 @@ namespace IxreTro
                 }
                 else if (Suits[i] == 3 && Cards.Count == 5)
                 {
-                    if (FlushHearts == 2)
+                    if (HoleCardsOfSuit == 2)
                     {
-                        if (d1 == HighestMissing)
+                        if (HighestHoleCardOfSuit == HighestMissing)
                         {
                             return 7;
                         }
                         else
                             return 8;
                     }
-                    else if (FlushHearts == 1)
+                    else if (HoleCardsOfSuit == 1)
                     {
-                        if (d1 == HighestMissing)
+                        if (HighestHoleCardOfSuit == HighestMissing)
                         {
                             return 9;
                         }
@@ -509,7 +509,7 @@ namespace IxreTro
             }
 
             // True when neither hole card has the trips rank.
-            bool ContainsThreeKind1 = Cards[0].GetCardValue(true) != ThreeKindValue && Cards[1].GetCardValue(true) != ThreeKindValue;
+            bool NoHoleCardInTrips = Cards[0].GetCardValue(true) != ThreeKindValue && Cards[1].GetCardValue(true) != ThreeKindValue;
             int CardsToCompare = 0;
             if (Cards[0].GetCardValue(true) == ThreeKindValue || Cards[0].GetCardValue(true) == TwoKindValue)
                 CardsToCompare++;
@@ -524,7 +524,7 @@ namespace IxreTro
             }
             else if (CardsToCompare == 1)
             {
-                if (ContainsThreeKind1)
+                if (NoHoleCardInTrips)
                     return 123;
                 else if (Cards[0].GetCardValue(true) == ThreeKindValue || Cards[1].GetCardValue(true) == ThreeKindValue)
                     return 124;
@@ -535,7 +535,7 @@ namespace IxreTro
                 // 120 is a pocket pair used in the full house. It becomes 121 when the pair rank
                 // is not the trips rank; two different hole cards give 122.
                 if (Cards[0].GetCardValue(true) == Cards[1].GetCardValue(true))
-                    if (ContainsThreeKind1)
+                    if (NoHoleCardInTrips)
                         return 121;
                     else
                         return 120;
@@ -729,21 +729,21 @@ namespace IxreTro
                 ComCard[Cards[j].GetCardValue(true)] = true;
                 ComCard[Cards[j].GetCardValue(false)] = true;
             }
-            int Max1 = 0;
+            int bestStraightHigh = 0;
             for (int i = 14; i > 0; i--)
             {
                 for (int j = i - 1; j > 0; j--)
                 {
                     if (!ComCard[i] && !ComCard[j])
                     {
-                        int idk = IsStraight(ComCard, i, j);
-                        if (idk > Max1)
-                            Max1 = idk;
+                        int straightTop = IsStraight(ComCard, i, j);
+                        if (straightTop > bestStraightHigh)
+                            bestStraightHigh = straightTop;
                     }
                 }
             }
 
-            if (Max1 == StraightHigh)
+            if (bestStraightHigh == StraightHigh)
                 return true;
 
             return false;
@@ -814,20 +814,20 @@ namespace IxreTro
         }
         private static int CheckForThreeOfAKind(int[] Nums, List<Card> Cards, int ThreeKindValue)
         {
-            int Three1 = 0;
-            int Three2 = 0;
-            // Three1 and Three2 are the two highest distinct board ranks. A repeated rank fails
-            // both comparisons and is skipped.
+            int TopBoardRank = 0;
+            int SecondBoardRank = 0;
+            // TopBoardRank and SecondBoardRank are the two highest distinct board ranks. A
+            // repeated rank fails both comparisons and is skipped.
             for (int i = 2; i < Cards.Count; i++)
             {
-                if (Cards[i].GetCardValue(true) > Three1)
+                if (Cards[i].GetCardValue(true) > TopBoardRank)
                 {
-                    Three2 = Three1;
-                    Three1 = Cards[i].GetCardValue(true);
+                    SecondBoardRank = TopBoardRank;
+                    TopBoardRank = Cards[i].GetCardValue(true);
                 }
-                else if (Cards[i].GetCardValue(true) > Three2)
+                else if (Cards[i].GetCardValue(true) > SecondBoardRank)
                 {
-                    Three2 = Cards[i].GetCardValue(true);
+                    SecondBoardRank = Cards[i].GetCardValue(true);
                 }
             }
 
@@ -836,45 +836,45 @@ namespace IxreTro
             // pair used for a kicker of 11 or less.
             if (Cards[0].GetCardValue(true) == Cards[1].GetCardValue(true) && Cards[0].GetCardValue(true) == ThreeKindValue)
             {
-                if (Cards[0].GetCardValue(true) == Three1)
+                if (Cards[0].GetCardValue(true) == TopBoardRank)
                     return 60;
-                else if (Cards[0].GetCardValue(true) == Three2)
+                else if (Cards[0].GetCardValue(true) == SecondBoardRank)
                     return 61;
                 else
                     return 62;
             }
             else if (Cards[0].GetCardValue(true) == ThreeKindValue || Cards[1].GetCardValue(true) == ThreeKindValue)
             {
-                int ComCardVal = 0;
+                int KickerValue = 0;
                 Card FullCard;
                 if (Cards[0].GetCardValue(true) == ThreeKindValue)
                 {
                     FullCard = Cards[0];
-                    ComCardVal = Cards[1].GetCardValue(true);
+                    KickerValue = Cards[1].GetCardValue(true);
                 }
                 else
                 {
                     FullCard = Cards[1];
-                    ComCardVal = Cards[0].GetCardValue(true);
+                    KickerValue = Cards[0].GetCardValue(true);
                 }
 
-                if (FullCard.GetCardValue(true) == Three1)
+                if (FullCard.GetCardValue(true) == TopBoardRank)
                 {
-                    if (ComCardVal > 11)
+                    if (KickerValue > 11)
                         return 63;
                     else
                         return 64;
                 }
-                else if (FullCard.GetCardValue(true) == Three2)
+                else if (FullCard.GetCardValue(true) == SecondBoardRank)
                 {
-                    if (ComCardVal > 11)
+                    if (KickerValue > 11)
                         return 65;
                     else
                         return 66;
                 }
                 else
                 {
-                    if (ComCardVal > 11)
+                    if (KickerValue > 11)
                         return 67;
                     else
                         return 68;
@@ -887,18 +887,18 @@ namespace IxreTro
         }
         private static int CheckForTwoPair(int[] Nums, List<Card> Cards, int TwoKindValue1, int TwoKindValue2)
         {
-            int Three1 = 0;
-            int Three2 = 0;
+            int TopBoardRank = 0;
+            int SecondBoardRank = 0;
             for (int i = 2; i < Cards.Count; i++)
             {
-                if (Cards[i].GetCardValue(true) > Three1)
+                if (Cards[i].GetCardValue(true) > TopBoardRank)
                 {
-                    Three2 = Three1;
-                    Three1 = Cards[i].GetCardValue(true);
+                    SecondBoardRank = TopBoardRank;
+                    TopBoardRank = Cards[i].GetCardValue(true);
                 }
-                else if (Cards[i].GetCardValue(true) > Three2)
+                else if (Cards[i].GetCardValue(true) > SecondBoardRank)
                 {
-                    Three2 = Cards[i].GetCardValue(true);
+                    SecondBoardRank = Cards[i].GetCardValue(true);
                 }
             }
 
@@ -906,7 +906,7 @@ namespace IxreTro
             // it is the higher pair, and 47 otherwise.
             if (Cards[0].GetCardValue(true) == Cards[1].GetCardValue(true) && (Cards[0].GetCardValue(true) == TwoKindValue1 || Cards[0].GetCardValue(true) == TwoKindValue2))
             {
-                if (Cards[0].GetCardValue(true) > Three1)
+                if (Cards[0].GetCardValue(true) > TopBoardRank)
                     return 46;
                 else if (Cards[0].GetCardValue(true) == TwoKindValue1)
                     return 48;
@@ -921,9 +921,9 @@ namespace IxreTro
             {
                 // Both hole cards are paired here. 40 means they hit the top two board ranks, 41
                 // the top rank only, and 42 neither.
-                bool HighIsHand1 = Cards[0].GetCardValue(true) == Three1 || Cards[1].GetCardValue(true) == Three1;
+                bool HighIsHand1 = Cards[0].GetCardValue(true) == TopBoardRank || Cards[1].GetCardValue(true) == TopBoardRank;
 
-                if ((Cards[0].GetCardValue(true) == Three2 || Cards[1].GetCardValue(true) == Three2) && HighIsHand1)
+                if ((Cards[0].GetCardValue(true) == SecondBoardRank || Cards[1].GetCardValue(true) == SecondBoardRank) && HighIsHand1)
                     return 40;
                 else if (HighIsHand1)
                     return 41;
@@ -934,9 +934,9 @@ namespace IxreTro
             {
                 // Only one hole card is paired: 43 for the top board rank, 44 for the second, and
                 // 45 for a lower rank.
-                if (Cards[0].GetCardValue(true) == Three1 || Cards[1].GetCardValue(true) == Three1)
+                if (Cards[0].GetCardValue(true) == TopBoardRank || Cards[1].GetCardValue(true) == TopBoardRank)
                     return 43;
-                else if (Cards[0].GetCardValue(true) == Three2 || Cards[1].GetCardValue(true) == Three2)
+                else if (Cards[0].GetCardValue(true) == SecondBoardRank || Cards[1].GetCardValue(true) == SecondBoardRank)
                     return 44;
                 return 45;
             }
@@ -1009,22 +1009,22 @@ namespace IxreTro
             {
                 // The pair is on the board. This counts the hole cards that beat both the pair and
                 // every board card: two give 30, one gives 31, and none gives 32.
-                int BestHand = 0;
+                int HoleOvercards = 0;
 
-                int HighestMiss = 0;
+                int HighestBoardCard = 0;
                 for (int i = 2; i < Cards.Count; i++)
                 {
-                    if (Cards[i].GetCardValue(true) > HighestMiss)
-                        HighestMiss = Cards[i].GetCardValue(true);
+                    if (Cards[i].GetCardValue(true) > HighestBoardCard)
+                        HighestBoardCard = Cards[i].GetCardValue(true);
                 }
 
-                if (Cards[0].GetCardValue(true) > TwoKindValue && Cards[0].GetCardValue(true) > HighestMiss)
-                    BestHand++;
-                if (Cards[1].GetCardValue(true) > TwoKindValue && Cards[1].GetCardValue(true) > HighestMiss)
-                    BestHand++;
-                if (BestHand == 2)
+                if (Cards[0].GetCardValue(true) > TwoKindValue && Cards[0].GetCardValue(true) > HighestBoardCard)
+                    HoleOvercards++;
+                if (Cards[1].GetCardValue(true) > TwoKindValue && Cards[1].GetCardValue(true) > HighestBoardCard)
+                    HoleOvercards++;
+                if (HoleOvercards == 2)
                     return 30;
-                else if (BestHand == 1)
+                else if (HoleOvercards == 1)
                     return 31;
                 return 32;
             }

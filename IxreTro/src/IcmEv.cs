@@ -8,10 +8,10 @@ namespace IxreTro
 		public static decimal[,] GetSngAllInEv(string[] pockets, string board, string actualBoard, int[] allInPlayers, decimal[] contributed, decimal[] stacks, decimal[] prizes, int winner, string[] names, ref string text, int gameType, bool fast)
 		{
 			decimal[,] icmEvs;
-			string name;
+			string report;
 			int nplayers;
 			ulong[] pocketMasks;
-			int empty;
+			int cardCount;
 			ulong deadMask;
 			int i;
 			ulong boardMask;
@@ -24,7 +24,7 @@ namespace IxreTro
 			int place;
 
 			text = "";
-			name = "";
+			report = "";
 			nplayers = pockets.Length;
 			// groupList only holds orders for up to four hands, so a larger field gets a null
 			// result.
@@ -33,24 +33,24 @@ namespace IxreTro
 
 			pocketMasks = new ulong[nplayers];
 
-			empty = 0;
+			cardCount = 0;
 			deadMask = (ulong)0;
-			name += "SNG EV analysis\nBoard - " + board + "\nPrizes ";
+			report += "SNG EV analysis\nBoard - " + board + "\nPrizes ";
 			foreach (decimal prize in prizes) {
-				name += '$' + prize.ToString ("0.00") + " ";
+				report += '$' + prize.ToString ("0.00") + " ";
 			}
-			name += "\n\n";
+			report += "\n\n";
 			for (i = 0; i < nplayers; i++) {
-				empty = 0;
-				pocketMasks [i] = HandEquity.ExtractInfoFromHand (pockets [i], ref empty);
+				cardCount = 0;
+				pocketMasks [i] = HandEquity.ExtractInfoFromHand (pockets [i], ref cardCount);
 				switch (gameType) {
 				case 0:
-					if (empty != 2)
+					if (cardCount != 2)
 						throw new ArgumentException ("There must be two pocket cards.");
 					break;
 				case 1:
 				case 2:
-					if (empty != 4)
+					if (cardCount != 4)
 						throw new ArgumentException ("There must be four pocket cards.");
 					break;
 				}
@@ -58,9 +58,9 @@ namespace IxreTro
 			}
 			boardMask = (ulong)0;
 			actualBoardMask = (ulong)0;
-			empty = 0;
-			boardMask = HandEquity.ExtractInfoFromHand (board, ref empty);
-			actualBoardMask = HandEquity.ExtractInfoFromHand (actualBoard, ref empty);
+			cardCount = 0;
+			boardMask = HandEquity.ExtractInfoFromHand (board, ref cardCount);
+			actualBoardMask = HandEquity.ExtractInfoFromHand (actualBoard, ref cardCount);
 
 			// Heads-up preflop fast path uses precomputed equity in place of enumerating boards.
 			// The counts are scaled to 1,000,000, so e = 0.6 gives {600000, 400000, 0}, and the
@@ -89,28 +89,28 @@ namespace IxreTro
 				icmEvs [i, 1] = 0;
 			}
 
-			name += "EV\tResult\tLuck\tHand\tPlayer\n";
+			report += "EV\tResult\tLuck\tHand\tPlayer\n";
 
 			for (i = 0; i < stacks.Length; i++) {
 				for (place = 0; place < orderCounts.Length; place++) {
 					icmEvs [i, 0] += (((outEvs [place, i, 0]) * ((decimal)orderCounts [place])) / ((decimal)boardCount));
 					icmEvs [i, 1] += (((outEvs [place, i, 1]) * ((decimal)orderCounts [place])) / ((decimal)boardCount));
 				}
-				name += "$" + icmEvs [i, 0].ToString ("0.00") + "\t$" + outEvs [actualBoardIndex, i, 0].ToString ("0.00") + "\t";
+				report += "$" + icmEvs [i, 0].ToString ("0.00") + "\t$" + outEvs [actualBoardIndex, i, 0].ToString ("0.00") + "\t";
 				icmEvs [i, 0] = icmEvs [i, 0] - outEvs [actualBoardIndex, i, 0];
 				icmEvs [i, 1] = icmEvs [i, 1];
 				if (icmEvs [i, 0] < 0)
-					name +=  "$" + (-icmEvs[i, 0]).ToString ("0.00");
+					report +=  "$" + (-icmEvs[i, 0]).ToString ("0.00");
 				else
-					name +=  "($" + icmEvs[i, 0].ToString ("0.00") + ")";
-				name += "\t";
+					report +=  "($" + icmEvs[i, 0].ToString ("0.00") + ")";
+				report += "\t";
 				for (place = 0; place < pockets.Length; place++) {
 					if (allInPlayers [place] == i)
-						name += pockets [place];
+						report += pockets [place];
 				}
-				name +=  "\t" + names[i]+ "\n";
+				report +=  "\t" + names[i]+ "\n";
 			}
-			text = name + text;
+			text = report + text;
 			return icmEvs;
 		}
 
@@ -191,7 +191,7 @@ namespace IxreTro
 			bool sorted;
 			uint temph;
 			int tempi;
-			int orderListCount;
+			int orderIndex;
 
 			nplayers = pocketMasks.Length;
 			hands = new uint[nplayers];
@@ -230,12 +230,12 @@ namespace IxreTro
 					if (hands [i] == hands [i + 1])
 						perms [i + 1] = -perms [i + 1];
 				}
-				orderListCount = GetOrderListIndex (perms);
-				orderCounts [orderListCount]++;
+				orderIndex = GetOrderListIndex (perms);
+				orderCounts [orderIndex]++;
 				// actualIndex stays -1 if no enumerated board equals the actual board. This
 				// depends on actualBoard being a complete five-card mask.
 				if (b == actualBoard) {
-					actualIndex = orderListCount;
+					actualIndex = orderIndex;
 				}
 				boardCount++;			
 			}
@@ -282,7 +282,6 @@ namespace IxreTro
 					zeroStacks++;
 				total += stacks[i];
 			}
-			decimal[] result = new decimal[stacks.Length];
 			// Busted players only get special handling when fewer survivors remain than there are
 			// paid places. The survivors' ICM values are worked out alone, and each busted player
 			// then takes the best remaining prize, ranked by their stack before the hand.
@@ -305,7 +304,7 @@ namespace IxreTro
 				}
 				decimal biggestStack;
 				int biggestIndex;
-				bool haveNonZeroStack;
+				bool moreBustedToPlace;
 				do {
 					biggestStack = 0;
 					biggestIndex = -1;
@@ -323,12 +322,11 @@ namespace IxreTro
 					// other gets prizes[3] if that prize exists.
 					newResult [biggestIndex] = prizes [stacks.Length - zeroStacks];
 					zeroStacks--;
-					haveNonZeroStack = zeroStacks > 0 && (stacks.Length - zeroStacks) < prizes.Length;
-				} while (haveNonZeroStack);
+					moreBustedToPlace = zeroStacks > 0 && (stacks.Length - zeroStacks) < prizes.Length;
+				} while (moreBustedToPlace);
 				return newResult;
 			} else {
-				result = getEquity (prizes, stacks, total, 0);
-				return result;
+				return getEquity (prizes, stacks, total, 0);
 			}
 		}
 
@@ -492,8 +490,8 @@ namespace IxreTro
 				}
 				// GetIcmEvs may overwrite stacks, so it works on a copy and newStacks keeps its
 				// values for the report.
-				decimal[] numPlayersPerPlace = (decimal[]) newStacks.Clone ();
-				decimal[] equity = GetIcmEvs (prizes, numPlayersPerPlace, totalBets);
+				decimal[] stacksCopy = (decimal[]) newStacks.Clone ();
+				decimal[] equity = GetIcmEvs (prizes, stacksCopy, totalBets);
 				text += "\nhand order " + OutOrderString (trialOrder, pockets);
 				text += " probability " + orderProbs [orderList].ToString ("0.0000%") + "\n";
 				for (int i = 0; i < stacks.Length; i++) {

@@ -29,7 +29,7 @@ namespace IxreTro
 		decimal BountyValue = 0;
 		bool DoubleOrNothing = false;
 		bool RaisedPreflop = false;
-		List<string> FullPFRPositions = new List<string>();
+		List<string> BlindPosters = new List<string>();
 
         public static string SiteName
         {
@@ -75,8 +75,7 @@ namespace IxreTro
 
         public static string ProcessHand(string Hand, string Filename)
         {
-            MergeImporter HandObj = new MergeImporter(Hand);
-            return (HandObj.ToString());
+            return new MergeImporter(Hand).ToString();
         }
 		#region Main Import Function
 		// ##########################################################
@@ -265,13 +264,13 @@ namespace IxreTro
 
 						// Room names are matched on the part before " - ", with " Room" removed.
 						// Example: "Cobra Room - Turbo" becomes "Cobra".
-						string uppertablename = gamedatafields[1].Replace(" Room", "");
-						if (uppertablename.Contains(" - "))
+						string roomName = gamedatafields[1].Replace(" Room", "");
+						if (roomName.Contains(" - "))
 						{
-							uppertablename = uppertablename.Substring(0, uppertablename.IndexOf(" - "));
+							roomName = roomName.Substring(0, roomName.IndexOf(" - "));
 						}
 
-						switch (uppertablename)
+						switch (roomName)
 						{
 							case "Fast":
 							case "Dollar":
@@ -636,9 +635,9 @@ namespace IxreTro
 								playerStackSizes[TheLine.PlayerName] = playerStackSizes[TheLine.PlayerName] + ActionAmount;
 							}
 							IncreaseBet(TheLine.Amount, TheLine.PlayerName);
-							// FullPFRPositions records who posted blinds. A first preflop raise by
+							// BlindPosters records who posted blinds. A first preflop raise by
 							// one of them is left unadjusted.
-							FullPFRPositions.Add(TheLine.PlayerName);
+							BlindPosters.Add(TheLine.PlayerName);
 							break;
 						case "BIG_BLIND":
 							if (HD.HandDate > Oct14Update) ActionAmount = ActionAmount - playerPutInThisStreet[TheLine.PlayerName];
@@ -655,14 +654,14 @@ namespace IxreTro
 								playerStackSizes[TheLine.PlayerName] = playerStackSizes[TheLine.PlayerName] + ActionAmount;
 							}
 							IncreaseBet(TheLine.Amount, TheLine.PlayerName);
-							FullPFRPositions.Add(TheLine.PlayerName);
+							BlindPosters.Add(TheLine.PlayerName);
 							break;
 						case "INITIAL_BLIND":
 							if (HD.HandDate > Oct14Update) ActionAmount = ActionAmount - playerPutInThisStreet[TheLine.PlayerName];
 							TheLine.Action = "PostedBB";
 							TheLine.Amount = ActionAmount;
 							IncreaseBet(TheLine.Amount, TheLine.PlayerName);
-							FullPFRPositions.Add(TheLine.PlayerName);
+							BlindPosters.Add(TheLine.PlayerName);
 							break;
 						case "RETURN_BLIND":
 							if (HD.HandDate > Oct14Update) ActionAmount = ActionAmount - playerPutInThisStreet[TheLine.PlayerName];
@@ -672,7 +671,7 @@ namespace IxreTro
 							// the hand total but not into the street amount used for calls.
 							IncreaseBet(TheLine.Amount - HD.SmallBlindAmount, TheLine.PlayerName);
 							playerPutInThisHand[TheLine.PlayerName] = playerPutInThisHand[TheLine.PlayerName] + HD.SmallBlindAmount;
-							FullPFRPositions.Add(TheLine.PlayerName);
+							BlindPosters.Add(TheLine.PlayerName);
 							break;
 						case "FOLD":
 							TheLine.Action = "Folds";
@@ -698,7 +697,7 @@ namespace IxreTro
 							if (roundid == "PREFLOP" && !RaisedPreflop)
 							{
 								RaisedPreflop = true;
-								if (HD.HandDate > Oct14Update && !FullPFRPositions.Contains(TheLine.PlayerName))
+								if (HD.HandDate > Oct14Update && !BlindPosters.Contains(TheLine.PlayerName))
 									ActionAmount = ActionAmount - playerPutInThisStreet[TheLine.PlayerName];
 							}
 							else if (HD.HandDate > Oct14Update)
@@ -824,7 +823,7 @@ namespace IxreTro
 						case "DISCONNECTED":
 						case "RECONNECTED":
 							// A hand with connection events is rejected as a whole.
-							return "Parsing Error";
+							return IxreTro.Hand.ParsingError;
 					}
 
 					if (TheLine.Action != null)
@@ -1129,33 +1128,32 @@ namespace IxreTro
 					decimal TotalBountyWinningsToDistribute = BountyValue * playerFinishes.Count;
 					// The bounty for each knocked-out player is split evenly among the pot
 					// winners, rounded down to cents. Example: 10 split among 3 gives 3.33 each.
-					decimal CheckValue = Math.Floor(TotalBountyWinningsToDistribute * 100 / playerWinnings.Count) / 100;
+					decimal bountyShare = Math.Floor(TotalBountyWinningsToDistribute * 100 / playerWinnings.Count) / 100;
 					Dictionary<string, decimal> BountyWinnings = new Dictionary<string, decimal>();
 					foreach (string playerName in playerWinnings.Keys)
 					{
-						BountyWinnings.Add(playerName, CheckValue);
+						BountyWinnings.Add(playerName, bountyShare);
 					}
 
 					// The leftover cents are handed out one at a time, going clockwise from the
 					// seat after the button. Example: 10 among 3 leaves 1 cent. The loop runs
 					// without end if no winner is found at any seat from 1 to 10.
-					int dolLeftToGive = decimal.ToInt32(TotalBountyWinningsToDistribute * 100 - CheckValue * 100 * playerWinnings.Count);
-					if (dolLeftToGive > 0)
+					int centsLeftToGive = decimal.ToInt32(TotalBountyWinningsToDistribute * 100 - bountyShare * 100 * playerWinnings.Count);
+					if (centsLeftToGive > 0)
 					{
 						int buttonProcessed = HD.ButtonSeat;
-						while (dolLeftToGive > 0)
+						while (centsLeftToGive > 0)
 						{
 							buttonProcessed++;
 							if (buttonProcessed > 10)
 								buttonProcessed = 1;
 							if (playersAtSeats.ContainsKey(buttonProcessed))
 							{
-								foreach (string playerNameInHand in playerWinnings.Keys)
+								foreach (string playerName in playerWinnings.Keys)
 								{
-									string playerName = playerNameInHand;
 									if (playerName == playersAtSeats[buttonProcessed].PlayerName)
 									{
-										dolLeftToGive--;
+										centsLeftToGive--;
 										BountyWinnings[playerName] = BountyWinnings[playerName] + .01M;
 										break;
 									}

@@ -108,7 +108,7 @@ namespace IxreTro
 
 				// A hand already marked as a parsing error upstream is left untouched; LoadXml
 				// would otherwise throw on the marker text.
-				if (TheHand.StandardizedHandString == "Parsing Error") return;
+				if (TheHand.StandardizedHandString == Hand.ParsingError) return;
 
 				// The end of file marker is stripped before LoadXml, since any text after the root
 				// element makes the XML invalid.
@@ -619,8 +619,7 @@ namespace IxreTro
 
 			try
 			{
-				PlayerHand ThePlayer = TheHand.Players[PlayerName];
-				return ThePlayer;
+				return TheHand.Players[PlayerName];
 			}
 			catch
 			{
@@ -651,8 +650,7 @@ namespace IxreTro
 					// A late joiner's stack is unknown, so a stand in of one hundred big blinds is
 					// used.
 					SetupPlayerSeatAndChipCount(PlayerName, SeatNumber, TheHand.BigBlindAmount * 100);
-					PlayerHand ThePlayer = TheHand.Players[PlayerName];
-					return ThePlayer;
+					return TheHand.Players[PlayerName];
 				}
 				else
 				{
@@ -698,7 +696,7 @@ namespace IxreTro
 			catch { }
 		}
 
-		private void PlayerTourneyRebuys(string PlayerName, decimal Finished)
+		private void PlayerTourneyRebuys(string PlayerName, decimal Amount)
 		{
 			try
 			{
@@ -712,12 +710,12 @@ namespace IxreTro
 				}
 				finally
 				{
-					thePlayer.StatedTourneyRebuys += Finished;
+					thePlayer.StatedTourneyRebuys += Amount;
 				}
 			}
 			catch { }
 		}
-		private void PlayerTourneyWinnings(string PlayerName, decimal Finished)
+		private void PlayerTourneyWinnings(string PlayerName, decimal Amount)
 		{
             try
             {
@@ -734,14 +732,14 @@ namespace IxreTro
                 }
                 finally
                 {
-                    thePlayer.StatedTourneyWinnings += Finished;
+                    thePlayer.StatedTourneyWinnings += Amount;
                 }
             }
             catch
             {
             }
 		}
-		private void PlayerTourneyICMWinnings(string PlayerName, decimal Finished)
+		private void PlayerTourneyICMWinnings(string PlayerName, decimal Amount)
 		{
             try
             {
@@ -758,7 +756,7 @@ namespace IxreTro
                 }
                 finally
                 {
-                    thePlayer.StatedTourneyICMWinnings += Finished;
+                    thePlayer.StatedTourneyICMWinnings += Amount;
                 }
             }
             catch
@@ -1323,20 +1321,20 @@ namespace IxreTro
 
 			if (TheHand.IsTourney)
 			{
-				int x = 0;
-				Dictionary<string, decimal> OrderedPlayers = new Dictionary<string, decimal>();
+				int playersWithChips = 0;
+				Dictionary<string, decimal> BustedPlayers = new Dictionary<string, decimal>();
 				foreach (PlayerHand player in TheHand.Players.Player)
 				{
 					// A tourney player whose stack plus net winnings is zero busted in this hand.
 					if (player.StackSize + player.NetAmountWon == 0)
 					{
 						player.CalculatedTourneyOverForPlayer = true;
-						OrderedPlayers.Add(player.PlayerName, player.StackSize);
+						BustedPlayers.Add(player.PlayerName, player.StackSize);
 					}
-					else x++;
+					else playersWithChips++;
 				}
 				// When exactly one player still has chips, that player is given first place.
-				if (x == 1)
+				if (playersWithChips == 1)
 				{
 					foreach (PlayerHand player in TheHand.Players.Player)
 					{
@@ -1348,22 +1346,22 @@ namespace IxreTro
 					}
 				}
 
-				if (OrderedPlayers.Count == 1)
+				if (BustedPlayers.Count == 1)
 				{
 
-					foreach (KeyValuePair<string, decimal> player in OrderedPlayers)
+					foreach (KeyValuePair<string, decimal> player in BustedPlayers)
 					{
 						// A single bust takes the place just below the survivors, so with three
 						// left the bust finishes fourth.
-						TheHand.Players[player.Key].CalculatedTourneyFinishPosition = x + 1;
+						TheHand.Players[player.Key].CalculatedTourneyFinishPosition = playersWithChips + 1;
 					}
 				}
-				else if (OrderedPlayers.Count > 1)
+				else if (BustedPlayers.Count > 1)
 				{
 					List<decimal> OrderList = new List<decimal>();
 
 					// sort the players by chipstack from lowest value to highest
-					foreach (KeyValuePair<string, decimal> player in OrderedPlayers)
+					foreach (KeyValuePair<string, decimal> player in BustedPlayers)
 					{
 						OrderList.Add(player.Value);
 					}
@@ -1381,11 +1379,11 @@ namespace IxreTro
 						if (aa < OrderList.Count - 1 && OrderList[aa + 1] == value) continue;
 						NumberOfZeroValue++;
 						AdvanceOverPosition = 0;
-						foreach (KeyValuePair<string, decimal> player in OrderedPlayers)
+						foreach (KeyValuePair<string, decimal> player in BustedPlayers)
 						{
 							if (player.Value == value)
 							{
-								TheHand.Players[player.Key].CalculatedTourneyFinishPosition = x + NumberOfZeroValue;
+								TheHand.Players[player.Key].CalculatedTourneyFinishPosition = playersWithChips + NumberOfZeroValue;
 								AdvanceOverPosition++;
 							}
 						}

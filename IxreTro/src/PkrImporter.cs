@@ -18,8 +18,7 @@ namespace IxreTro {
 		}
 
 		public static string ProcessHand(string Hand, string Filename) {
-			PkrImporter PokerImporter = new PkrImporter(Hand);
-			return PokerImporter.ToString();
+			return new PkrImporter(Hand).ToString();
 		}
 
 		private decimal TotalStackSize = 0;
@@ -633,12 +632,12 @@ namespace IxreTro {
 			Dictionary <string, int> calculatedFinishes = CommonFunctions.GetCalculatedFinishes(playerStackSizes, playerPutInThisHand, playerWinnings);
 			if (calculatedFinishes.Count > 0) {
 				foreach (KeyValuePair<string, int> entry in calculatedFinishes) {
-					DetailLine details = new DetailLine();
-					details.PlayerName = entry.Key;
-					details.Action = "TourneyFinished";
-					details.Amount = entry.Value;
+					DetailLine detail = new DetailLine();
+					detail.PlayerName = entry.Key;
+					detail.Action = "TourneyFinished";
+					detail.Amount = entry.Value;
 
-					this.details.Add(details);
+					details.Add(detail);
 				}
 			}
 

@@ -85,12 +85,12 @@ namespace IxreTro
             // tries 10, 1, 2 ... 9, so the current seat is tried last.
             for (int i = CurrentSeat + 1; i < CurrentSeat + 11; i++)
             {
-                int set = i;
+                int seat = i;
                 if (i > 10)
-                    set = i - 10;
+                    seat = i - 10;
 
-                if (GetPlayerAtSeat(set) != null)
-                    return set;
+                if (GetPlayerAtSeat(seat) != null)
+                    return seat;
             }
 
             // Zero means no seat from 1 to 10 holds a player.

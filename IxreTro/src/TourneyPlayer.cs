@@ -60,7 +60,7 @@ namespace IxreTro
             // figure.
             get 
             {
-                if (statedWinnings != 0) return Convert.ToInt32(statedWinnings);
+                if (statedWinnings != 0) return statedWinnings;
                 else return calculatedWinnings;
             }
         }

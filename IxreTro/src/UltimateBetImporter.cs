@@ -307,14 +307,14 @@ namespace IxreTro
             bool isShowDown = false;
             bool isSummaryLine = false;
             bool isAddStreet2 = false;
-            bool foundFlop = false;
+            bool downCardsLineWritten = false;
 
             Dictionary<int, PlayerSeat> seats = new Dictionary<int, PlayerSeat>();
             // These maps are keyed by player name. A player gets entries only from a seat line or
             // from a placeholder seat added for an unseated poster.
             Dictionary<string, decimal> playerPutInThisStreet = new Dictionary<string, decimal>();
             Dictionary<string, decimal> playerPutInTotal = new Dictionary<string, decimal>();           
-            Dictionary<string, decimal> playerSeats = new Dictionary<string, decimal>();     
+            Dictionary<string, decimal> playerStacks = new Dictionary<string, decimal>();     
             List<string> deadButtonPlayers = new List<string>();
 
             Hand = Hand.Replace("\r\n", "\n");                                  // handle any "\r\n"
@@ -356,9 +356,9 @@ namespace IxreTro
                             }
                             else
                             {
-                                if (!foundFlop)
+                                if (!downCardsLineWritten)
                                     result.Append("<DetailLine Action=\"DealingDownCards\" />\n");
-                                foundFlop = true;
+                                downCardsLineWritten = true;
                             }
                         }
                     }
@@ -394,7 +394,7 @@ namespace IxreTro
                                     newSeat.SeatNumber = seatNumber;
                                     if (!seats.ContainsKey(seatNumber))
                                         seats.Add(seatNumber, newSeat);
-                                    playerSeats.Add(playerName, newSeat.StackSize);
+                                    playerStacks.Add(playerName, newSeat.StackSize);
                                     playerPutInThisStreet.Add(playerName, 0);
                                     playerPutInTotal.Add(playerName, 0);
                                 }
@@ -570,7 +570,7 @@ namespace IxreTro
                         newSeat.StackSize = stack;
                         newSeat.SeatNumber = seatNumber;
                         seats.Add(seatNumber, newSeat);
-                        playerSeats.Add(playerName, newSeat.StackSize);
+                        playerStacks.Add(playerName, newSeat.StackSize);
                         playerPutInThisStreet.Add(playerName, 0);
                         playerPutInTotal.Add(playerName, 0);
                     }
@@ -776,7 +776,7 @@ namespace IxreTro
                             deadBalance = decimal.Parse(amountStr);
                             // When the post equals the poster's whole stack it is an all-in and
                             // says nothing about the blind sizes, so the blinds are left alone.
-                            if (amount != playerSeats[playerName])
+                            if (amount != playerStacks[playerName])
                             {
                                 myDetails.SmallBlindAmount = deadBalance;
                                 myDetails.BigBlindAmount = amount - deadBalance;                                
@@ -787,7 +787,7 @@ namespace IxreTro
                         {
                             amountStr = CommonFunctions.GetBetween(thisLine, "turn for ", " (", true).Replace("$", "");
                             deadBalance = decimal.Parse(amountStr);
-                            if (amount != playerSeats[playerName])
+                            if (amount != playerStacks[playerName])
                             {
                                 myDetails.SmallBlindAmount = deadBalance;
                                 if (amount == deadBalance)
@@ -834,7 +834,7 @@ namespace IxreTro
                         decimal amount = decimal.Parse(amountStr);
                         // A post that is not the player's whole stack sets the big blind, and it
                         // also gives placeholder stacks their value of 100 big blinds.
-                        if (amount != playerSeats[playerName])
+                        if (amount != playerStacks[playerName])
                         {
                             myDetails.BigBlindAmount = amount;                            
                             UpdateNegativeStack(myDetails.BigBlindAmount, seats);
@@ -882,7 +882,7 @@ namespace IxreTro
                         decimal amount = decimal.Parse(amountStr);
                         // A small blind equal to the whole stack is an all-in and is not taken as
                         // the small blind size.
-                        if (amount != playerSeats[playerName])
+                        if (amount != playerStacks[playerName])
                             myDetails.SmallBlindAmount = amount;
                         playerPutInThisStreet[playerName] += amount;
                         playerPutInTotal[playerName] += amount;
@@ -922,13 +922,13 @@ namespace IxreTro
                                 newSeat.StackSize = stack;
                                 newSeat.SeatNumber = 11;
                                 seats.Add(newSeat.SeatNumber, newSeat);
-                                playerSeats.Add(playerName, newSeat.StackSize);
+                                playerStacks.Add(playerName, newSeat.StackSize);
                                 playerPutInThisStreet.Add(playerName, 0);
                                 playerPutInTotal.Add(playerName, 0);
                             }
                             catch { }
                         }
-                        if (amount != playerSeats[playerName])
+                        if (amount != playerStacks[playerName])
                         {
                             myDetails.BigBlindAmount = amount;
                             UpdateNegativeStack(myDetails.BigBlindAmount, seats);
