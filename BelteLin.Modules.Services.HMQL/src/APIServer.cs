@@ -38,8 +38,7 @@ namespace BelteLin.Modules.Services.HMQL
 
         public static IHMQLEngine CreateEngine(IUnityContainer _container)
         {
-            var engine = _container.Resolve< IHMQLEngine>();
-            return engine;
+            return _container.Resolve< IHMQLEngine>();
         }
 
         #region Background worker methods

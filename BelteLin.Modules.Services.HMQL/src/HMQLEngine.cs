@@ -237,13 +237,13 @@ namespace BelteLin.Modules.Services.HMQL
                                  where node.Term.Name == "fromClauseOpt"
                                  where node.ChildNodes.Count != 0
                                  select node;
-            bool fromClauseNotFound = false;
+            bool fromClauseFound = false;
             foreach (var clauseOpt in fromClauseOpts)
             {
                 // Solely testing if no child nodes exist
-                fromClauseNotFound= true;
+                fromClauseFound= true;
             }
-            if (!fromClauseNotFound) {
+            if (!fromClauseFound) {
                 return new HMQLFailureResult()
                 {
                     Errors = { Properties.Resources.HMQLEngine_ExpectedValidFromTable }
@@ -282,8 +282,7 @@ namespace BelteLin.Modules.Services.HMQL
         }
 
                 var gamenumber = whereClauseNode.ChildNodes[1].ChildNodes[2].Token.Value;
-                string returnValue = gamenumber.ToString();
-                return returnValue;
+                return gamenumber.ToString();
         }
         internal static string GetTableName(ParseTree parseTree)
         {
@@ -330,8 +329,8 @@ namespace BelteLin.Modules.Services.HMQL
             jsonHandsBuilder.Append(@"""QueryTime"": ").Append(Newtonsoft.Json.JsonConvert.SerializeObject(result.QueryTime.TotalMilliseconds)).Append(",");
             if (result.ResultType == HMQLResultType.Hands && result.GetType() == typeof(HMQLSuccessResult))
             {
-                var _result = (HMQLSuccessResult)result;
-                var playerHandList = _result.Results;
+                var successResult = (HMQLSuccessResult)result;
+                var playerHandList = successResult.Results;
                 jsonHandsBuilder.Append(@"""Results"" : [");
 
                 foreach (IHM2PlayerHand hand in playerHandList)
@@ -361,8 +360,8 @@ namespace BelteLin.Modules.Services.HMQL
             }
             else if (result.ResultType == HMQLResultType.Stats && result.GetType() == typeof(HMQLSuccessResult))
             {
-                var _result = (HMQLSuccessResult)result;
-                List<object> statResult = _result.Results;
+                var successResult = (HMQLSuccessResult)result;
+                List<object> statResult = successResult.Results;
 
                 jsonHandsBuilder.Append(@"""Results"" : ");
                 jsonHandsBuilder.Append(GetStatQueryDisplayResults((QueryProcessors.StatsQueryResultNode)statResult[0], null).ToJson());
@@ -371,8 +370,8 @@ namespace BelteLin.Modules.Services.HMQL
             }
             else if (result.ResultType == HMQLResultType.HandHistories && result.GetType() == typeof(HMQLSuccessResult))
             {
-                var _result = (HMQLSuccessResult)result;
-                List<object> handResult = _result.Results;
+                var successResult = (HMQLSuccessResult)result;
+                List<object> handResult = successResult.Results;
                 jsonHandsBuilder.Append(@"""HandHistory"" : ");
                 jsonHandsBuilder.Append(handResult[0].ToJson());
                 jsonHandsBuilder.Append("\n}");

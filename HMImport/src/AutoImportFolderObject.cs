@@ -39,16 +39,16 @@ namespace HMImport
         /// </summary>
         public AutoImportFolderObject(string ConfigEntryLine)
         {
-            string[] pars1 = ConfigEntryLine.Split(new char[] { ',' });
+            string[] fields = ConfigEntryLine.Split(new char[] { ',' });
 
-            folderName = pars1[0].ToString();
-            recurseFolders = Boolean.Parse(pars1[1]);
+            folderName = fields[0];
+            recurseFolders = Boolean.Parse(fields[1]);
             // Any path containing this folder is always read without subfolders, whatever the
             // saved flag says.
             if (folderName.ToUpper().Contains("C:\\MICROGAMING"))
                 recurseFolders = false;
-            backupOldFiles = Boolean.Parse(pars1[2]);
-            backupFolderName = pars1[3];
+            backupOldFiles = Boolean.Parse(fields[2]);
+            backupFolderName = fields[3];
 
 
         }

@@ -160,8 +160,7 @@ namespace HMImport
                 // A missing key throws KeyNotFoundException, which lands in the catch below.
                 // Callers therefore never get null, only a placeholder with site 0, an empty name,
                 // score 1 and 1 table.
-                MultiTableScannerStatPlayer Result = players[SiteIDWithPlayerName];
-                return Result;
+                return players[SiteIDWithPlayerName];
             }
             catch (Exception )
             {

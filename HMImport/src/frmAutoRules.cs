@@ -356,15 +356,15 @@ namespace HMImport
         {
             testBox.SelectedIndex = rl.test;
 
-            decimal valueTemp;
+            decimal parsedValue;
             // The text box is rewritten only when its parsed value differs. This keeps the caret
             // and the user's formatting, e.g. "50.0" against 50, and avoids retriggering its
             // TextChanged.
-            decimal.TryParse(boxValue.Text, out valueTemp);
-            if (valueTemp != rl.value) boxValue.Text = rl.value.ToString();
-            int valueTemp2;
-            int.TryParse(boxSamples.Text, out valueTemp2);
-            if (valueTemp2 != rl.samples) boxSamples.Text = rl.samples.ToString();
+            decimal.TryParse(boxValue.Text, out parsedValue);
+            if (parsedValue != rl.value) boxValue.Text = rl.value.ToString();
+            int parsedSamples;
+            int.TryParse(boxSamples.Text, out parsedSamples);
+            if (parsedSamples != rl.samples) boxSamples.Text = rl.samples.ToString();
 
             statBox1.SelectedIndex = rl.statIndex;
 
@@ -373,10 +373,10 @@ namespace HMImport
             // Test 0 is the two-value range test, and only that test uses boxValue1.
             if (rl.test == 0)
             {
-                decimal valueTemp3;
-                decimal.TryParse(boxValue1.Text, out valueTemp3);
+                decimal parsedValue1;
+                decimal.TryParse(boxValue1.Text, out parsedValue1);
 
-                if (valueTemp3 != rl.value1) boxValue1.Text = rl.value1.ToString();
+                if (parsedValue1 != rl.value1) boxValue1.Text = rl.value1.ToString();
 
                 boxValue1.Enabled = true;
             }
@@ -784,8 +784,8 @@ namespace HMImport
             e.Graphics.DrawString((e.Index + 1).ToString(), ruleBox.Font, b, e.Bounds.X + 1, e.Bounds.Y + 2, s);
 
             // draw icon
-            Rectangle src = new Rectangle(imgBorder + rl.icon * (imgWidth + imgPad), 0, 16, 16);
-            Rectangle dst = new Rectangle(e.Bounds.Left + imgWidth + 1, e.Bounds.Top + 1, 16, 16);
+            Rectangle src = new Rectangle(imgBorder + rl.icon * (imgWidth + imgPad), 0, imgWidth, imgHeight);
+            Rectangle dst = new Rectangle(e.Bounds.Left + imgWidth + 1, e.Bounds.Top + 1, imgWidth, imgHeight);
             e.Graphics.DrawImage(imgIcon, dst, src, GraphicsUnit.Pixel);
 
 
@@ -807,8 +807,8 @@ namespace HMImport
 
         private void button1_Paint(object sender, PaintEventArgs e)
         {
-            Rectangle src = new Rectangle(imgBorder + selectedIcon * (imgWidth + imgPad), 0, 16, 16);
-            Rectangle dst = new Rectangle(1, 1, 16, 16);
+            Rectangle src = new Rectangle(imgBorder + selectedIcon * (imgWidth + imgPad), 0, imgWidth, imgHeight);
+            Rectangle dst = new Rectangle(1, 1, imgWidth, imgHeight);
             e.Graphics.DrawImage(imgIcon, dst, src, GraphicsUnit.Pixel);
         }
 
@@ -824,8 +824,8 @@ namespace HMImport
             int y = 0;
             for (int i = 0; i < imgIcon.Width / 20; i++)
             {
-                Rectangle src = new Rectangle(imgBorder + i * (imgWidth + imgPad), 0, 16, 16);
-                Rectangle dst = new Rectangle((x * (imgWidth + imgPad)) + imgBorder, (y * (imgHeight + imgPad)) + imgBorder, 16, 16);
+                Rectangle src = new Rectangle(imgBorder + i * (imgWidth + imgPad), 0, imgWidth, imgHeight);
+                Rectangle dst = new Rectangle((x * (imgWidth + imgPad)) + imgBorder, (y * (imgHeight + imgPad)) + imgBorder, imgWidth, imgHeight);
 
                 e.Graphics.DrawImage(imgIcon, dst, src, GraphicsUnit.Pixel);
                 x = (x + 1) % 8;

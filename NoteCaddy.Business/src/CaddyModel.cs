@@ -481,9 +481,9 @@ namespace NoteCaddy.Business
         public void SaveDefinition(ReadDescription definition, string originalName)
         {
             // new or modified definition?
-            bool isNewDefinition = (File.Exists(DefinitionPath + @"\" + definition.Name + ".xml") ||
+            bool isExistingDefinition = (File.Exists(DefinitionPath + @"\" + definition.Name + ".xml") ||
                                     File.Exists(DefinitionPath + @"\" + originalName + ".xml"));
-            if ( !isNewDefinition )
+            if ( !isExistingDefinition )
             {
                 definition.State = ReadDescriptionStates.New;
                 string backupPath = string.Format(@"{0}\backup_{1}-{2}-{3}", DefinitionPath, DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
@@ -546,8 +546,8 @@ namespace NoteCaddy.Business
             XmlSerializer serializer = new XmlSerializer(typeof(ReadDescription));
 
             // new or modified definition?
-            bool isNewDefinition = (File.Exists(DefinitionPath + @"\" + definition.Name + ".xml"));
-            if ( !isNewDefinition )
+            bool isExistingDefinition = (File.Exists(DefinitionPath + @"\" + definition.Name + ".xml"));
+            if ( !isExistingDefinition )
             {
                 definition.State = ReadDescriptionStates.New;
                 string backupPath = string.Format(@"{0}\backup_{1}-{2}-{3}", DefinitionPath, DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);

@@ -67,10 +67,10 @@ namespace NoteCaddy.Business
                         // capped at 90%. For example, player 50 of 100 across 2 databases gives 50
                         // / 2 * 9 / 10 = 22. The value does not add the offset for earlier
                         // databases.
-                        int found = progress * 100 / players.Count;
-                        found = found / databases.Count;
-                        found = found * 9 / 10;
-                        ReportProgress(found, "Removed " + note.ToString());
+                        int percent = progress * 100 / players.Count;
+                        percent = percent / databases.Count;
+                        percent = percent * 9 / 10;
+                        ReportProgress(percent, "Removed " + note.ToString());
                     }
                     progress++;
                 }

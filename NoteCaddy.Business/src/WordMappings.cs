@@ -36,8 +36,7 @@ namespace NoteCaddy.Business
             // DTDs are refused and no external resolver is used, so the mapping file cannot pull
             // in outside content.
             XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-            WordMappings ncg = (WordMappings)deserializer.Deserialize(XmlReader.Create(stream, settings));
-            return ncg;
+            return (WordMappings)deserializer.Deserialize(XmlReader.Create(stream, settings));
         }
 
         public void SaveToFile(string outputPath)

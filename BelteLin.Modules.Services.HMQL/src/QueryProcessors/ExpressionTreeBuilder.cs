@@ -149,7 +149,7 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
             }
             if (typeHint == typeof(decimal))
             {
-                return Expression.Constant(Convert.ToDecimal(arg)); 
+                return Expression.Constant(arg); 
             }
             return Expression.Constant(arg);
         }

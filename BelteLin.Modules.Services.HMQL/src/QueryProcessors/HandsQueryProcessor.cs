@@ -37,7 +37,7 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                 var expressionTreeBuilder = new ExpressionTreeBuilder<IHM2PlayerHand>();
                 var handParam = Expression.Parameter(typeof(IHM2PlayerHand), "hand");
                 var expressionTree = expressionTreeBuilder.CreateExpression(GetWhereClause(parseTree), handParam);
-                var qry1 = hands.AsParallel().AsOrdered();
+                var filteredHands = hands.AsParallel().AsOrdered();
                 if (expressionTree != null)
                 {
                     // This cast needs T to be IHM2PlayerHand, because handParam is typed to that
@@ -45,12 +45,12 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                     // returned as a failure result.
                     var predicte = Expression.Lambda<Func<T, bool>>(expressionTree, handParam);
 
-                    qry1 = qry1.AsParallel().AsOrdered().Where(predicte.Compile());
+                    filteredHands = filteredHands.AsParallel().AsOrdered().Where(predicte.Compile());
                 }
 
                 var orderByFields = OrderByExpressionBuilder.GetOrderByFields(parseTree);
 
-                var qry2 = qry1;
+                var orderedHands = filteredHands;
                 if (orderByFields.Count > 0)
                 {
                     // Only the first sort field is applied; later fields in the order clause are
@@ -58,9 +58,9 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
                     var sortItem = orderByFields[0];
                     // Sorting goes through reflection once per comparison, and the property name
                     // must match exactly, because GetPropertyValue does not ignore case.
-                    qry2 = sortItem.Item2 == OrderByDirection.Ascending ?
-                        qry1.OrderBy(hand => TypeHelper.GetPropertyValue(hand, sortItem.Item1)) :
-                        qry1.OrderByDescending(hand => TypeHelper.GetPropertyValue(hand, sortItem.Item1));
+                    orderedHands = sortItem.Item2 == OrderByDirection.Ascending ?
+                        filteredHands.OrderBy(hand => TypeHelper.GetPropertyValue(hand, sortItem.Item1)) :
+                        filteredHands.OrderByDescending(hand => TypeHelper.GetPropertyValue(hand, sortItem.Item1));
 
                 }
                     
@@ -68,18 +68,18 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
 
                 var countsByGameType = new Dictionary<int, int>();
 
-                long returnVal = 0;
+                long returnedCount = 0;
 
                 long skipped = 0;
                 
                 // Limit and offset are applied while enumerating, so with limit 10 and offset 20
                 // the first 20 matches are skipped and the next 10 kept; without an order clause
                 // the parallel query keeps the source order to page through.
-                foreach (var hand in qry2)
+                foreach (var hand in orderedHands)
                 {
                     var hm2playerHand = (IHM2PlayerHand) hand;
                     Console.WriteLine(hm2playerHand.GameTypeID.ToString());
-                    if (returnVal >= limit.Item1)
+                    if (returnedCount >= limit.Item1)
                         break;
                     if (skipped < limit.Item2)
                     {
@@ -89,7 +89,7 @@ namespace BelteLin.Modules.Services.HMQL.QueryProcessors
 
                     result.Results.Add(hm2playerHand);
 
-                    returnVal++;
+                    returnedCount++;
                     skipped++;
 
                     if (!countsByGameType.Keys.Contains(hm2playerHand.GameTypeID))

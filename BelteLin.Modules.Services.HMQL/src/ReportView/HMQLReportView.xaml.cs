@@ -123,12 +123,12 @@ namespace BelteLin.Modules.Services.HMQL.ReportView
                 }
                 else if (successResult.ResultType == HMQLResultType.Stats)
                 {
-                    PresentStatsQueryResult(result as HMQLSuccessResult);
+                    PresentStatsQueryResult(successResult);
                     ResultMessage.Text = string.Format("Query completed in {0}", successResult.QueryTime.ToFriendlyDisplay(2));
                 }
                 else if (successResult.ResultType == HMQLResultType.Tournaments)
                 {
-                    PresentTourneyQueryResult(result as HMQLSuccessResult);
+                    PresentTourneyQueryResult(successResult);
                     ResultMessage.Text = string.Format("Query completed in {0}", successResult.QueryTime.ToFriendlyDisplay(2));
                 }
             }

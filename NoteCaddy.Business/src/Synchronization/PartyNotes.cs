@@ -20,8 +20,8 @@ namespace NoteCaddy.Business.Synchronization
             if (!Directory.Exists(fi.DirectoryName + "\\note_backups")) Directory.CreateDirectory(fi.DirectoryName + "\\note_backups");
             File.Copy(fi.FullName, fi.DirectoryName + "\\note_backups\\bak" + DateTime.Now.Ticks + ".txt");
             string wholeNote = File.ReadAllText(fileName);
-            PartyNotes ogNotes = new PartyNotes();
-            ogNotes.Notes = new List<PNote>();
+            PartyNotes partyNotes = new PartyNotes();
+            partyNotes.Notes = new List<PNote>();
             // Entries end with '>', and player and note are split at the first '~', so a note may
             // hold further '~' but never '>'; pieces without '~' are skipped.
             string[] lines = wholeNote.Split('>');
@@ -33,10 +33,10 @@ namespace NoteCaddy.Business.Synchronization
                     PNote p = new PNote();
                     p.Player = l.Substring(0, markPoint);
                     p.Note = l.Substring(markPoint + 1);
-                    ogNotes.Notes.Add(p);
+                    partyNotes.Notes.Add(p);
                 }
             }
-            return ogNotes;
+            return partyNotes;
         }
 
         public void SaveFile(string fileName)
