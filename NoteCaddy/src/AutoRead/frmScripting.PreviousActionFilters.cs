@@ -32,9 +32,9 @@ namespace AutoRead
                     if (control.Name.StartsWith("cb"))
                         ((CheckBox)control).Checked = false;
 
-                foreach (PostflopActions preflopaction in ppfa.Postflopactions)
+                foreach (PostflopActions postflopAction in ppfa.Postflopactions)
                 {
-                    ((CheckBox)this.Controls.Find("cbPreviousTurn" + preflopaction, true)[0]).Checked = true;
+                    ((CheckBox)this.Controls.Find("cbPreviousTurn" + postflopAction, true)[0]).Checked = true;
                 }
             }
 
@@ -104,9 +104,9 @@ namespace AutoRead
                         ((CheckBox)control).Checked = false;
 
                 // A missing "cbPreviousRiver" box for a stored action makes [0] throw.
-                foreach (PostflopActions preflopaction in ppfa.Postflopactions)
+                foreach (PostflopActions postflopAction in ppfa.Postflopactions)
                 {
-                    ((CheckBox)this.Controls.Find("cbPreviousRiver" + preflopaction, true)[0]).Checked = true;
+                    ((CheckBox)this.Controls.Find("cbPreviousRiver" + postflopAction, true)[0]).Checked = true;
                 }
             }
 

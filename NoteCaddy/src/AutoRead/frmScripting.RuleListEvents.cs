@@ -394,12 +394,12 @@ namespace AutoRead
                     {
                         // The file name is taken as the text after the last backslash or slash,
                         // which equals Path.GetFileName for the local paths the dialog returns.
-                        string[] s1 = s.Split('\\', '/');
-                        string s2 = s1[s1.Length - 1];
+                        string[] pathParts = s.Split('\\', '/');
+                        string fileName = pathParts[pathParts.Length - 1];
                         // The names of the files already there are compared without regard to case.
-                        if (Directory.GetFiles(notePath).Select(Path.GetFileName).ToArray().ContainsInsensitive(s2))
+                        if (Directory.GetFiles(notePath).Select(Path.GetFileName).ToArray().ContainsInsensitive(fileName))
                         {
-                            if (MessageBox.Show("A file by the name " + s2 + " already exists in your Definitions directory.  Do you want to overwrite it?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                            if (MessageBox.Show("A file by the name " + fileName + " already exists in your Definitions directory.  Do you want to overwrite it?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                             {
                                 continue;
                             }
@@ -410,11 +410,11 @@ namespace AutoRead
                         {
                             if (GlobalController.IsLogging)
                             {
-                                Logger.WriteLog("Copying file: " + s + " to " + notePath + "\\" + s2);
+                                Logger.WriteLog("Copying file: " + s + " to " + notePath + "\\" + fileName);
                             }
                             // Overwrite is true because the user has already agreed to replace any
                             // existing file.
-                            File.Copy(s, notePath + "\\" + s2, true);
+                            File.Copy(s, notePath + "\\" + fileName, true);
                         }
                         catch (Exception ex)
                         {

@@ -357,7 +357,7 @@ namespace NoteCaddy.Contents
                     // processor is stopped before the panel is destroyed.
                     ucSeek controlScreen = (ucSeek)(((pnlSeek)e.Item).MainGrid.Children[0]);
 
-                    HandProcessor processor = ((HandProcessor)controlScreen.Processor);
+                    HandProcessor processor = controlScreen.Processor;
                     processor.Stop();
                     
                     pnlSeek pnlControlScreen = (pnlSeek)e.Item;
@@ -368,7 +368,7 @@ namespace NoteCaddy.Contents
 
                 if (e.Item.GetType() == typeof(pnlBolt) && ((pnlBolt)e.Item).Processor != null)
                 {
-                    ((HandProcessor)((pnlBolt)e.Item).Processor).Stop();
+                    ((pnlBolt)e.Item).Processor.Stop();
                 }
 
                 
@@ -590,15 +590,15 @@ namespace NoteCaddy.Contents
             {
                 // In embedded mode the question is skipped, so the flag passed to the export stays
                 // false.
-                bool embeddedMode = false;
+                bool isIncludeManualNotes = false;
                 if (!model.IsEmbedded)
                 {
                     MessageBoxResult mbr = MessageBox.Show("Would you like to show manually taken notes in addition to the NoteCaddy notes?", "Manual?", MessageBoxButton.YesNo, MessageBoxImage.Question);
 
-                    embeddedMode = mbr == MessageBoxResult.Yes;
+                    isIncludeManualNotes = mbr == MessageBoxResult.Yes;
                 }
 
-                ProcessTask task = new ProcessTask(null, ProcessTaskTypes.ExportToText, embeddedMode, Sites.PokerStars);
+                ProcessTask task = new ProcessTask(null, ProcessTaskTypes.ExportToText, isIncludeManualNotes, Sites.PokerStars);
                 GlobalVariables.ProcessTasksNow(model, new List<ProcessTask> { task });
             }
             catch (NonFatalException ex)
@@ -1032,16 +1032,16 @@ namespace NoteCaddy.Contents
         {
             try
             {
-                frmOptions ftpDate = new frmOptions(Sites.PokerStars);
-                bool? dialogResult = ftpDate.ShowDialog();
+                frmOptions options = new frmOptions(Sites.PokerStars);
+                bool? dialogResult = options.ShowDialog();
                 // A ShowDialog result of true already rules out null. The three checkboxes set
                 // which directions the sync runs in.
                 if (dialogResult == true && dialogResult != null)
                 {
                     ProcessTask task = new ProcessTask(null, ProcessTaskTypes.SyncClientColor, true, Sites.PokerStars);
-                    task.IsCaddyToClient = ftpDate.cbCaddyToClient.IsChecked == true;
-                    task.IsClientToManul = ftpDate.cbClientToManual.IsChecked == true;
-                    task.IsManualToClient = ftpDate.cbManualToClient.IsChecked == true;
+                    task.IsCaddyToClient = options.cbCaddyToClient.IsChecked == true;
+                    task.IsClientToManul = options.cbClientToManual.IsChecked == true;
+                    task.IsManualToClient = options.cbManualToClient.IsChecked == true;
                     GlobalVariables.ProcessTasksNow(model, new List<ProcessTask> { task }); ;
                 }
             }
@@ -1061,14 +1061,14 @@ namespace NoteCaddy.Contents
         {
             try
             {
-                frmOptions ftpDate = new frmOptions(Sites.OnGame);
-                bool? dialogResult = ftpDate.ShowDialog();
+                frmOptions options = new frmOptions(Sites.OnGame);
+                bool? dialogResult = options.ShowDialog();
                 if (dialogResult == true && dialogResult != null)
                 {
                     ProcessTask task = new ProcessTask(null, ProcessTaskTypes.SyncClientColor, true, Sites.OnGame);
-                    task.IsCaddyToClient = ftpDate.cbCaddyToClient.IsChecked == true;
-                    task.IsClientToManul = ftpDate.cbClientToManual.IsChecked == true;
-                    task.IsManualToClient = ftpDate.cbManualToClient.IsChecked == true;
+                    task.IsCaddyToClient = options.cbCaddyToClient.IsChecked == true;
+                    task.IsClientToManul = options.cbClientToManual.IsChecked == true;
+                    task.IsManualToClient = options.cbManualToClient.IsChecked == true;
                     GlobalVariables.ProcessTasksNow(model, new List<ProcessTask> { task }); ;
                 }
             }
@@ -1088,14 +1088,14 @@ namespace NoteCaddy.Contents
         {
             try
             {
-                frmOptions ftpDate = new frmOptions(Sites.PartyPoker);
-                bool? dialogResult = ftpDate.ShowDialog();
+                frmOptions options = new frmOptions(Sites.PartyPoker);
+                bool? dialogResult = options.ShowDialog();
                 if (dialogResult == true && dialogResult != null)
                 {
                     ProcessTask task = new ProcessTask(null, ProcessTaskTypes.SyncClientColor, true, Sites.PartyPoker);
-                    task.IsCaddyToClient = ftpDate.cbCaddyToClient.IsChecked == true;
-                    task.IsClientToManul = ftpDate.cbClientToManual.IsChecked == true;
-                    task.IsManualToClient = ftpDate.cbManualToClient.IsChecked == true;
+                    task.IsCaddyToClient = options.cbCaddyToClient.IsChecked == true;
+                    task.IsClientToManul = options.cbClientToManual.IsChecked == true;
+                    task.IsManualToClient = options.cbManualToClient.IsChecked == true;
                     GlobalVariables.ProcessTasksNow(model, new List<ProcessTask> { task }); ;
                 }
             }
@@ -1420,8 +1420,8 @@ namespace NoteCaddy.Contents
                 colors.Add(cd);
             }
             {
-                pnlColorSeek seif = new pnlColorSeek(model, colors, Sites.PokerStars);
-                documentGroup1.Items.Add(seif);
+                pnlColorSeek colorSeek = new pnlColorSeek(model, colors, Sites.PokerStars);
+                documentGroup1.Items.Add(colorSeek);
                 documentGroup1.SelectedTabIndex = documentGroup1.Items.Count - 1;
             }
         }
@@ -1438,8 +1438,8 @@ namespace NoteCaddy.Contents
                 colors.Add(cd);
             }
             {
-                pnlColorSeek seif = new pnlColorSeek(model, colors, Sites.FullTilt);
-                documentGroup1.Items.Add(seif);
+                pnlColorSeek colorSeek = new pnlColorSeek(model, colors, Sites.FullTilt);
+                documentGroup1.Items.Add(colorSeek);
                 documentGroup1.SelectedTabIndex = documentGroup1.Items.Count - 1;
             }
         }

@@ -118,8 +118,8 @@ namespace NoteCaddy.Contents
                 if (pokerGameType.ToLower().Contains("omaha"))
                     gType = GameTypes.Omaha;
 
-                // Zero players maps to Mixed, more than six to FullRing9, exactly two to HU, and
-                // any other count stays Standard6.
+                // Zero players maps to Any, more than six to Multiway, exactly two to HeadsUp, and
+                // any other count stays ShortHanded.
                 if (numberOfPlayers == 0)
                     gSize = GameSizes.Any;
                 else if (numberOfPlayers > 6)
@@ -273,16 +273,16 @@ namespace NoteCaddy.Contents
                         // its definition; for example, an aggregate of 25% and a note at 40% gives
                         // 40*100/25-100 = +60. The aggregate is only computed when TotalInstances
                         // is above zero.
-                        long myPercentage = (nd.Definition.TotalInstances * 100) / nd.Definition.TotalOpportunities;
+                        long definitionPercentage = (nd.Definition.TotalInstances * 100) / nd.Definition.TotalOpportunities;
                         // Integer division truncates toward zero, so 2 instances in 3
                         // opportunities gives 66, not 67; deviations near the 20 thresholds can
                         // move by that rounding.
-                        long yourPercentage = (nd.Instances * 100) / nd.Opportunities;
+                        long notePercentage = (nd.Instances * 100) / nd.Opportunities;
                         long finalPercentage = 0;
                         // When the aggregate rate rounds down to 0 the deviation stays 0, so no
                         // suffix is added and no deviation colour is applied.
-                        if (myPercentage > 0)
-                            finalPercentage = yourPercentage * 100 / myPercentage - 100;
+                        if (definitionPercentage > 0)
+                            finalPercentage = notePercentage * 100 / definitionPercentage - 100;
 
                         if (finalPercentage > 0)
                         {

@@ -61,7 +61,7 @@ namespace NoteCaddy.Contents
 						NoteDetails note = player.DbNotes.Where(d => d.Value.Definition == read).First().Value;
 					}
 					progressSubCounter++;
-					int progress = (int)((double)progressSubCounter) * 100 / players.Count / (GlobalVariables.Model.Databases.Count - progressCounter);
+					int progress = progressSubCounter * 100 / players.Count / (GlobalVariables.Model.Databases.Count - progressCounter);
 					Dispatcher.BeginInvoke(DispatcherPriority.SystemIdle, (Action)(() => {
 						pbStatus.Value = progress;
 					}));
@@ -235,7 +235,7 @@ namespace NoteCaddy.Contents
 				double firstPercent = graph.Value.Success;
 				graph = players.Last().DbNotes.Where(d => d.Value.Definition == read).First();
 				double lastPercent = graph.Value.Success;
-				double percentageStep = (double)(lastPercent - firstPercent) / (double)groupCount;
+				double percentageStep = (lastPercent - firstPercent) / groupCount;
 				int count = 0;
 				double tempProfit = 0;
 				double currentGraphPercentage = firstPercent;
@@ -359,7 +359,7 @@ namespace NoteCaddy.Contents
 						counter++;
 						this.Dispatcher.BeginInvoke(DispatcherPriority.SystemIdle, (Action)(() =>
 						{
-							pbHistory.Value = (int)((double)counter) * 100 / validPlayers.Count;
+							pbHistory.Value = counter * 100 / validPlayers.Count;
 						}));
 					}
 				}

@@ -272,8 +272,8 @@ namespace NoteCaddy.Contents.ColorCoding.ManualWizard
                 this.SelectedPlayers.Add((Player)p);
 
             }
-            var p2 = SelectedPlayers.Where(p => p.Site == Sites.PokerStars);
-            if (p2.Count() > 0)
+            var starsPlayers = SelectedPlayers.Where(p => p.Site == Sites.PokerStars);
+            if (starsPlayers.Count() > 0)
             {
                 // Reuses the notes already loaded by LoadPlayer when there is one, so edits go
                 // into that same in-memory copy before it is saved.
@@ -281,7 +281,7 @@ namespace NoteCaddy.Contents.ColorCoding.ManualWizard
                 {
                     starsNotes = PokerStarsNotes.LoadFile(model.Settings.StarsNotes);
                 }
-                foreach (Player p in p2)
+                foreach (Player p in starsPlayers)
                 {
                     // Player names are matched case-insensitively, both here and when loading.
                     if (starsNotes.znotes.Where(n => n.player.ToLower() == p.Name.ToLower()).Count() > 0)
@@ -319,14 +319,14 @@ namespace NoteCaddy.Contents.ColorCoding.ManualWizard
                 }
                 starsNotes.SaveFile(model.Settings.StarsNotes, false);
             }
-            var p3 = SelectedPlayers.Where(p => p.Site == Sites.FullTilt);
-            if (p3.Count() > 0)
+            var tiltPlayers = SelectedPlayers.Where(p => p.Site == Sites.FullTilt);
+            if (tiltPlayers.Count() > 0)
             {
                 if (this.tiltNotes == null)
                 {
                     tiltNotes = FullTiltNotes.LoadFile(model.Settings.FtpNotes);
                 }
-                foreach (Player p in p3)
+                foreach (Player p in tiltPlayers)
                 {
                     string note = "";
                     if (lvSelectedPlayers.Items.Count == 1)
@@ -452,8 +452,8 @@ namespace NoteCaddy.Contents.ColorCoding.ManualWizard
         /// </summary>
         private string ConvertStarsColor(PokerStarsNotes psn, string index)
         {
-            string founderry = psn.labels.Where(l => l.index == index).First().color.PadRight(6, '0');
-            return founderry.Substring(4) + founderry.Substring(2, 2) + founderry.Substring(0, 2);
+            string color = psn.labels.Where(l => l.index == index).First().color.PadRight(6, '0');
+            return color.Substring(4) + color.Substring(2, 2) + color.Substring(0, 2);
         }
     }
 }
