@@ -101,7 +101,7 @@ namespace Alnonix.SftTreeNET {
         // width
         [Category("Layout")]
         [Description("The column's width, adjusting for open-ended columns.")]
-        [DefaultValue((int)(100))]
+        [DefaultValue(100)]
         [SavePropsAttribute()]
         public int Width {
             // The returned width may be larger than the stored width; use _Width for the stored

@@ -320,17 +320,17 @@ namespace Alnonix.SftTreeNET
 
 
         /// <summary>
-        /// The parameter is a row index, despite its name. This throws when no rows exist and does
+        /// This throws when no rows exist and does
         /// not update m_Rows or send PropertyChanged. The next Rows read picks up the new count.
         /// </summary>
         [Description("Removes the row at the specified index.")]
-        public void RemoveAt(int ColIndex)
+        public void RemoveAt(int RowIndex)
         {
             if (!OwningControl.m_HeaderParent.HasChildren)
             {
                 throw new ArgumentOutOfRangeException();
             }
-            OwningControl.m_HeaderParent.Children.RemoveAt(ColIndex);
+            OwningControl.m_HeaderParent.Children.RemoveAt(RowIndex);
             MarkInvalidInsideOut(true);
         }
 
@@ -1296,8 +1296,7 @@ namespace Alnonix.SftTreeNET
             pt = OwningControl.m_HeaderLeft.PointToClient(pt);
             if (OwningControl.m_HeaderLeft.ClientRectangle.Contains(pt))
             {
-                CellClass LeftResult = OwningControl.m_HeaderLeft.CellFromPoint(pt, fReal);
-                return LeftResult;
+                return OwningControl.m_HeaderLeft.CellFromPoint(pt, fReal);
             }
             if (OwningControl.Splitter.Visible)
             {
@@ -1307,8 +1306,7 @@ namespace Alnonix.SftTreeNET
                 pt = OwningControl.m_HeaderRight.PointToClient(pt);
                 if (OwningControl.m_HeaderRight.ClientRectangle.Contains(pt))
                 {
-                    CellClass RightResult = OwningControl.m_HeaderRight.CellFromPoint(pt, fReal);
-                    return RightResult;
+                    return OwningControl.m_HeaderRight.CellFromPoint(pt, fReal);
                 }
             }
             return null;

@@ -19,15 +19,15 @@ namespace Alnonix.SftTreeNET
                 // padding on either side when an image area exists. For example, if BeforeIconPart
                 // and AfterIconPart were 2 each and the image were 16 wide, 20 would be added to
                 // the hierarchy width.
-                int i = CalcHierarchyWidth (MaxLevel);
+                int overheadWidth = CalcHierarchyWidth (MaxLevel);
                 Size itemImageArea = ItemImageArea;
                 // With a zero-width image area no padding is added either, so items without images
                 // don't take up icon spacing.
                 if (itemImageArea.Width > 0)
                 {
-                    i += Dimensions.BeforeIconPart + ItemImageArea.Width + Dimensions.AfterIconPart;
+                    overheadWidth += Dimensions.BeforeIconPart + ItemImageArea.Width + Dimensions.AfterIconPart;
                 }
-                return i;
+                return overheadWidth;
             }
         }
         /// <summary>
@@ -173,20 +173,20 @@ namespace Alnonix.SftTreeNET
             }
             else
             {
-                UsageLocationEnum usageLocationEnum;
+                UsageLocationEnum usageLocation;
                 bool inLeftPane;
                 // Row headers always live in the left pane. A cell reports its own pane through
                 // InLeftPane.
                 if (o is RowHeaderClass)
                 {
                     RowHeaderClass rowHeader = (RowHeaderClass) o;
-                    usageLocationEnum = rowHeader.OwningItem.UsageLocation;
+                    usageLocation = rowHeader.OwningItem.UsageLocation;
                     inLeftPane = true;
                 }
                 else if (o is CellClass)
                 {
                     CellClass cell = (CellClass) o;
-                    usageLocationEnum = cell.OwningItem.UsageLocation;
+                    usageLocation = cell.OwningItem.UsageLocation;
                     inLeftPane = cell.InLeftPane;
                 }
                 else
@@ -197,7 +197,7 @@ namespace Alnonix.SftTreeNET
                 // UsageLocation decides between the header, footer and item panes, and the pane
                 // flag then chooses left or right. Unlike the direct pane case above,
                 // Splitter.Visible is not checked here.
-                switch (usageLocationEnum)
+                switch (usageLocation)
                 {
                     case UsageLocationEnum.header:
                         if (inLeftPane)
@@ -248,25 +248,20 @@ namespace Alnonix.SftTreeNET
             // from the right pane's first displayed column to the last displayed column.
             if (Splitter.Visible)
             {
-                int i1 = 0;
                 int columnIndex = Columns.FirstDisplayedIndex;
                 int lastDisplayedIndex = Splitter.Left.LastDisplayedIndex;
-                i1 = Columns.CalcColumnWidth(columnIndex, lastDisplayedIndex);
-                HorizontalExtent = i1;
+                HorizontalExtent = Columns.CalcColumnWidth(columnIndex, lastDisplayedIndex);
                 columnIndex = Splitter.Right.FirstDisplayedIndex;
                 lastDisplayedIndex = Columns.LastDisplayedIndex;
-                i1 = Columns.CalcColumnWidth(columnIndex, lastDisplayedIndex);
-                HorizontalExtentRight = i1;
+                HorizontalExtentRight = Columns.CalcColumnWidth(columnIndex, lastDisplayedIndex);
             }
             else
             {
                 // Without a split, one extent covers every displayed column and the right extent
                 // is forced to 0.
-                int i2 = 0;
-                int i3 = Columns.FirstDisplayedIndex;
-                int i4 = Columns.LastDisplayedIndex;
-                i2 = Columns.CalcColumnWidth(i3, i4);
-                HorizontalExtent = i2;
+                int firstDisplayedIndex = Columns.FirstDisplayedIndex;
+                int lastDisplayedIndex = Columns.LastDisplayedIndex;
+                HorizontalExtent = Columns.CalcColumnWidth(firstDisplayedIndex, lastDisplayedIndex);
                 HorizontalExtentRight = 0;
             }
         }

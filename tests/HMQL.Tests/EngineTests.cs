@@ -10,7 +10,7 @@ using Xunit;
 
 namespace HMQL.Tests
 {
-    // Job 1: HMQLEngine.ExecuteQuery over the selected player's hands, stats, tournaments and hand histories.
+    // HMQLEngine.ExecuteQuery over the selected player's hands, stats, tournaments and hand histories.
     public class EngineTests
     {
         internal static HMQLSuccessResult Success(IHMQLResult result)

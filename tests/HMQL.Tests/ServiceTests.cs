@@ -18,7 +18,7 @@ using Xunit;
 
 namespace HMQL.Tests
 {
-    // Jobs 2 and 3: the HM2API named pipe and the web call, each with a real client on this machine.
+    // The HM2API named pipe and the web call, each with a real client on this machine.
     public class ServiceTests
     {
         [Fact]
