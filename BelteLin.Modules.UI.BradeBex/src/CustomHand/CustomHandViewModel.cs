@@ -240,11 +240,6 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
                     if (null != initialHandDetails.Attribute("Ante") && 
                         !String.IsNullOrEmpty(initialHandDetails.Attribute("Ante").Value) && 0 < ParseInt(initialHandDetails.Attribute("Ante").Value))
                         {
-                            // BigBlind, SmallBlind and Ante are taken here from the hand XML while
-                            // no level is selected yet, and again by the SelectedBlindLevel setter.
-                            BigBlind = ParseInt(initialHandDetails.Attribute("BigBlindAmount").Value);
-                            SmallBlind = ParseInt(initialHandDetails.Attribute("SmallBlindAmount").Value);
-                            Ante = ParseInt(initialHandDetails.Attribute("Ante").Value);
                             // Built from the raw attribute text, so it matches a list entry only
                             // when written the same way. SmallBlindAmount 50, BigBlindAmount 100
                             // and Ante 10 give "50/100/10".
@@ -252,9 +247,6 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
                         }
                     else
                     {
-                            BigBlind = ParseInt(initialHandDetails.Attribute("BigBlindAmount").Value);
-                            SmallBlind = ParseInt(initialHandDetails.Attribute("SmallBlindAmount").Value);
-                            Ante = 0;
                             selectedBlindLevel = String.Format("{0}/{1}", initialHandDetails.Attribute("SmallBlindAmount").Value, initialHandDetails.Attribute("BigBlindAmount").Value);  
                     }
 
