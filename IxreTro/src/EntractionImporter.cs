@@ -289,9 +289,10 @@ namespace IxreTro
                     else
                         TheHandDetails.MaxTableSeats = 10;
 
-                    // Consumes seat lines until the Dealer line. The index is stepped back at the
-                    // Dealer line, so the outer loop still processes it and sets the button.
-                    while (SplitArray[i].Trim() != "" && !SplitArray[i].StartsWith("Dealer:") && i < SplitArray.Length)
+                    // Consumes seat lines until the Dealer line or the last line. The index is
+                    // stepped back at the Dealer line, so the outer loop still processes it and sets
+                    // the button.
+                    while (i + 1 < SplitArray.Length && SplitArray[i].Trim() != "" && !SplitArray[i].StartsWith("Dealer:"))
                     {
                         i++;
                         CurrentLine = SplitArray[i];

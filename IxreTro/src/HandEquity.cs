@@ -323,7 +323,7 @@ namespace IxreTro
         /// The high value of a pocket on a full board: seven-card hold'em for two hole cards,
         /// Omaha's two-plus-three otherwise.
         /// </summary>
-        static uint HighValue(ulong pocket, ulong board, bool omaha)
+        internal static uint HighValue(ulong pocket, ulong board, bool omaha)
         {
             if (!omaha) return Evaluate(pocket | board, 7);
             ulong h, b;

@@ -75,7 +75,7 @@ namespace IxreTro
 				// pocket won and 1 means the second.
 				actualBoardIndex = winner;
 			} else {
-				orderCounts = GetOrderCounts (pocketMasks, boardMask, actualBoardMask, deadMask, out boardCount, out actualBoardIndex);
+				orderCounts = GetOrderCounts (pocketMasks, boardMask, actualBoardMask, deadMask, gameType != 0, out boardCount, out actualBoardIndex);
 			}
 
 			orderProbs = new decimal[orderCounts.Length];
@@ -180,7 +180,7 @@ namespace IxreTro
 			75
 		};
 
-		private static int[] GetOrderCounts(ulong[] pocketMasks, ulong boardMask, ulong actualBoard, ulong deadMask, out int boardCount, out int actualIndex)
+		private static int[] GetOrderCounts(ulong[] pocketMasks, ulong boardMask, ulong actualBoard, ulong deadMask, bool omaha, out int boardCount, out int actualIndex)
 		{
 			int nplayers;
 			uint[] hands;
@@ -204,7 +204,7 @@ namespace IxreTro
 			actualIndex = -1;
 			foreach (ulong b in HandEquity.Hands(boardMask, deadMask, 5, 0)) {
 				for (i = 0; i < nplayers; i++) {
-					hands [i] = HandEquity.Evaluate (pocketMasks [i] | b, 7);
+					hands [i] = HandEquity.HighValue (pocketMasks [i], b, omaha);
 					perms [i] = i;
 				}
 				// Bubble sort by hand strength, strongest first, with perms moved in step so each

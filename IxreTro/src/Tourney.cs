@@ -131,8 +131,8 @@ namespace IxreTro
 
                     if (tourneySize != ModifiedTourney.TourneySize && ModifiedTourney.TourneySize > 0)
                     {
-                        // Unlike the other fields, this does not set somethingChanged.
                         tourneySize = ModifiedTourney.TourneySize;
+                        somethingChanged = true;
                     }
                 }
             }

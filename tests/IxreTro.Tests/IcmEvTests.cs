@@ -49,5 +49,17 @@ namespace IxreTro.Tests
             Assert.Equal(2000M, evs[0, 1]);
             Assert.Equal(2000M, evs[1, 1]);
         }
+
+        [Fact]
+        public void GetSngAllInEv_OmahaHandsPlayExactlyTwoHoleCards()
+        {
+            string text = "";
+            // As hold'em Alice's ten of hearts makes a royal flush; in Omaha she has ace high and Bob's deuces make trips.
+            decimal[,] evs = IcmEv.GetSngAllInEv(new[] { "Th3s4d5c", "2d2h9s8s" }, "AhKhQhJh2c", "AhKhQhJh2c", new[] { 0, 1 }, new decimal[] { 1000, 1000 },
+                new decimal[] { 1000, 1000 }, new decimal[] { 20 }, 1, new[] { "Alice", "Bob" }, ref text, 1, false);
+
+            Assert.Equal(0M, evs[0, 1]);
+            Assert.Equal(2000M, evs[1, 1]);
+        }
     }
 }

@@ -117,5 +117,14 @@ namespace IxreTro.Tests
             XElement winnings = details.Descendants("DetailLine").Single(d => (string)d.Attribute("Action") == "TourneyWinnings" && (string)d.Attribute("PlayerName") == "Alice");
             Assert.Equal("20", (string)winnings.Attribute("Amount"));
         }
+
+        [Fact]
+        public void Entraction_SeatLinesThatEndTheTextAreRead()
+        {
+            string[] lines = Samples.Read("entraction.txt").Replace("\r\n", "\n").Split('\n');
+            string text = string.Join("\n", lines[0], lines[16], "Rake: 0", "Rake: 0", lines[1], lines[2], lines[3]);
+            string standardized = EntractionImporter.ProcessHand(text, "");
+            Assert.Contains("PlayerName=\"Bob\" Action=\"Seat\" SeatNumber=\"2\"", standardized);
+        }
     }
 }

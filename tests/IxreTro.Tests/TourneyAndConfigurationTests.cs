@@ -60,9 +60,15 @@ namespace IxreTro.Tests
             Tourney stored = StoredTourney();
             List<string> inserted, updated;
             stored.UpdateWithTourney(LogImport(), out inserted, out updated);
-            stored.UpdateWithTourney(LogImport(), out inserted, out updated);
+            Assert.False(stored.UpdateWithTourney(LogImport(), out inserted, out updated));
             Assert.Empty(inserted);
             Assert.Equal(3, stored.TourneyPlayers.Count);
+
+            // A later log import that only gives another size is a change to save.
+            Tourney resized = LogImport();
+            resized.TourneySize = 10;
+            Assert.True(stored.UpdateWithTourney(resized, out inserted, out updated));
+            Assert.Equal(10, stored.TourneySize);
         }
 
         [Fact]
