@@ -89,6 +89,10 @@ namespace BelteLin.Modules.Services.HMQL
                 if (tableName.ToLower() == "handhistories")
                 {
                     var gamenumbers = GetGameNumber(parseTree);
+                    if (gamenumbers == null)
+                    {
+                        return new HMQLFailureResult("handhistories queries need a where clause naming the game number");
+                    }
                     var handgamenumbers = new List<long>();
                     handgamenumbers.Add(long.Parse(gamenumbers));
                     List<object> handHistories = Singletons.PokerManager.DatabaseContext.GetHandHistoriesByGameNumbers(handgamenumbers).ToList<object>();
@@ -276,7 +280,7 @@ namespace BelteLin.Modules.Services.HMQL
         {
             // Find out where the WHERE clause is
         var whereClauseNode = parseTree.Root.ChildNodes.FirstOrDefault(node => node.Term.Name == "whereClauseOpt");
-        if (whereClauseNode == null)
+        if (whereClauseNode == null || whereClauseNode.ChildNodes.Count == 0)
         {
             return null;
         }

@@ -70,6 +70,7 @@ namespace HMQL.Tests
             var result = Success(Host.Engine.ExecuteQuery("select * from handhistories where gamenumber = 1001"));
             Assert.Equal(HMQLResultType.HandHistories, result.ResultType);
             Assert.StartsWith("Game #1001:", (string)Assert.Single(result.Results));
+            Assert.Equal("handhistories queries need a where clause naming the game number", Failure(Host.Engine.ExecuteQuery("select * from handhistories")));
         }
 
         [Fact]

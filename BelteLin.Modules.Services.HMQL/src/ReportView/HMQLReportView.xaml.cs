@@ -67,15 +67,21 @@ namespace BelteLin.Modules.Services.HMQL.ReportView
         }
 
         /// <summary>
-        /// Runs on a worker thread started by QueryButtonClick. If the engine or the presentation
-        /// throws, QueryComplete is never reached and the button stays disabled.
+        /// Runs on a worker thread started by QueryButtonClick. QueryComplete runs even when the
+        /// engine or the presentation throws, so the button is enabled again.
         /// </summary>
         private void ExecuteQuery(string query)
         {
-            var engine = CreateEngine();
-            var result = engine.ExecuteQuery(query);
-            PresentQueryResult(result);
-            QueryComplete();
+            try
+            {
+                var engine = CreateEngine();
+                var result = engine.ExecuteQuery(query);
+                PresentQueryResult(result);
+            }
+            finally
+            {
+                QueryComplete();
+            }
         }
 
         private void PresentQueryResult(IHMQLResult result)
