@@ -705,9 +705,17 @@ namespace HMImport
                 {
                     // A missing or unreadable file gets the defaults written, then rate = -1
                     // restarts the loop at 0. Every list is rebuilt from scratch, and the files
-                    // now exist. If writing keeps failing, for example when the folder is missing,
-                    // this repeats without end.
-                    WriteDefaultFile(rate);
+                    // now exist. If writing fails, for example when the folder is missing, the
+                    // write lock is released before the failure leaves.
+                    try
+                    {
+                        WriteDefaultFile(rate);
+                    }
+                    catch
+                    {
+                        WriteDone();
+                        throw;
+                    }
                     rate = -1;
                 }
             }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading.Tasks;
 using HMImport;
 using Xunit;
 
@@ -91,6 +92,23 @@ namespace HMImport.Tests
                 Assert.Equal(new[] { "IF VP$IP Between 20 and 30 (>= 10 samples) OR PFR > 15 (>= 10 samples) " }, dialog.Rules);
             Assert.Equal(67, Icon(null, hands: 100, vpip: 50, pfr: 20));
             Assert.StartsWith("Icon 4 IF Foo", File.ReadAllText(RulesDialog.FileOf("FR Holdem NL-PL")));
+        }
+
+        [Fact]
+        public void RulesAreReadAgainAfterTheDefaultsCouldNotBeWritten()
+        {
+            RulesDialog.FreshStart();
+            Directory.Delete(RulesDialog.RulesFolder);
+            try
+            {
+                Assert.ThrowsAny<IOException>(() => frmAutoRules.LoadRules());
+            }
+            finally
+            {
+                Directory.CreateDirectory(RulesDialog.RulesFolder);
+            }
+            Assert.True(Task.Run(() => frmAutoRules.LoadRules()).Wait(30000));
+            Assert.Equal(76, Icon(null, hands: 40, vpip: 3, pfr: 2));
         }
     }
 }
