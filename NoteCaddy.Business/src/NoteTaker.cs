@@ -483,12 +483,11 @@ namespace NoteCaddy.Business
 
                             try
                             {
-                                // Returning here, not continuing, skips every note still left for
-                                // this hand, along with the report event and the timing for this
-                                // one.
+                                // A recipient the player library cannot resolve is skipped; the
+                                // other recipients and notes of this hand still go on.
                                 if (memberPlayer == null)
                                 {
-                                    return;
+                                    continue;
                                 }
 
                                 // Definition totals grow once per recipient, so a bystander note

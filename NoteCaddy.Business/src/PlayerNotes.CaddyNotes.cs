@@ -116,12 +116,11 @@ namespace NoteCaddy.Business
 
 				progress = 6;
 								
-				// An upperLimit of 9999 or more means no cap. This cap applies before the filters,
-				// so the filters can leave fewer than upperLimit notes even when more would have
-				// matched.
+				// An upperLimit of 9999 or more means no cap. The cap applies only after the
+				// filters, so notes that would match are not dropped before them.
 				if (upperLimit < 9999)
 				{
-					playerNotes = new List<NoteDetails>(GetTruncSortedNotes(playerNotes).Take(upperLimit).ToArray());
+					playerNotes = new List<NoteDetails>(GetTruncSortedNotes(playerNotes).ToArray());
 				
 	 	        	progress = 7;
 	 			

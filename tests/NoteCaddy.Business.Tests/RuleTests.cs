@@ -203,6 +203,9 @@ Hero collected $1 from pot
                 Assert.Equal("n0,n1,n2,n3", popup("-1", 0, "-1", 0, 9999));
                 Assert.Equal("", popup("Omaha PL", 6, "", 30, 9999));
                 Assert.Single(popup("-1", 0, "-1", 0, 1).Split(','));
+                // The limit applies after the filters, so the one note that fits is shown.
+                Assert.Equal("n1", popup("Holdem", 9, "", 30, 1));
+                Assert.Equal("n2", popup("Holdem", 6, "4711", 30, 1));
             }
         }
     }
