@@ -57,6 +57,14 @@ namespace AutoRead.Tests
                     Assert.Equal(61, postflop.Single().Postflopactions.Count);
                     Assert.DoesNotContain(PostflopActions.Check, postflop.Single().Postflopactions);
                 }
+
+                // A save with an empty open-raise limit is refused and leaves the filter as it was.
+                session.Select("lvPreviousActions", "first edited");
+                session.Type("txtPreviousDescription", "half saved");
+                session.Type("txtPreviousMinimumOpenRaise", "");
+                session.Click("btnSavePreviousAction");
+                session.Click("btnSave");
+                Assert.Equal("first edited", session.Saved("Alpha").PreviousPreflopactions.Single().Description);
             }
         }
     }

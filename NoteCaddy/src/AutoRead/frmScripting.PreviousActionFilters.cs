@@ -155,15 +155,16 @@ namespace AutoRead
         /// </summary>
         private void SavePreflopPreviousAction(PreviousPreflopAction ppfa)
         {
+            // double.Parse uses the current culture and throws FormatException on an empty or
+            // non-numeric box, so both open-raise limits must hold a number before any save; they
+            // are read first, so a failed save leaves the filter as it was.
+            double minimumOpenRaise = double.Parse(this.txtPreviousMinimumOpenRaise.Text);
+            ppfa.MaximumOpenRaise = double.Parse(this.txtPreviousMaximumOpenRaise.Text);
+            ppfa.MinimumOpenRaise = minimumOpenRaise;
             ppfa.Description = this.txtPreviousDescription.Text;
             ppfa.IsVersusHero = this.cbPreviousPreflopHero.Checked;
             // Only the preflop filter has this flag and the open-raise limits.
             ppfa.IsFoldedToPlayer = cbPreviousFoldedToPlayer.Checked;
-            // double.Parse uses the current culture and throws FormatException on an empty or
-            // non-numeric box, so both open-raise limits must hold a number before any save;
-            // nothing after this line runs if either fails.
-            ppfa.MinimumOpenRaise = double.Parse(this.txtPreviousMinimumOpenRaise.Text);
-            ppfa.MaximumOpenRaise = double.Parse(this.txtPreviousMaximumOpenRaise.Text);
 
             // positions
             bool all = true;
