@@ -107,7 +107,7 @@ namespace BelteLin.Modules.UI.BradeBex.Graphs
             if (string.IsNullOrEmpty(Thread.CurrentThread.Name))
                     Thread.CurrentThread.Name = "ComputeDataSeriesAsync";
                     
-            Parallel.For(0, graphDataModel.StepCount, step => this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() =>
+            Parallel.For(0, graphDataModel.StepCount + 1, step => this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() =>
             {
                 try
                 {

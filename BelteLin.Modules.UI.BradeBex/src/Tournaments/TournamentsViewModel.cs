@@ -42,6 +42,7 @@ namespace BelteLin.Modules.UI.BradeBex.Tournaments
         /// again.
         /// </summary>
         private bool inRefreshAsync = false;
+        private readonly object refreshLock = new object();
         /// <summary>
         /// This starts true so the first selection of the tab processes hands.
         /// </summary>
@@ -95,12 +96,18 @@ namespace BelteLin.Modules.UI.BradeBex.Tournaments
 
         private void RefreshAsync(object arg)
         {
-            if (inRefreshAsync)
-                return;
+            lock (refreshLock)
+            {
+                if (inRefreshAsync)
+                    return;
+                inRefreshAsync = true;
+            }
 
             try
             {
-                inRefreshAsync = true;
+                // Cleared as the run starts, so a change that arrives during the run is refreshed
+                // on the next tab selection. A failed run is not retried.
+                needsRefresh = false;
 
                 // Pool threads are reused and a thread name can be set only once, so the name is
                 // assigned only when none is set.
@@ -122,9 +129,6 @@ namespace BelteLin.Modules.UI.BradeBex.Tournaments
             {
                 // clear status
                 Singletons.EventAggregator.GetEvent<StatusBarMessageEvent>().Publish(new StatusBarMessageEventArgs("Loading ", 100));
-                // This is cleared even after a failure, so a failed run is not retried on the next
-                // tab selection.
-                needsRefresh = false;
                 inRefreshAsync = false;
             }
         }

@@ -621,18 +621,17 @@ namespace BelteLin.Modules.UI.BradeBex.ViewModels
                     return string.Empty;
                 ActionType entryAction = this.CurrentGame.GetRecommendation(this.HoleCards);
                 string suggestion = "Check";
-                // Each group needs all three of its flags set, not just one. The raise group is
-                // checked before the call group, and the call group before fold. Anything else
-                // stays "Check".
-                if ((ActionType.RaiseAllIn | ActionType.WeakAllIn | ActionType.WeightedRaiseAllIn) == (entryAction & (ActionType.RaiseAllIn | ActionType.WeakAllIn | ActionType.WeightedRaiseAllIn)))
+                // Any one flag of a group selects it; the weighted flag tells the strong label from
+                // the weak one. The raise group is checked before the call group, and the call
+                // group before fold. Anything else stays "Check".
+                if (0 != (entryAction & (ActionType.RaiseAllIn | ActionType.WeakAllIn | ActionType.WeightedRaiseAllIn)))
                 {
                     if (ActionType.WeightedRaiseAllIn == (ActionType.WeightedRaiseAllIn & entryAction))
                         suggestion = "Push";
                     else
                         suggestion = "Weak push";
                 }
-                else if ((ActionType.CallAllIn | ActionType.WeakCallAllIn | ActionType.WeightedCallAllIn
-                         ) == (entryAction & (ActionType.CallAllIn | ActionType.WeakCallAllIn | ActionType.WeightedCallAllIn
+                else if (0 != (entryAction & (ActionType.CallAllIn | ActionType.WeakCallAllIn | ActionType.WeightedCallAllIn
                          )))
                 {
                     if (ActionType.WeightedCallAllIn == (ActionType.WeightedCallAllIn & entryAction))
