@@ -367,8 +367,8 @@ namespace BradeBex.Poker.Analysis
 
                     default:
                         // With more than two contenders no table lookup is made; an even share
-                        // across them is assumed.
-                        winRate = 1.0 / loserActions.Count;
+                        // across them and the hero is assumed.
+                        winRate = 1.0 / (loserActions.Count + 1);
                         break;
                 }
             }
