@@ -242,8 +242,8 @@ namespace BelteLin.Modules.UI.BradeBex.CustomHand
 				// The minimum is the amount to call plus the big blind or the last raise size,
 				// whichever is larger. The maximum is what remains after AmountPosted, and the step
 				// is one big blind.
-				this.RaiseAmount = Math.Max(this.AmountToCall + Math.Max(this.viewModel.BigBlind, this.LastBetAmount), selectedPlayer.ActionAmount);
 				this.MinRaiseAmount = this.AmountToCall + Math.Max(this.viewModel.BigBlind, this.LastBetAmount);
+				this.RaiseAmount = Math.Max(this.MinRaiseAmount, selectedPlayer.ActionAmount);
 				this.MaxRaiseAmount = this.selectedPlayer.Stack - this.selectedPlayer.AmountPosted;
 				this.RaiseIncrement = this.viewModel.BigBlind;
 				this.RaiseAmountEnabled = true;
