@@ -96,6 +96,10 @@ namespace BelteLin.Modules.Services.HMQL
                     var handgamenumbers = new List<long>();
                     handgamenumbers.Add(long.Parse(gamenumbers));
                     List<object> handHistories = Singletons.PokerManager.DatabaseContext.GetHandHistoriesByGameNumbers(handgamenumbers).ToList<object>();
+                    if (handHistories.Count == 0)
+                    {
+                        return new HMQLFailureResult("no hand history found for game number " + gamenumbers);
+                    }
                    var results = new List<object>();
                     results.Add(handHistories[0]);
                     return new HMQLSuccessResult() { Errors = new List<String>(), ResultType = HMQLResultType.HandHistories, QueryTime = new TimeSpan(), Results = results };
@@ -148,6 +152,10 @@ namespace BelteLin.Modules.Services.HMQL
             }
 
             var items = GetHandsForPlayer(site, playername);
+            if (items == null)
+            {
+                return new HMQLFailureResult("the hands of " + playername + " could not be read");
+            }
             return ExecuteQuery(query, items.AsQueryable());
         }
 
@@ -172,6 +180,11 @@ namespace BelteLin.Modules.Services.HMQL
                 }
 
                 return result;
+            }
+            HMQLResult validation = ValidateParseTree(parseTree);
+            if (validation is HMQLFailureResult)
+            {
+                return validation;
             }
             var processor = QueryProcessor.GetProcessorForQuery(parseTree);
             return processor.ProcessQuery(parseTree, source);
@@ -476,6 +489,7 @@ namespace BelteLin.Modules.Services.HMQL
             catch (Exception x)
             {
                 HMLogger.Instance.Log("Exception loading hands for HMQL query: " + x);
+                return null;
             }
             return playerHands;
         }

@@ -71,6 +71,7 @@ namespace HMQL.Tests
             Assert.Equal(HMQLResultType.HandHistories, result.ResultType);
             Assert.StartsWith("Game #1001:", (string)Assert.Single(result.Results));
             Assert.Equal("handhistories queries need a where clause naming the game number", Failure(Host.Engine.ExecuteQuery("select * from handhistories")));
+            Assert.Equal("no hand history found for game number 1002", Failure(Host.Engine.ExecuteQuery("select * from handhistories where gamenumber = 1002")));
         }
 
         [Fact]
@@ -79,6 +80,7 @@ namespace HMQL.Tests
             var result = Success(Host.Engine.ExecuteQuery("select * from hands where HoleCardString = 'QsQh'", 1, "Hero"));
             Assert.Equal(1003, ((IHM2PlayerHand)Assert.Single(result.Results)).GameNumber);
             Assert.Equal("handhistories and tournaments queries are not supported", Failure(Host.Engine.ExecuteQuery("select * from tournaments", 1, "Hero")));
+            Assert.Equal("the hands of Nobody could not be read", Failure(Host.Engine.ExecuteQuery("select * from hands", 1, "Nobody")));
         }
 
         [Fact]
@@ -86,6 +88,7 @@ namespace HMQL.Tests
         {
             Assert.Equal("Syntax error, expected: from, where, group, order, limit at (1:10)", Failure(Host.Engine.ExecuteQuery("select * frm hands")));
             Assert.StartsWith("Expected a FROM clause", Failure(Host.Engine.ExecuteQuery("select vpip")));
+            Assert.StartsWith("Expected a FROM clause", Failure(Host.Engine.ExecuteQuery("select vpip", new object[0].AsQueryable())));
             Assert.StartsWith("Expected a FROM clause", Failure(Host.Engine.ParseQuery("select vpip where 1 = 1")));
             Assert.IsType<HMQLSuccessResult>(Host.Engine.ParseQuery("select vpip from stats"));
         }
