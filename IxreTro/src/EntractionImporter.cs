@@ -524,7 +524,7 @@ namespace IxreTro
                     if (CurrentLine.Contains("EUR"))
                         WinningsString = CurrentLine.Substring(CurrentLine.LastIndexOf("EUR") + 4).Trim();
                     else
-                        WinningsString = CurrentLine.Replace(" high:", ":").Replace(" low:", ":").Substring(CurrentLine.LastIndexOf(" wins:  ") + 7).Trim();
+                        WinningsString = CurrentLine.Replace(" high:", ":").Replace(" low:", ":").Substring(CurrentLine.Replace(" high:", ":").Replace(" low:", ":").LastIndexOf(" wins:  ") + 7).Trim();
                     // Pot labels are stripped in this order. Longer labels such as "split side
                     // pot" are tested before the "side pot" and "main pot" they contain.
                     if (WinningsString.Contains("split pot"))

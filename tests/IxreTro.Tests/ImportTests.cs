@@ -116,6 +116,9 @@ namespace IxreTro.Tests
             Assert.Equal("2", (string)details.Attribute("TourneySize"));
             XElement winnings = details.Descendants("DetailLine").Single(d => (string)d.Attribute("Action") == "TourneyWinnings" && (string)d.Attribute("PlayerName") == "Alice");
             Assert.Equal("20", (string)winnings.Attribute("Amount"));
+            // A hi/lo win line of a tournament hand names its pot and carries no currency.
+            string highLow = new Hand(Samples.Read("entraction.txt").Replace("Alice wins:", "Alice wins high:"), "").StandardizedHandString;
+            Assert.Contains("PlayerName=\"Alice\" Action=\"Wins\" Amount=\"4000\"", highLow);
         }
 
         [Fact]
