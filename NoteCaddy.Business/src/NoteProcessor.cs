@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -443,11 +444,11 @@ namespace NoteCaddy.Business
                                     // Keeps the digits before the decimal point, padded to at
                                     // least 2 characters. For example, 7.25 becomes "7". The
                                     // result is parsed as the single spark bucket below.
-                                    part = playerHandStrength.ToString().PadRight(2, '0').Substring(0, playerHandStrength.ToString("0.00").IndexOf('.'));
+                                    part = playerHandStrength.ToString().PadRight(2, '0').Substring(0, playerHandStrength.ToString("0.00", CultureInfo.InvariantCulture).IndexOf('.'));
                                 }
                                 else
                                 {
-                                    part = playerHandStrength.ToString().PadRight(2, '0').Substring(0, playerHandStrength.ToString("0.00").IndexOf('.'));
+                                    part = playerHandStrength.ToString().PadRight(2, '0').Substring(0, playerHandStrength.ToString("0.00", CultureInfo.InvariantCulture).IndexOf('.'));
                                 }
                             }
                             int i = 0;

@@ -370,7 +370,7 @@ namespace NoteCaddy.Business
                                 // is used here; the persist below still uses the table player.
                                 if (enemy.Id <= 0)
                                 {
-                                    enemy = GlobalController.PlayerLibrary.GetPlayer(player.CurrentHand.EnemyPlayer.Player.Name, player.CurrentHand.EnemyPlayer.Player.Site, this.CurrentDatabase);
+                                    enemy = GlobalController.PlayerLibrary.GetPlayer(player.CurrentHand.EnemyPlayer.Player.Name, player.CurrentHand.EnemyPlayer.Player.Site, this.CurrentDatabase) ?? enemy;
                                 }
 
                                 requestingPlayer = enemy.Name;
@@ -430,10 +430,9 @@ namespace NoteCaddy.Business
                                         bystanderNote.SparkRange = new Dictionary<int, int>(note.SparkRange);
                                     }
 
-                                    // The copy starts from the original note's NetBigBlinds and
-                                    // then adds the bystander's own result, and PersistNote adds
-                                    // it once more for a hit.
-                                    bystanderNote.NetBigBlinds += bystander.CurrentHand.Stats.NetAmount / hand.BigBlind;
+                                    // The copy starts from the original note's NetBigBlinds, and
+                                    // PersistNote adds the bystander's own result for a hit.
+                                    bystanderNote.NetBigBlinds = note.NetBigBlinds;
 
                                     PersistNote(bystanderNote, bystander, hand, out isPersisted);
                                     notePlayers.Add(bystander.Player);
@@ -550,9 +549,9 @@ namespace NoteCaddy.Business
                     GlobalController.TimeWritingNotes += processTime.TotalSeconds;
                 }
 
-                // Raises requestWizard a second time, this time with only the wizard notes, so a
-                // handler can be called twice for the same hand.
-                if (notes.Where(n => n.Definition.IsSNGWizard).Count() > 0)
+                // Raises requestWizard with only the wizard notes when the loop above has not
+                // raised it for this hand, so a handler is called once per hand.
+                if (!isWizardRequested && notes.Where(n => n.Definition.IsSNGWizard).Count() > 0)
                 {
                     if (this.requestWizard != null)
                     {

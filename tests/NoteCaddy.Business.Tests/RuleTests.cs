@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -152,6 +153,57 @@ Hero collected $1 from pot
                 Assert.Equal(1, firstStop);
                 Assert.Equal(2, host.Query("SELECT holdem_cash FROM caddy_lasthands").Rows[0][0]);
                 Assert.Equal(new[] { "Carol: F: c-bets the flop (0/1)", "Dave: F: c-bets the flop (1/1)", "Dave: PF: opens from Cutoff (1/1)" }, host.StoredNotes());
+            }
+        }
+
+        [Fact]
+        public void BystandersStoreTheirOwnResultOnceAndTheWizardIsAskedOncePerHand()
+        {
+            using (var host = new CaddyHost("HEM"))
+            {
+                host.ImportHands();
+                ReadDescription bystander = CaddyHost.OpensLate();
+                bystander.Name = "bystander";
+                bystander.IsBystanderNote = true;
+                ReadDescription wizard = CaddyHost.OpensLate();
+                wizard.Name = "wizard";
+                wizard.IsSNGWizard = true;
+                host.AddDefinitions(bystander, wizard);
+                CaddyModel model = host.Start();
+                NoteTaker taker = model.GetTaskNoteTaker(model.ActiveNoteDefinitions.ToList(), CaddyHost.Hands);
+                int wizardRequests = 0;
+                taker.requestWizard += (s, e) => wizardRequests++;
+
+                taker.Start();
+                CaddyHost.WaitUntil(() => !taker.IsRunning);
+
+                Assert.Equal(1, wizardRequests);
+                // Alice called Dave's open from the big blind and lost $1.50, 3 big blinds.
+                Assert.Equal(-3.0, Convert.ToDouble(host.Query("SELECT c.net_bigblinds FROM caddy_notes c JOIN players p USING (player_id) WHERE p.playername = 'Alice'").Rows[0][0]));
+            }
+        }
+
+        [Fact]
+        public void AShownHandGivesItsSparkUnderACommaDecimalLocale()
+        {
+            using (var host = new CaddyHost())
+            {
+                ReadDescription opens = new ReadDescription { Name = "opens", Category = "PF", Output = "opens, calls a 3-bet $cardrange", IsActive = true,
+                                                              UseCaddySpark = true, Preflopactions = { PreflopActions.OpenRaiseCall } };
+                host.AddDefinitions(opens);
+                CaddyModel model = host.Start();
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    List<ReadDescription> definitions = model.ActiveNoteDefinitions.ToList();
+                    NoteDetails note = model.GetSeekProcessor(definitions).GetPlayerNotes(Hand(1).PlayersByName["Carol"].CurrentHand, definitions, new List<ColorDefinition>(), model.Databases, false).Single();
+                    Assert.Single(note.SparkRange);
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
             }
         }
 
