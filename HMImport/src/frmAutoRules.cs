@@ -745,7 +745,7 @@ namespace HMImport
 
         private void ruleBox_DrawItem(object sender, DrawItemEventArgs e)
         {
-            if (e.Index >= ruleList[rateType].Count)
+            if (e.Index < 0 || e.Index >= ruleList[rateType].Count)
                 return;
 
             ArrayList rules = (ArrayList)ruleList[rateType][e.Index];
@@ -907,6 +907,9 @@ namespace HMImport
             // Up and Down matter. The function returns -1 when no rule matches.
             foreach (ArrayList rules in ruleList[type])
             {
+                // A rule with no lines, such as "Icon 5 IF", is a dummy rule and matches nothing.
+                if (rules.Count == 0)
+                    continue;
                 bool result = true;
                 // Icons stored in the rules are offset by 64 to make the returned id.
                 int iconNum = ((RuleLine)rules[0]).icon + 64;       // HM icon IDs start at 64

@@ -44,6 +44,8 @@ namespace HMImport.Tests
             Assert.Equal(65, Icon(rules, hands: 10, vpip: 0, pfr: 0, sawFlop: 10, sawShowdown: 6));
             Assert.Equal(66, Icon(rules, hands: 10, vpip: 6, pfr: 0));
             Assert.Equal(-1, Icon(rules, hands: 10, vpip: 0, pfr: 6));
+            // A rule with no conditions matches nothing.
+            Assert.Equal(66, Icon("Icon 1 IF\r\n" + rules, hands: 10, vpip: 6, pfr: 0));
         }
 
         [Fact]
