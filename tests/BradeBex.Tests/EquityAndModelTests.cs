@@ -96,6 +96,11 @@ namespace BradeBex.Tests
                 seats = Seats(quizzes.CreateNewQuiz(options).Hands[0]);
                 Assert.Equal("Hero", (string)seats[seats.Length - fromLast].Attribute("PlayerName"));
             }
+            // Late position is the cutoff or the button, also at four players.
+            options.HeroPosition = PositionType.LatePosition;
+            options.MaximumPlayerCount = 4;
+            seats = Seats(quizzes.CreateNewQuiz(options).Hands[0]);
+            Assert.InRange(seats.Length - System.Array.FindIndex(seats, s => "Hero" == (string)s.Attribute("PlayerName")), 3, 4);
         }
     }
 

@@ -72,6 +72,15 @@ namespace BradeBex.Tests
         }
 
         [Fact]
+        public void TheLongDescriptionOfAGridNamesTheOffsuitHandsOfARowWithoutSuitedOnes()
+        {
+            // Pairs on the diagonal, suited hands above it, offsuit hands below it.
+            var mask = new bool[13, 13];
+            mask[0, 0] = mask[1, 0] = mask[2, 0] = true;
+            Assert.Equal("AA,AQ+", HandRange.GetLongDescription(mask));
+        }
+
+        [Fact]
         public void AnExcludeRangeDropsTheTopHandsAndTheRankingRunsFromStrongestToWeakest()
         {
             Setup.Run();

@@ -266,8 +266,8 @@ namespace BradeBex.Quiz
 					minimumIndex = maximumIndex / 2;
 					break;
 				case PositionType.LatePosition:
-					minimumIndex = maximumIndex = 3;
-					maximumIndex = minimumIndex;
+					minimumIndex = maximumIndex - 3;
+					maximumIndex -= 2;
 					break;
 				case PositionType.Button:
 					minimumIndex = maximumIndex - 2;

@@ -683,8 +683,8 @@ namespace BradeBex.Poker.Players
             for (int rowIndex = 0; rowIndex < DeckUtil.RANKS.Length; rowIndex++)
             {
                 string suited = GetSuitedDescription(mask, rowIndex);
-                // The unsuited description of a row is looked at only when that row has some
-                // suited entries.
+                // A row with suited entries may be written with its unsuited entries as one text;
+                // a row without them gives its unsuited entries alone.
                 if (0 < suited.Length)
                 {
                     string unsuited = GetUnsuitedDescription(mask, rowIndex);
@@ -735,6 +735,14 @@ namespace BradeBex.Poker.Players
                     else
                     {
                         longDesc.Append("," + suited);
+                    }
+                }
+                else
+                {
+                    string unsuited = GetUnsuitedDescription(mask, rowIndex);
+                    if (0 < unsuited.Length)
+                    {
+                        longDesc.Append("," + unsuited);
                     }
                 }
             }
@@ -868,6 +876,14 @@ namespace BradeBex.Poker.Players
                         else
                         {
                             longDesc.Append("," + suited);
+                        }
+                    }
+                    else
+                    {
+                        string unsuited = GetUnsuitedDescription(handEquities, isFinalTable, rowIndex);
+                        if (0 < unsuited.Length)
+                        {
+                            longDesc.Append("," + unsuited);
                         }
                     }
                 }
@@ -1122,6 +1138,14 @@ namespace BradeBex.Poker.Players
                     else
                     {
                         longDesc.Append("," + suited);
+                    }
+                }
+                else
+                {
+                    string unsuited = GetUnsuitedDescription(diffs, rowIndex);
+                    if (0 < unsuited.Length)
+                    {
+                        longDesc.Append("," + unsuited);
                     }
                 }
             }
